@@ -1,0 +1,8 @@
+#!/bin/bash
+# Builds every part and runs all tests under Mono and Xvfb; ends in the runner's summary and fails when a test fails.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build tests/ElementBrowser.Tests -nologo -v q
+export MONO_IOMAP=all
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/ElementBrowser.Tests/bin/Debug/net48/ElementBrowser.Tests.dll -noshadow -parallel none
