@@ -7,6 +7,7 @@ namespace Veldeno.twittoo
     {
         User,
         Link,
-        Hashtag
+        Hashtag,
+        Status
     }
 }
