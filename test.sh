@@ -4,5 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/ElementBrowser.Tests -nologo -v q
 export MONO_IOMAP=all
+# The browser's stored settings go to a folder of this run's own.
+export XDG_DATA_HOME="$(mktemp -d)"
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/ElementBrowser.Tests/bin/Debug/net48/ElementBrowser.Tests.dll -noshadow -parallel none

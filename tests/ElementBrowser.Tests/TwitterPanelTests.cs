@@ -12,6 +12,8 @@ using Xunit;
 
 namespace ElementBrowser.Tests
 {
+    using MainForm = Veldeno.twittoo.MainForm;
+
     /// <summary>
     /// The Twitter panel in a form, as the sidebar hosts it, against its own stand-in server:
     /// alice follows bob; bob follows alice and carol; carol's password is under 8 characters.

@@ -10,36 +10,9 @@ using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
 using System.Windows.Forms;
-using ElementBrowser.Backend;
-using ElementBrowser.Bookmarks;
-using ElementBrowser.Core;
-using ElementBrowser.DownloadManager;
-using ElementBrowser.Feeds;
-using ElementBrowser.MacroLibaryProject;
-using ElementBrowser.Playback;
-using ElementBrowser.RecentVisits;
-using ElementBrowser.ThemeRuntime;
-using LansaVo.ElementBrowser.Social;
 using LansaVo.ElementOne;
 using LansaVo.ElementOne.BookmarkSync;
-using LansaVo.Social.MSN;
-using LansaVo.Social.Twitter;
-using ExplorerHandling;
-using FullScreenMode;
-using Hjg.Pngcs;
-using Hjg.Pngcs.Chunks;
-using MouseGestures;
-using MouseGestures.Definitions;
-using MouseGestures.Information;
-using MouseGestures.MouseGestures;
-using MouseGestures.Properties;
-using MouseGestures.Runtime;
-using NAudio.Wave;
 using System.Xml.Serialization;
-using System.ServiceProcess;
-using AliveSmash;
-using LansaVo.Chevang;
-using ElementBrowser.NSC;
 
 namespace ElementBrowser
 {

@@ -201,6 +201,9 @@ namespace ElementBrowser
             // Tab4Container is shown last, after the browser is already navigating.
             Tab4Selector.Checked = true;
             Tab4Container.Show();
+            Properties.Settings.Default.Tab4Open = true;
+            Properties.Settings.Default.LastSpawnedTab = "4";
+            Properties.Settings.Default.Save();
         }
 
         private void Shelf4_Click(object sender, EventArgs e)
@@ -216,12 +219,12 @@ namespace ElementBrowser
         {
             // The hover image path is built from the Theme setting, and the image is loaded from
             // disk on every mouse enter.
-            Shelf4.BackgroundImage = Image.FromFile("VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\ShelfHover.bmp");
+            Shelf4.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ShelfHover.bmp");
         }
 
         private void Shelf4_MouseLeave(object sender, EventArgs e)
         {
-            Shelf4.BackgroundImage = Image.FromFile("VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
+            Shelf4.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
         }
 
         private void ShowOnlyBrowser(Control browser)

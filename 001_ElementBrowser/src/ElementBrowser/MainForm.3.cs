@@ -7,14 +7,9 @@ using System.IO;
 using System.Web;
 using System.Net.Mail;
 using System.Drawing.Imaging;
-using LansaVo.HubClockLib;
 using Microsoft.Win32;
-using LansaVo.Social.MSN.Client;
 using WebKitBrowserTest;
-using KRBTabControlTest.CustomTab;
-using LansaVo.WPF.KestrelEditor;
 using ZoomBrowser; //zoom class
-using AlphaControls;
 namespace ElementBrowser
 {
     public partial class MainForm : Form //main browser class
@@ -101,7 +96,7 @@ namespace ElementBrowser
                 {
                     C01A0.Height = 103;
                 }
-                if (Properties.Settings.Default.HistoryItem2 == "")
+                if (Properties.Settings.Default.HistoryItem1 == "")
                 {
                     C01A0.Height = 40;
                 }
@@ -314,102 +309,102 @@ namespace ElementBrowser
             // file is ignored, and the button keeps its current image.
             try
             {
-                mj.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem1 + ".png");
+                mj.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem1 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mn.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem2 + ".png");
+                mn.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem2 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mm.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem3 + ".png");
+                mm.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem3 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mo.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem4 + ".png");
+                mo.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem4 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mp.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem5 + ".png");
+                mp.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem5 + ".png");
             }
             catch (Exception) { }
             try
             {
-                B5AAA.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem6 + ".png");
+                B5AAA.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem6 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mq.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem7 + ".png");
+                mq.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem7 + ".png");
             }
             catch (Exception) { }
             try
             {
-                C5AA0.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem8 + ".png");
+                C5AA0.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem8 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mr.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem9 + ".png");
+                mr.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem9 + ".png");
             }
             catch (Exception) { }
             try
             {
-                vw.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem10 + ".png");
+                vw.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem10 + ".png");
             }
             catch (Exception) { }
             try
             {
-                vy.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem11 + ".png");
+                vy.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem11 + ".png");
             }
             catch (Exception) { }
             try
             {
-                vz.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem12 + ".png");
+                vz.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem12 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wa.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem13 + ".png");
+                wa.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem13 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wb.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem14 + ".png");
+                wb.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem14 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wc.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem15 + ".png");
+                wc.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem15 + ".png");
             }
             catch (Exception) { }
             try
             {
-                BC0AA.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem16 + ".png");
+                BC0AA.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem16 + ".png");
             }
             catch (Exception) { }
             try
             {
-                CC0A0.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem17 + ".png");
+                CC0A0.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem17 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wd.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem18 + ".png");
+                wd.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem18 + ".png");
             }
             catch (Exception) { }
             try
             {
-                we.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem19 + ".png");
+                we.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem19 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wf.Image = Image.FromFile("VirtualStore\\WebAppDock\\SitesGDF\\" + Properties.Settings.Default.DockItem20 + ".png");
+                wf.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem20 + ".png");
             }
             catch (Exception) { }
         }
@@ -576,7 +571,7 @@ namespace ElementBrowser
             kl.GoToElementOne.Click += new EventHandler(GoToElementOne_Click);
            
             // This throws if the picture file is missing. There is no catch here.
-            kl.UserPic.Image = System.Drawing.Image.FromFile("VirtualStore\\UserPics\\" + Properties.Settings.Default.UserPic);
+            kl.UserPic.Image = System.Drawing.Image.FromFile("VirtualStore/UserPics/" + Properties.Settings.Default.UserPic);
         }
 
         private void GoToElementOne_Click(object sender, EventArgs e)

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using WebKitBrowserTest;
-using KRBTabControlTest.CustomTab;
 using MyDownloader.App.UI;
 
 namespace ElementBrowser
@@ -436,31 +435,31 @@ namespace ElementBrowser
                     // current drive. The homepage file above is read relative to the working
                     // directory. Each theme is a folder named after the Theme setting, holding
                     // fixed file names.
-                    kq.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\Toolbar.png");
-                    xv.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\ApplicationButton_Normal.png");
-                    xv.HoverImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\ApplicationButton_Hover.png");
-                    yi.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\MenuBrand.png");
-                    xw.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnBack.png");
-                    xx.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnForward.png");
-                    xy.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnReload.png");
-                    xz.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnBookmarks.png");
-                    ya.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnHome.png");
-                    yb.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnTabs.png");
-                    wx.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\btnTools.png");
-                    yg.Image = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\ApplicationButtonDrop.png");
-                    yh.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\ApplicationMenuCommandBackground.png");
-                    kl.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\HubBackground.png");
-                    bubbleBar1.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\SharedGradient.png");
-                    li.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\SharedGradient.png");
-                    lj.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    lm.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    C3AA0.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    B4AAA.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    ni.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    B7AAA.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    nm.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    ot.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
-                    pa.BackgroundImage = Image.FromFile("\\VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\shelftabbg.png");
+                    kq.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/Toolbar.png");
+                    xv.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButton_Normal.png");
+                    xv.HoverImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButton_Hover.png");
+                    yi.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/MenuBrand.png");
+                    xw.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnBack.png");
+                    xx.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnForward.png");
+                    xy.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnReload.png");
+                    xz.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnBookmarks.png");
+                    ya.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnHome.png");
+                    yb.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnTabs.png");
+                    wx.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnTools.png");
+                    yg.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButtonDrop.png");
+                    yh.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationMenuCommandBackground.png");
+                    kl.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/HubBackground.png");
+                    bubbleBar1.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/SharedGradient.png");
+                    li.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/SharedGradient.png");
+                    lj.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    lm.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    C3AA0.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    B4AAA.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    ni.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    B7AAA.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    nm.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    ot.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    pa.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
 
                 }
                 catch
@@ -489,7 +488,7 @@ namespace ElementBrowser
                 CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
                 if (Properties.Settings.Default.ClassicTabs == true)
                 {
-                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText);
+                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
                 }
             }
 
@@ -572,7 +571,7 @@ namespace ElementBrowser
                 {
                     // The classic tab always searches Google with C01A0.SearchText, whatever
                     // engine is set.
-                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText);
+                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
                 }
             }
 
@@ -639,7 +638,7 @@ namespace ElementBrowser
             // This runs even when the block above already sent the classic tab to the same search.
             if (Properties.Settings.Default.ClassicTabs == true)
             {
-                kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText);
+                kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
             }
       
         }

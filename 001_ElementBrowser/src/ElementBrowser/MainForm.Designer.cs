@@ -5,9 +5,6 @@ namespace ElementBrowser
 	using System.Text.RegularExpressions;
 	using System.Windows.Forms;
 	using DevComponents.DotNetBar;
-	using DevComponents.Editors;
-	using DevComponents.Tree;
-	using LansaVo.Social.Twitter;
 
 	public partial class MainForm : Form
 	{
@@ -22,43 +19,43 @@ namespace ElementBrowser
 			{
 				this.userNameItem.Text = Properties.Settings.Default.AccountName;
 			}
-			if (System.IO.File.Exists("Widgets\\BouncyClock.widget"))
+			if (System.IO.File.Exists("Widgets/BouncyClock.widget"))
 			{
 				this.widgetsList.Items.Add("Bouncy Clock");
 			}
-			if (System.IO.File.Exists("Widgets\\Calculator.widget"))
+			if (System.IO.File.Exists("Widgets/Calculator.widget"))
 			{
 				this.widgetsList.Items.Add("Calculator");
 			}
-			if (System.IO.File.Exists("Widgets\\FacebookMini.widget"))
+			if (System.IO.File.Exists("Widgets/FacebookMini.widget"))
 			{
 				this.widgetsList.Items.Add("FacebookMini");
 			}
-			if (System.IO.File.Exists("Widgets\\GoogleTranslate.widget"))
+			if (System.IO.File.Exists("Widgets/GoogleTranslate.widget"))
 			{
 				this.widgetsList.Items.Add("GoogleTranslate");
 			}
-			if (System.IO.File.Exists("Widgets\\Mahjong.widget"))
+			if (System.IO.File.Exists("Widgets/Mahjong.widget"))
 			{
 				this.widgetsList.Items.Add("Mahjong");
 			}
-			if (System.IO.File.Exists("Widgets\\Phong.widget"))
+			if (System.IO.File.Exists("Widgets/Phong.widget"))
 			{
 				this.widgetsList.Items.Add("Phong");
 			}
-			if (System.IO.File.Exists("Widgets\\SnakeDX.widget"))
+			if (System.IO.File.Exists("Widgets/SnakeDX.widget"))
 			{
 				this.widgetsList.Items.Add("SnakeDX");
 			}
-			if (System.IO.File.Exists("Widgets\\VideoDownloader.widget"))
+			if (System.IO.File.Exists("Widgets/VideoDownloader.widget"))
 			{
 				this.widgetsList.Items.Add("VideoDownloader");
 			}
-			if (System.IO.File.Exists("Widgets\\VirtualiPod.widget"))
+			if (System.IO.File.Exists("Widgets/VirtualiPod.widget"))
 			{
 				this.widgetsList.Items.Add("VirtualiPod");
 			}
-			if (System.IO.File.Exists("Widgets\\WeatherReader.widget"))
+			if (System.IO.File.Exists("Widgets/WeatherReader.widget"))
 			{
 				this.widgetsList.Items.Add("WeatherReader");
 			}
@@ -214,14 +211,15 @@ namespace ElementBrowser
 			{
 				LoadTheme();
 			}
-			userPicture.Image = Image.FromFile("VirtualStore\\UserPics\\" + Properties.Settings.Default.UserPic);
+			userPicture.Image = Image.FromFile("VirtualStore/UserPics/" + Properties.Settings.Default.UserPic);
+			StartStoredParts();
 		}
 
 		private void Pearl_MouseEnter(object sender, EventArgs e)
 		{
 			try
 			{
-				Pearl.Image = Image.FromFile("VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\PearlHover2.png");
+				Pearl.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/PearlHover2.png");
 			}
 			catch
 			{
@@ -234,7 +232,7 @@ namespace ElementBrowser
 		{
 			try
 			{
-				Pearl.Image = Image.FromFile("VirtualStore\\Themes\\" + Properties.Settings.Default.Theme + "\\PearlHover1.png");
+				Pearl.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/PearlHover1.png");
 			}
 			catch
 			{
@@ -933,11 +931,11 @@ namespace ElementBrowser
 			}
 			if (cboURL2.Text.Contains("https"))
 			{
-				lockIcon.Image = Image.FromFile("VirtualStore\\Secure\\locked.png");
+				lockIcon.Image = Image.FromFile("VirtualStore/Secure/locked.png");
 			}
 			else
 			{
-				lockIcon.Image = Image.FromFile("VirtualStore\\Secure\\unlocked.png");
+				lockIcon.Image = Image.FromFile("VirtualStore/Secure/unlocked.png");
 			}
 			if (cboURL2.Text.Contains("https"))
 			{

@@ -407,7 +407,7 @@ public partial class MainForm : Form
             // The hover images are read from a folder named after the Theme setting.
             // Image.FromFile keeps the file locked while the image is in use, and each hover loads
             // a new image.
-            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\HoverTab.png");
+            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/HoverTab.png");
         }
         catch
         {
@@ -699,7 +699,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\ShelfHover.bmp");
+            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
         }
         catch
         {
@@ -712,7 +712,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\shelftabbg.png");
+            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
         }
         catch
         {
@@ -725,7 +725,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lm.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\ShelfHover.bmp");
+            lm.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
         }
         catch
         {
@@ -738,7 +738,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lm.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\shelftabbg.png");
+            lm.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
         }
         catch
         {
@@ -1036,12 +1036,12 @@ public partial class MainForm : Form
     {
         // Unlike Shelf1 and Shelf2, these handlers have no catch. A missing theme file throws out
         // of the handler.
-        C3AA0.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\ShelfHover.bmp");
+        C3AA0.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
     }
 
     private void Shelf3_MouseLeave(object? sender, System.EventArgs e)
     {
-        C3AA0.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore\\Themes\\" + ElementBrowser.Properties.Settings.Default.Theme + "\\shelftabbg.png");
+        C3AA0.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
     }
 
     private void linkLabel4_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)

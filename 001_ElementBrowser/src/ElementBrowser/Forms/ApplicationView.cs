@@ -1,0 +1,20 @@
+namespace ElementBrowser
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// A site in a window of its own, without the browser around it.
+    /// </summary>
+    public class ApplicationView : Form
+    {
+        public readonly WebBrowser webBrowser1 = new WebBrowser { Dock = DockStyle.Fill };
+
+        public ApplicationView()
+        {
+            Controls.Add(webBrowser1);
+            Text = "Element Browser";
+            ClientSize = new Size(800, 600);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElementBrowser
+{
+    /// <summary>
+    /// The update check; the browser creates it at start and calls nothing on it.
+    /// </summary>
+    public class AutoUpdate
+    {
+    }
+}

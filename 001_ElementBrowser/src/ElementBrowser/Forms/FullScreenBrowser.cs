@@ -1,0 +1,27 @@
+namespace ElementBrowser
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// The page on the whole screen, in FullScreenAx. F11 or Escape leaves it.
+    /// </summary>
+    public class FullScreenBrowser : Form
+    {
+        public readonly WebBrowser FullScreenAx = new WebBrowser { Dock = DockStyle.Fill };
+
+        public FullScreenBrowser()
+        {
+            Controls.Add(FullScreenAx);
+            FormBorderStyle = FormBorderStyle.None;
+            WindowState = FormWindowState.Maximized;
+            KeyPreview = true;
+            KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.F11 || e.KeyCode == Keys.Escape)
+                {
+                    Close();
+                }
+            };
+        }
+    }
+}

@@ -1,0 +1,349 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DigeratiTech.Windows.Forms;
+using WebKit;
+using WebKitBrowserTest;
+
+namespace ElementBrowser;
+
+public partial class MainForm
+{
+    const int AW_ACTIVATE = 0x20000, AW_HIDE = 0x10000, ᙅ = AW_ACTIVATE, ᙄ = AW_HIDE;
+    IContainer components = new Container();
+    bool slideAnimation;
+    WebBrowserTabPage kk;
+    WebKitBrowser Tab1Browser = new(), Tab2Browser = new(), Tab3Browser = new(), Tab4Browser = new(), Tab5Browser = new(), Tab6Browser = new(), Tab7Browser = new(), Tab8Browser = new(), Tab9Browser = new();
+    TextBox AddressBar = new(), pz = new();
+    ButtonX StopRefreshButton = new(), xv = new(), xw = new(), xx = new(), xz = new(), ya = new(), yb = new(), wx = new(),
+        menuButton1 = new(), menuButton2 = new(), menuButton3 = new(), menuButton4 = new(), menuButton5 = new(), menuButton6 = new(), menuButton7 = new(),
+        menuButton8 = new(), menuButton9 = new(), menuButton10 = new(), menuButton11 = new(), menuButton12 = new(), menuButton13 = new(), menuButton14 = new(),
+        panelButton1 = new(), panelButton2 = new(), panelButton3 = new();
+    PictureBox LoadingIndicator = new(), lh = new(), Tab2Indicator = new(), Tab3Indicator = new(), Tab4Indicator = new(), Tab5Indicator = new(), Tab6Indicator = new(),
+        Tab7Indicator = new(), Tab8Indicator = new(), Tab9Indicator = new(), Tab1ExposePreview = new(), Tab2ExposePreview = new(), Tab3ExposePreview = new(),
+        Tab4ExposePreview = new(), Tab5ExposePreview = new(), Tab6ExposePreview = new(), Tab7ExposePreview = new(), Tab8ExposePreview = new(), Tab9ExposePreview = new(),
+        lockIcon = new(), securityIcon = new(), favIcon = new(), rssButton = new(), userPicture = new(), yg = new();
+    Panel Shelf1 = new(), Shelf2 = new(), Shelf3 = new(), Shelf4 = new(), Shelf5 = new(), Shelf6 = new(), Shelf7 = new(), Shelf8 = new(), Shelf9 = new(),
+        lv = new FlowLayoutPanel(), Tab3Container = new FlowLayoutPanel(), Tab4Container = new FlowLayoutPanel(), Tab5Container = new FlowLayoutPanel(),
+        Tab6Container = new FlowLayoutPanel(), Tab7Container = new FlowLayoutPanel(), Tab8Container = new FlowLayoutPanel(), Tab9Container = new FlowLayoutPanel(),
+        Tab2ExposeFrame = new(), Tab3ExposeFrame = new(), Tab4ExposeFrame = new(), Tab5ExposeFrame = new(), Tab6ExposeFrame = new(), Tab7ExposeFrame = new(),
+        Tab8ExposeFrame = new(), Tab9ExposeFrame = new(), ExposePanel = new FlowLayoutPanel(), bookmarksPanel = new(), li = new(), lz = new(),
+        ln = new FlowLayoutPanel(), qm = new FlowLayoutPanel(), qn = new FlowLayoutPanel(), qw = new(), C90A0 = new(), kq = new(), kr = new(), ks = new(), vn = new(),
+        yc = new(), yh = new(), yi = new(), startPagePanel = new(), navigationOverlay = new(), loadingOverlay = new();
+    Label qo = new(), Tab2Button = new(), Tab3Button = new(), Tab4Button = new(), Tab5Button = new(), Tab6Button = new(), Tab7Button = new(), Tab8Button = new(),
+        Tab9Button = new(), Tab1ExposeTitle = new(), Tab2ExposeTitle = new(), Tab3ExposeTitle = new(), Tab4ExposeTitle = new(), Tab5ExposeTitle = new(),
+        Tab6ExposeTitle = new(), Tab7ExposeTitle = new(), Tab8ExposeTitle = new(), Tab9ExposeTitle = new(), userNameItem = new(), securityLabel = new(),
+        securityDescription = new(), phishingWarning = new();
+    TabControl sidebarTabs = new(), wu = new();
+    TabPage bookmarksTab = new("Bookmarks"), qd = new("History");
+    ListBox widgetsList = new(), historyList = new(), visitedUrls = new();
+    CheckBoxItem classicTabsCheckBox = new(), Tab4Selector = new();
+    ToolStripMenuItem coolIrisItem = new("Cooliris");
+    Timer dockTimer = new(), vx = new(), vo = new(), se = new(), C10A0 = new(), sk = new(), su = new();
+    BubbleBar bubbleBar1 = new();
+    BubbleButton bubbleButton1 = new(), bubbleButton2 = new(), bubbleButton3 = new(), bubbleButton4 = new(), bubbleButton5 = new(), bubbleButton6 = new(), bubbleButton7 = new(),
+        bubbleButton8 = new(), bubbleButton9 = new(), bubbleButton10 = new(), bubbleButton11 = new(), vz = new(), wa = new(), wb = new(), wc = new(), BC0AA = new(),
+        CC0A0 = new(), wd = new(), we = new(), wf = new();
+    UrlSuggestions urlSuggestions = new();
+    Hub kl = new();
+    WebBrowser CompatibilityBrowser = new(), hiddentrident = new(), BD0AA = new();
+    ZoomBrowser.ZoomWebBrowser oh = new();
+    MyDownloader.App.UI.DownloadManagerComponent km = new();
+    FavoritesTreeView CCAA0 = new();
+    VelreLin.SocialDashboardControl EBApp = new();
+    OpenFileDialog wg = new();
+    BackgroundWorker ww = new();
+
+    IContainer kp => components;
+    bool CAAA0 { get => slideAnimation; set => slideAnimation = value; }
+    WebBrowserTabPage liveTabsWindow => kk;
+    WebBrowserTabPage WebKitToWinFormsInteropLib => kk;
+    WebKitBrowser CD0A0 => Tab1Browser; WebKitBrowser B2AAA => Tab2Browser; WebKitBrowser wn => Tab3Browser; WebKitBrowser wo => Tab4Browser; WebKitBrowser wp => Tab5Browser;
+    WebKitBrowser wq => Tab6Browser; WebKitBrowser wr => Tab7Browser; WebKitBrowser ws => Tab8Browser; WebKitBrowser wt => Tab9Browser;
+    WebKitBrowser webKitBrowser1 => Tab1Browser; WebKitBrowser webKitBrowser2 => Tab2Browser; WebKitBrowser webKitBrowser3 => Tab3Browser; WebKitBrowser webKitBrowser4 => Tab4Browser;
+    WebKitBrowser webKitBrowser5 => Tab5Browser; WebKitBrowser webKitBrowser6 => Tab6Browser; WebKitBrowser webKitBrowser7 => Tab7Browser; WebKitBrowser webKitBrowser8 => Tab8Browser;
+    WebKitBrowser webKitBrowser9 => Tab9Browser;
+    TextBox B0AAA => AddressBar; TextBox cboURL2 => AddressBar;
+    ButtonX btnReload => StopRefreshButton; ButtonX xy => StopRefreshButton; ButtonX Pearl => xv;
+    ButtonX toolbarButton1 => xw; ButtonX toolbarButton2 => xx; ButtonX toolbarButton3 => xz; ButtonX toolbarButton4 => ya; ButtonX toolbarButton5 => yb; ButtonX toolbarButton6 => wx;
+    PictureBox loadingIndicator => LoadingIndicator;
+    Panel lj => Shelf1; Panel lm => Shelf2; Panel C3AA0 => Shelf3; Panel B4AAA => Shelf4; Panel ni => Shelf5; Panel B7AAA => Shelf6; Panel nm => Shelf7; Panel ot => Shelf8; Panel pa => Shelf9;
+    Label qq => Tab2Button; Label qp => Tab3Button; Label qr => Tab4Button; Label qu => Tab5Button; Label qt => Tab6Button; Label qs => Tab7Button; Label CGAA0 => Tab8Button; Label BGAAA => Tab9Button;
+    PictureBox lu => Tab2Indicator; PictureBox lx => Tab3Indicator; PictureBox C4AA0 => Tab4Indicator; PictureBox nj => Tab5Indicator; PictureBox C7AA0 => Tab6Indicator;
+    PictureBox nn => Tab7Indicator; PictureBox ou => Tab8Indicator; PictureBox pb => Tab9Indicator;
+    Panel B3AAA => Tab3Container; Panel mg => Tab4Container; Panel nh => Tab5Container; Panel nk => Tab6Container; Panel nl => Tab7Container; Panel os => Tab8Container; Panel oz => Tab9Container;
+    Panel BCAAA => bookmarksPanel; TabControl qb => sidebarTabs; TabPage qc => bookmarksTab; Panel specialPagePanel => kr;
+    UrlSuggestions C01A0 => urlSuggestions;
+    WebBrowser ieBrowser => CompatibilityBrowser;
+    ListBox vv => widgetsList; CheckBoxItem wv => classicTabsCheckBox; CheckBoxItem C0AA0 => Tab4Selector;
+    Timer so => dockTimer; Timer C20A0 => vx;
+    BubbleButton mj => bubbleButton1; BubbleButton mn => bubbleButton2; BubbleButton mm => bubbleButton3; BubbleButton mo => bubbleButton4; BubbleButton mp => bubbleButton5;
+    BubbleButton B5AAA => bubbleButton6; BubbleButton mq => bubbleButton7; BubbleButton C5AA0 => bubbleButton8; BubbleButton mr => bubbleButton9; BubbleButton vw => bubbleButton10;
+    BubbleButton vy => bubbleButton11;
+
+    public MainForm() { InitializeComponent(); }
+
+    void InitializeComponent()
+    {
+        // Docks each control in turn: the first listed is the outermost (left-, top- or bottom-most; the back one for Fill).
+        void Put(Control parent, DockStyle dock, int size, params Control[] cs)
+        {
+            for (int i = cs.Length; i-- > 0;)
+            {
+                cs[i].Dock = dock;
+                if (size > 0 && dock is DockStyle.Left or DockStyle.Right) cs[i].Width = size;
+                else if (size > 0) cs[i].Height = size;
+                parent.Controls.Add(cs[i]);
+            }
+        }
+        ButtonX Btn(ButtonX b, string text, EventHandler h) { b.Text = text; b.AutoSize = true; b.Click += h; return b; }
+        LinkLabel Link(Control parent, string text, LinkLabelLinkClickedEventHandler h)
+        {
+            var l = new LinkLabel { Text = text, AutoSize = true, Name = h.Method.Name.Replace("_LinkClicked", "") };
+            l.LinkClicked += h;
+            parent.Controls.Add(l);
+            return l;
+        }
+        ToolStripItemCollection Items(ToolStripItemCollection items, params (string, EventHandler)[] entries)
+        {
+            foreach (var (text, h) in entries) items.Add(new ToolStripMenuItem(text, null, h) { Name = h.Method.Name.Replace("_Click", "") });
+            return items;
+        }
+        ToolStripItemCollection Sub(ContextMenuStrip menu, string text)
+        {
+            var item = new ToolStripMenuItem(text);
+            menu.Items.Add(item);
+            return item.DropDownItems;
+        }
+        void Shelf(Panel s, Label title, PictureBox thumb, Panel c, EventHandler click, EventHandler enter, EventHandler leave, params (string, LinkLabelLinkClickedEventHandler)[] links)
+        {
+            s.Visible = c.Visible = s == Shelf1;
+            s.Padding = new Padding(5);
+            s.Click += click; s.MouseEnter += enter; s.MouseLeave += leave;
+            thumb.SizeMode = PictureBoxSizeMode.Zoom;
+            foreach (var (text, h) in links) Link(c, text, h);
+            Put(s, DockStyle.Fill, 0, thumb);
+            Put(s, DockStyle.Bottom, 20, c);
+            Put(s, DockStyle.Top, 16, title);
+        }
+        void Tile(Panel frame, PictureBox preview, Label title, EventHandler click)
+        {
+            frame.Size = new Size(220, 170);
+            preview.SizeMode = PictureBoxSizeMode.Zoom;
+            preview.Click += click;
+            Put(frame, DockStyle.Fill, 0, preview);
+            Put(frame, DockStyle.Top, 16, title);
+            ExposePanel.Controls.Add(frame);
+        }
+
+        SuspendLayout();
+        foreach (var c in new Component[] { dockTimer, vx, vo, se, C10A0, sk, su, ww, wg, km }) components.Add(c);
+        vo.Interval = 250;
+        vo.Enabled = true;
+        vx.Interval = 600000;
+        vo.Tick += UIFixer_Tick; vx.Tick += Sync_Tick; se.Tick += se_Tick; C10A0.Tick += C10A0_Tick; sk.Tick += sk_Tick; dockTimer.Tick += so_Tick; su.Tick += su_Tick;
+        ww.DoWork += LiveThumbnailsWorker_DoWork;
+        ww.RunWorkerCompleted += bw_RunWorkerCompleted;
+
+        // Toolbar: application button, navigation buttons and the address bar.
+        ks.Padding = new Padding(4);
+        Put(ks, DockStyle.Fill, 0, AddressBar);
+        Put(ks, DockStyle.Left, 20, favIcon);
+        Put(ks, DockStyle.Right, 20, rssButton, lockIcon, LoadingIndicator);
+        var go = Btn(new ButtonX(), "Go", btnGo_Click);
+        go.MouseEnter += btnGo_MouseEnter;
+        Put(ks, DockStyle.Right, 0, Btn(new ButtonX(), "Search", SearchWeb_Click), go);
+        rssButton.Visible = LoadingIndicator.Visible = false;
+        AddressBar.KeyDown += cboURL2_KeyDown;
+        AddressBar.TextChanged += cboURL2_TextChanged;
+        Put(kq, DockStyle.Fill, 0, ks);
+        Put(kq, DockStyle.Left, 0, Btn(xv, "Menu", null), yg, Btn(xw, "Back", btnBack_Click), Btn(xx, "Forward", btnForward_Click),
+            Btn(StopRefreshButton, "Reload", btnReload_Click), Btn(ya, "Home", buttonX23_Click), Btn(xz, "Bookmarks", btnBookmark_Click),
+            Btn(yb, "New tab", buttonX24_Click), Btn(wx, "Tools", null));
+        yg.Width = 12;
+        xv.MouseEnter += Pearl_MouseEnter;
+        xv.MouseLeave += Pearl_MouseLeave;
+        xv.Click += (s, e) => { yc.Visible = !yc.Visible; yc.BringToFront(); };
+        urlSuggestions.Visible = false;
+        urlSuggestions.StaticURL.TextChanged += StaticURL_TextChanged;
+
+        // The tools menu, and the context menus of the toolbar, the dock, the shelf pane and the bookmarks.
+        var tools = new ContextMenuStrip(components);
+        wx.Click += (s, e) => tools.Show(wx, 0, wx.Height);
+        Items(Sub(tools, "File"), ("New window", toolStripMenuItem2_Click), ("New private window", toolStripMenuItem4_Click),
+            ("New encrypted surfing window", newEncryptedSurfingWindowToolStripMenuItem_Click), ("Open file...", openFileToolStripMenuItem_Click),
+            ("Save page as...", savePageAsToolStripMenuItem_Click), ("Print...", printToolStripMenuItem_Click), ("Print page", toolStripMenuItem1_Click),
+            ("Copy", toolStripMenuItem79_Click), ("Exit", exitToolStripMenuItem_Click));
+        Items(Sub(tools, "View"), ("Hub", toolStripMenuItem2_Click_1), ("New tab", toolStripMenuItem3_Click), ("Bookmarks", toolStripMenuItem6_Click),
+            ("History", toolStripMenuItem5_Click), ("Full screen", fullScreenToolStripMenuItem_Click), ("Compatibility view", webpageCompatiblityModeToolStripMenuItem_Click),
+            ("Minimize shelf pane", minimizePaneToolStripMenuItem_Click), ("Restore window", restoreWindowToolStripMenuItem_Click))
+            .AddRange(new ToolStripItem[] { Tab4Selector, classicTabsCheckBox });
+        Tab4Selector.Text = "Shelves";
+        Tab4Selector.Checked = true;
+        Tab4Selector.Click += viewShelfsToolStripMenuItem_Click;
+        classicTabsCheckBox.Text = "Classic tabs";
+        classicTabsCheckBox.Click += classicTabsToolStripMenuItem_Click;
+        Items(Sub(tools, "Tools"), ("Preferences", preferencesToolStripMenuItem_Click), ("Advanced settings", advancedSettingsEditorToolStripMenuItem_Click),
+            ("Plugins", browserPluginsToolStripMenuItem_Click), ("Cache", cacheManagerToolStripMenuItem_Click),
+            ("JavaScript console", javaScriptDebugConsoleToolStripMenuItem_Click), ("Scan for spyware", scanForSpywareOnYourComputerToolStripMenuItem_Click),
+            ("Clear private data", clearPrivateDataToolStripMenuItem_Click), ("Pin this site to the dock", pinThisSiteToDockToolStripMenuItem_Click),
+            ("Close the web application dock", closeWebApplicationDockToolStripMenuItem_Click)).Add(coolIrisItem);
+        coolIrisItem.Visible = false;
+        Items(Sub(tools, "Help"), ("Help", helpToolStripMenuItem_Click), ("Report an issue", orToolStripMenuItem_Click),
+            ("About Element Browser", aboutElementBrowserToolStripMenuItem_Click));
+        kq.ContextMenuStrip = new ContextMenuStrip(components);
+        Items(kq.ContextMenuStrip.Items, ("Classic tabs", menuItem3_Click), ("Restore window", menuItem4_Click), ("Minimize shelf pane", menuItem5_Click),
+            ("Account", menuItem6_Click), ("Sync", menuItem7_Click), ("Bookmarks", menuItem8_Click), ("Dock", menuItem9_Click), ("Shelves", menuItem10_Click),
+            ("Use classic tabs", menuItem11_Click), ("Preferences", menuItem12_Click));
+        bubbleBar1.ContextMenuStrip = new ContextMenuStrip(components);
+        Items(bubbleBar1.ContextMenuStrip.Items, ("Customize web apps", menuItem1_Click), ("Close the dock", menuItem2_Click));
+        li.ContextMenuStrip = new ContextMenuStrip(components);
+        Items(li.ContextMenuStrip.Items, ("Close tab", closeTabToolStripMenuItem_Click), ("Bookmark this tab", bookmarkThisTabToolStripMenuItem_Click),
+            ("Reload tab", reloadTabToolStripMenuItem_Click), ("Close shelf pane", closeShelfPaneToolStripMenuItem_Click), ("Open tab 4", toolStripMenuItem8_Click),
+            ("Close tabs 3 and 4", toolStripMenuItem11_Click), ("Reload tab 3", toolStripMenuItem9_Click));
+        CCAA0.ContextMenuStrip = new ContextMenuStrip(components);
+        Items(CCAA0.ContextMenuStrip.Items, ("Rename", renameSelectedBookmarkToolStripMenuItem_Click), ("Reload", reloadBookmarksToolStripMenuItem_Click),
+            ("Delete", toolStripMenuItem7_Click), ("Add current page", addCurrentPageToBookmarksToolStripMenuItem_Click));
+
+        // Application menu: brand strip with the user, commands, widgets.
+        yc.Visible = false;
+        yc.BorderStyle = BorderStyle.FixedSingle;
+        yc.Bounds = new Rectangle(0, 34, 420, 330);
+        Put(yc, DockStyle.Fill, 0, yh);
+        Put(yc, DockStyle.Right, 150, widgetsList);
+        Put(yc, DockStyle.Top, 40, yi);
+        widgetsList.SelectedIndexChanged += WidgetsBox_SelectedIndexChanged;
+        userPicture.SizeMode = PictureBoxSizeMode.Zoom;
+        Put(yi, DockStyle.Fill, 0, userNameItem);
+        Put(yi, DockStyle.Left, 40, userPicture);
+        var logout = new LinkLabel { Text = "Log out", AutoSize = true, Name = "linkLabel1" };
+        logout.Click += linkLabel1_Click;
+        Put(yi, DockStyle.Right, 0, logout);
+        Put(yh, DockStyle.Top, 0, Btn(menuButton1, "Hub", buttonX17_Click), Btn(menuButton2, "Recent sites", buttonItem33_Click_2),
+            Btn(menuButton3, "Open file...", buttonItem31_Click), Btn(menuButton4, "Copy", buttonItem34_Click), Btn(menuButton5, "Copy text", buttonItem35_Click),
+            Btn(menuButton6, "E-mail this page", buttonItem32_Click), Btn(menuButton7, "Application view", buttonItem33_Click_1),
+            Btn(menuButton8, "Shelves", buttonItem23_Click_1), Btn(menuButton9, "Web app dock", buttonItem26_Click_1), Btn(menuButton10, "Dock", buttonItem33_Click),
+            Btn(menuButton11, "Close menu", buttonX18_Click), menuButton12, menuButton13, menuButton14, panelButton1, panelButton2, panelButton3);
+        menuButton12.Visible = menuButton13.Visible = menuButton14.Visible = panelButton1.Visible = panelButton2.Visible = panelButton3.Visible = false;
+        Link(yh, "Open in application view", linkLabel10_LinkClicked).Dock = DockStyle.Bottom;
+
+        // Shelf pane: a header with its links, then one shelf per tab (tabs 2 to 9 hidden until opened).
+        var header = new FlowLayoutPanel();
+        Link(header, "Overview", ExposeLabel_LinkClicked);
+        Link(header, "Home page tab", linkLabel4_LinkClicked);
+        Link(header, "Minimize", linkLabel2_LinkClicked);
+        header.Controls.Add(qw);
+        qw.Visible = false;
+        li.MouseDoubleClick += pnlShelfs_MouseDoubleClick;
+        var tab1Panel = new FlowLayoutPanel { Name = "pnlTab1" };
+        tab1Panel.MouseEnter += pnlTab1_MouseEnter;
+        Shelf(Shelf1, qo, lh, tab1Panel, Shelf1_Click, Shelf1_MouseEnter, Shelf1_MouseLeave, ("Close", Tab1Close_LinkClicked), ("New tab", newtab_LinkClicked));
+        Shelf(Shelf2, Tab2Button, Tab2Indicator, lv, Shelf2_Click, Shelf2_MouseEnter, Shelf2_MouseLeave, ("Close", Tab2Close_LinkClicked));
+        Shelf(Shelf3, Tab3Button, Tab3Indicator, Tab3Container, Shelf3_Click, Shelf3_MouseEnter, Shelf3_MouseLeave, ("Close", Tab3Close_LinkClicked),
+            ("Back to tab 2", Tab2CloseFromTab3_LinkClicked), ("New tab", NewTabFromTab4_LinkClicked));
+        Shelf(Shelf4, Tab4Button, Tab4Indicator, Tab4Container, Shelf4_Click, Shelf4_MouseEnter, Shelf4_MouseLeave, ("Close", Tab4Close_LinkClicked),
+            ("Close tab 3", CloseTab3FromTab4_LinkClicked));
+        Shelf(Shelf5, Tab5Button, Tab5Indicator, Tab5Container, null, null, null);
+        Shelf(Shelf6, Tab6Button, Tab6Indicator, Tab6Container, null, null, null);
+        Shelf(Shelf7, Tab7Button, Tab7Indicator, Tab7Container, null, null, null);
+        Shelf(Shelf8, Tab8Button, Tab8Indicator, Tab8Container, null, null, null);
+        Shelf(Shelf9, Tab9Button, Tab9Indicator, Tab9Container, null, null, null);
+        Put(li, DockStyle.Left, 120, Shelf1, Shelf2, Shelf3, Shelf4, Shelf5, Shelf6, Shelf7, Shelf8, Shelf9);
+        Put(li, DockStyle.Top, 20, header);
+
+        // Tab overview, zoom, notices and the other panels laid over the browsers.
+        ExposePanel.AutoScroll = true;
+        Tile(new Panel(), Tab1ExposePreview, Tab1ExposeTitle, Tab1Expose_Click);
+        Tile(Tab2ExposeFrame, Tab2ExposePreview, Tab2ExposeTitle, Tab2Expose_Click);
+        Tile(Tab3ExposeFrame, Tab3ExposePreview, Tab3ExposeTitle, null);
+        Tile(Tab4ExposeFrame, Tab4ExposePreview, Tab4ExposeTitle, Tab4Expose_Click);
+        Tile(Tab5ExposeFrame, Tab5ExposePreview, Tab5ExposeTitle, Tab5Expose_Click);
+        Tile(Tab6ExposeFrame, Tab6ExposePreview, Tab6ExposeTitle, null);
+        Tile(Tab7ExposeFrame, Tab7ExposePreview, Tab7ExposeTitle, null);
+        Tile(Tab8ExposeFrame, Tab8ExposePreview, Tab8ExposeTitle, null);
+        Tile(Tab9ExposeFrame, Tab9ExposePreview, Tab9ExposeTitle, null);
+        var pictureBox3 = new PictureBox { Name = "pictureBox3", Bounds = new Rectangle(10, 10, 200, 150), SizeMode = PictureBoxSizeMode.Zoom };
+        pictureBox3.Click += pictureBox3_Click;
+        var button2 = new Button { Name = "button2", Text = "Close", Location = new Point(10, 170) };
+        button2.Click += button2_Click;
+        lz.Controls.AddRange(new Control[] { pictureBox3, button2 });
+        Put(C90A0, DockStyle.Fill, 0, oh);
+        Link(C90A0, "Close", linkLabel3_LinkClicked_1).Dock = DockStyle.Top;
+        ln.Controls.Add(new Label { Text = "Private browsing: pages you visit in this window are not kept.", AutoSize = true });
+        var button1 = new Button { Name = "button1", Text = "Home page", AutoSize = true };
+        button1.Click += button1_Click;
+        ln.Controls.Add(button1);
+        qm.Controls.AddRange(new Control[] { new Label { Text = "Zoom (%):", AutoSize = true }, pz });
+        Link(qm, "Zoom", linkLabel12_LinkClicked);
+        Link(qn, "Close", linkLabel11_LinkClicked);
+        phishingWarning.Text = "Warning: this page has been reported as a phishing site.";
+        CompatibilityBrowser.Navigating += axProgressChange;
+        BD0AA.DocumentCompleted += DOMHTML_DocumentCompleted;
+        Tab1Browser.DocumentCompleted += navigateComplete2;
+        Tab1Browser.Navigating += Tab1ProgressChange;
+        Tab1Browser.NewWindowRequest += newWindow2;
+        Tab1Browser.DownloadBegin += webKitBrowser1_DownloadBegin;
+        Put(kr, DockStyle.Fill, 0, Tab9Browser, Tab8Browser, Tab7Browser, Tab6Browser, Tab5Browser, Tab4Browser, Tab3Browser, Tab2Browser, Tab1Browser,
+            CompatibilityBrowser, wu, startPagePanel, C90A0, lz, ExposePanel);
+        Put(kr, DockStyle.Top, 30, ln, phishingWarning, qm, qn);
+        kl.Location = new Point(150, 20);
+        kr.Controls.AddRange(new Control[] { kl, hiddentrident, BD0AA, navigationOverlay, loadingOverlay });
+        foreach (Control c in kr.Controls) c.Visible = c == Tab1Browser;
+
+        // Sidebar: bookmarks, history and the social dashboard.
+        var social = new TabPage("Social");
+        Put(bookmarksTab, DockStyle.Fill, 0, CCAA0);
+        Put(qd, DockStyle.Fill, 0, historyList, visitedUrls);
+        Put(social, DockStyle.Fill, 0, EBApp);
+        visitedUrls.Visible = bookmarksPanel.Visible = false;
+        CCAA0.UrlClick += FavClicked;
+        sidebarTabs.TabPages.AddRange(new[] { bookmarksTab, qd, social });
+        var bar = new ToolStrip();
+        bar.Items.Add("Close", null, toolStripButton1_Click).Name = "toolStripButton1";
+        Put(bookmarksPanel, DockStyle.Fill, 0, sidebarTabs);
+        Put(bookmarksPanel, DockStyle.Top, 0, bar);
+
+        // The dock: twenty slots, shown by CreateDockItems for the stored addresses.
+        bubbleButton1.Click += bubbleButton1_Click; bubbleButton3.Click += bubbleButton3_Click; bubbleButton4.Click += bubbleButton4_Click;
+        bubbleButton5.Click += bubbleButton5_Click; bubbleButton6.Click += bubbleButton6_Click; bubbleButton7.Click += bubbleButton7_Click;
+        bubbleButton9.Click += bubbleButton9_Click; bubbleButton10.Click += bubbleButton10_Click; bubbleButton11.Click += bubbleButton11_Click_1;
+        vz.Click += DockButton12_Click; wa.Click += DockButton13_Click; wb.Click += DockButton14_Click; wc.Click += DockButton15_Click; BC0AA.Click += DockButton16_Click;
+        CC0A0.Click += DockButton17_Click; wd.Click += DockButton18_Click; we.Click += DockButton19_Click; wf.Click += DockButton20_Click;
+        Put(bubbleBar1, DockStyle.Left, 48, bubbleButton1, bubbleButton2, bubbleButton3, bubbleButton4, bubbleButton5, bubbleButton6, bubbleButton7, bubbleButton8,
+            bubbleButton9, bubbleButton10, bubbleButton11, vz, wa, wb, wc, BC0AA, CC0A0, wd, we, wf);
+        foreach (Control c in bubbleBar1.Controls) c.Visible = false;
+        Link(bubbleBar1, "Hide", linkLabel6_LinkClicked).Dock = DockStyle.Right;
+
+        // Status strip with the connection's security.
+        var status = new Panel();
+        Put(status, DockStyle.Fill, 0, securityDescription);
+        Put(status, DockStyle.Left, 0, securityIcon, securityLabel);
+        securityIcon.Width = 20;
+        securityLabel.AutoSize = true;
+
+        // The window.
+        Controls.AddRange(new Control[] { yc, urlSuggestions });
+        Put(this, DockStyle.Fill, 0, kr);
+        Put(this, DockStyle.Right, 260, bookmarksPanel);
+        Put(this, DockStyle.Bottom, 120, li);
+        Put(this, DockStyle.Bottom, 56, bubbleBar1);
+        Put(this, DockStyle.Bottom, 3, vn);
+        Put(this, DockStyle.Bottom, 20, status);
+        Put(this, DockStyle.Top, 34, kq);
+        foreach (var f in typeof(MainForm).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+        {
+            if (f.GetValue(this) is Control c) c.Name = f.Name;
+            else if (f.GetValue(this) is ToolStripItem t) t.Name = f.Name;
+        }
+        ClientSize = new Size(1024, 700);
+        KeyPreview = true;
+        Name = "MainForm";
+        Text = "Element Browser";
+        Load += MainForm_Load;
+        KeyDown += FullScreenShortcut;
+        ResumeLayout(true);
+        urlSuggestions.Location = new Point(ks.Left, kq.Bottom);
+    }
+}

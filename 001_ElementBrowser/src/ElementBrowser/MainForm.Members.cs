@@ -1,0 +1,179 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace ElementBrowser
+{
+    public partial class MainForm : Form
+    {
+        private const int tweetMenuId = 0x102;
+        private SystemMenu systemMenu;
+
+        [DllImport("user32.dll")]
+        private static extern bool AnimateWindow(IntPtr hWnd, int time, int flags);
+
+        private void HideMainMenu()
+        {
+            yc.Hide();
+        }
+
+        private void ShowBookmarks()
+        {
+            bookmarksPanel.Show();
+        }
+
+        private void HideBookmarks()
+        {
+            bookmarksPanel.Hide();
+        }
+
+        private void HideStatusBar()
+        {
+        }
+
+        // Opens the home page in the first tab, and starts what the stored settings say was on: the dock, the live
+        // thumbnails and the Twitter sign-in.
+        private void StartStoredParts()
+        {
+            Tab1Browser.Navigate(AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref"));
+            CreateDockItems();
+            bubbleBar1.Visible = Properties.Settings.Default.DockEnabled == "Yes";
+            if (Properties.Settings.Default.LiveTabs)
+            {
+                ww.RunWorkerAsync();
+            }
+            if (Properties.Settings.Default.TwitterAccount != "")
+            {
+                EBApp.mainForm1.LoginToTwitter();
+            }
+        }
+
+        #region Tabs
+        private void OpenTab2()
+        {
+            Properties.Settings.Default.Tab2Open = true;
+            OpenTab("2", Tab2Button, Shelf2, Tab2Indicator, Tab2Browser, lv);
+        }
+
+        private void OpenTab3()
+        {
+            Properties.Settings.Default.Tab3Open = true;
+            OpenTab("3", Tab3Button, Shelf3, Tab3Indicator, Tab3Browser, Tab3Container);
+        }
+
+        private void OpenTab5()
+        {
+            OpenTab("5", Tab5Button, Shelf5, Tab5Indicator, Tab5Browser, Tab5Container);
+        }
+
+        private void OpenTab6()
+        {
+            OpenTab("6", Tab6Button, Shelf6, Tab6Indicator, Tab6Browser, Tab6Container);
+        }
+
+        private void OpenTab7()
+        {
+            OpenTab("7", Tab7Button, Shelf7, Tab7Indicator, Tab7Browser, Tab7Container);
+        }
+
+        private void OpenTab8()
+        {
+            OpenTab("8", Tab8Button, Shelf8, Tab8Indicator, Tab8Browser, Tab8Container);
+        }
+
+        private void OpenTab9()
+        {
+            OpenTab("9", Tab9Button, Shelf9, Tab9Indicator, Tab9Browser, Tab9Container);
+        }
+
+        // The steps of OpenTab4, then the tab number is stored as the last spawned tab.
+        private void OpenTab(string number, Control button, Control shelf, Control indicator, WebKit.WebKitBrowser browser, Control container)
+        {
+            button.Visible = true;
+            shelf.Visible = true;
+            indicator.Visible = true;
+            ShowOnlyBrowser(browser);
+            AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            browser.Navigate(AddressBar.Text);
+            C0AA0.Checked = true;
+            container.Show();
+            Properties.Settings.Default.LastSpawnedTab = number;
+            Properties.Settings.Default.Save();
+        }
+        #endregion
+
+        private void GetFavIco()
+        {
+            try
+            {
+                var client = new System.Net.WebClient();
+                client.DownloadDataCompleted += (s, e) =>
+                {
+                    try
+                    {
+                        favIcon.Image = new Icon(new MemoryStream(e.Result)).ToBitmap();
+                    }
+                    catch { }
+                };
+                client.DownloadDataAsync(new Uri(new Uri(cboURL2.Text), "/favicon.ico"));
+            }
+            catch { }
+        }
+
+        private void UploadAFileToElementOne()
+        {
+            try
+            {
+                if (wg.ShowDialog() == DialogResult.OK)
+                {
+                    new System.Net.WebClient().UploadFile(webKitBrowser1.Url, wg.FileName);
+                }
+            }
+            catch
+            {
+                var f = new ErrorReport();
+                f.ShowDialog();
+            }
+        }
+
+        private void buttonX21_Click(object sender, EventArgs e)
+        {
+            kl.Show();
+            kl.BringToFront();
+        }
+
+        #region Timers
+        private void se_Tick(object sender, EventArgs e)
+        {
+            li.Show();
+            se.Stop();
+        }
+
+        private void C10A0_Tick(object sender, EventArgs e)
+        {
+            li.Hide();
+            C10A0.Stop();
+        }
+
+        private void sk_Tick(object sender, EventArgs e)
+        {
+            bubbleBar1.Show();
+            sk.Stop();
+        }
+
+        private void so_Tick(object sender, EventArgs e)
+        {
+            bubbleBar1.Hide();
+            so.Stop();
+        }
+
+        private void su_Tick(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Normal;
+            su.Stop();
+        }
+        #endregion
+    }
+}
