@@ -230,12 +230,12 @@ namespace ElementBrowser
                 so.Enabled = true;
             else
                 sk.Enabled = true;
-            if (bubbleBar1.Visible == false)
+            if (bubbleBar1.Visible == true)
             {
                 Settings.Default.DockEnabled = "No";
             }
             Settings.Default.Save();
-            if (bubbleBar1.Visible == true)
+            if (bubbleBar1.Visible == false)
             {
                 Settings.Default.DockEnabled = "Yes";
             }
