@@ -20,6 +20,22 @@ namespace WebKit
         private readonly Stack<Uri> back = new Stack<Uri>();
         private readonly Stack<Uri> forward = new Stack<Uri>();
 
+        // An address that is not fetched (about:, ui://) reads back as it was given, not in Uri's normal form.
+        private sealed class GivenAddress : Uri
+        {
+            private readonly string given;
+
+            public GivenAddress(string address) : base(address)
+            {
+                given = address;
+            }
+
+            public override string ToString()
+            {
+                return given;
+            }
+        }
+
         public event WebBrowserNavigatingEventHandler Navigating;
         public event WebBrowserNavigatedEventHandler Navigated;
         public event WebBrowserDocumentCompletedEventHandler DocumentCompleted;
@@ -41,6 +57,10 @@ namespace WebKit
         public void Navigate(string url)
         {
             Uri.TryCreate(url, UriKind.Absolute, out Uri uri);
+            if (uri != null && uri.Scheme != "file" && uri.Scheme != "http" && uri.Scheme != "https")
+            {
+                uri = new GivenAddress(url);
+            }
             var navigating = new WebBrowserNavigatingEventArgs(uri, "");
             Navigating?.Invoke(this, navigating);
             if (navigating.Cancel)
@@ -81,8 +101,9 @@ namespace WebKit
             }
         }
 
-        // The browser's "reload tab" items call Refresh.
-        public override void Refresh()
+        // The browser's "reload tab" items call Refresh. It hides Control.Refresh, which Mono calls itself (on every
+        // modal dialog, as the window is disabled) and which must then only repaint.
+        public new void Refresh()
         {
             Reload();
         }

@@ -413,6 +413,7 @@ namespace ElementBrowser
 
         private void bubbleButton8_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
+            NavigateFromDock(bubbleButton8.TooltipText);
         }
 
         private void bubbleButton11_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)

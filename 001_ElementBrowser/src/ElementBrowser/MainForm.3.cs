@@ -504,8 +504,7 @@ namespace ElementBrowser
         }
 
         /// <summary>
-        /// DockEnabled is saved from bubbleBar1's visibility at the moment of the click. It
-        /// reflects the state before the timer that was just started has run.
+        /// DockEnabled is saved as the state the timer that was just started leaves bubbleBar1 in.
         /// </summary>
         private void buttonItem33_Click(object sender, EventArgs e)
         {
@@ -520,12 +519,12 @@ namespace ElementBrowser
             {
                 sk.Enabled = true;
             }
-            if (bubbleBar1.Visible == false)
+            if (bubbleBar1.Visible == true)
             {
                 Properties.Settings.Default.DockEnabled = "No";
             }
             Properties.Settings.Default.Save();
-            if (bubbleBar1.Visible == true)
+            if (bubbleBar1.Visible == false)
             {
                 Properties.Settings.Default.DockEnabled = "Yes";
             }
@@ -805,7 +804,7 @@ namespace ElementBrowser
                 if (kk != null)
                 {
                     RegisterBrowserEvents();
-                    if (kk.browser.Url != null) { this.Text = kk.browser.DocumentTitle + " - Element Browser"; }
+                    if (kk.browser.Url != null) { this.Text = kk.browser.DocumentTitle + " - Element Browser"; B0AAA.Text = kk.browser.Url.ToString(); }
                     kk.browser.Focus();
                 }
             };

@@ -90,8 +90,8 @@ namespace ElementBrowser
                 {
 
                     // LastSpawnedTab holds the number of the last tab opened, as a string, and the
-                    // next one is opened. Both "8" and "9" open tab 9, so nine tabs is the
-                    // ceiling. Any value outside "2" to "9" opens nothing.
+                    // next one is opened. With tab 9 open, nine tabs is the ceiling: the user is
+                    // asked to switch to classic tabs. Any value outside "2" to "9" opens nothing.
                     if (Properties.Settings.Default.LastSpawnedTab == "2")
                     {
                         OpenTab3();
@@ -122,7 +122,7 @@ namespace ElementBrowser
                     }
                     else if (Properties.Settings.Default.LastSpawnedTab == "9")
                     {
-                        OpenTab9();
+                        AskForClassic();
                     }
 
                 }
@@ -701,7 +701,7 @@ namespace ElementBrowser
                     }
                     else if (Properties.Settings.Default.LastSpawnedTab == "9")
                     {
-                        OpenTab9();
+                        AskForClassic();
                     }
 
                 }

@@ -245,11 +245,11 @@ public partial class MainForm
             ("Back to tab 2", Tab2CloseFromTab3_LinkClicked), ("New tab", NewTabFromTab4_LinkClicked));
         Shelf(Shelf4, Tab4Button, Tab4Indicator, Tab4Container, Shelf4_Click, Shelf4_MouseEnter, Shelf4_MouseLeave, ("Close", Tab4Close_LinkClicked),
             ("Close tab 3", CloseTab3FromTab4_LinkClicked));
-        Shelf(Shelf5, Tab5Button, Tab5Indicator, Tab5Container, null, null, null);
-        Shelf(Shelf6, Tab6Button, Tab6Indicator, Tab6Container, null, null, null);
-        Shelf(Shelf7, Tab7Button, Tab7Indicator, Tab7Container, null, null, null);
-        Shelf(Shelf8, Tab8Button, Tab8Indicator, Tab8Container, null, null, null);
-        Shelf(Shelf9, Tab9Button, Tab9Indicator, Tab9Container, null, null, null);
+        Shelf(Shelf5, Tab5Button, Tab5Indicator, Tab5Container, (s, e) => ShowOnlyBrowser(Tab5Browser), null, null);
+        Shelf(Shelf6, Tab6Button, Tab6Indicator, Tab6Container, (s, e) => ShowOnlyBrowser(Tab6Browser), null, null);
+        Shelf(Shelf7, Tab7Button, Tab7Indicator, Tab7Container, (s, e) => ShowOnlyBrowser(Tab7Browser), null, null);
+        Shelf(Shelf8, Tab8Button, Tab8Indicator, Tab8Container, (s, e) => ShowOnlyBrowser(Tab8Browser), null, null);
+        Shelf(Shelf9, Tab9Button, Tab9Indicator, Tab9Container, (s, e) => ShowOnlyBrowser(Tab9Browser), null, null);
         Put(li, DockStyle.Left, 120, Shelf1, Shelf2, Shelf3, Shelf4, Shelf5, Shelf6, Shelf7, Shelf8, Shelf9);
         Put(li, DockStyle.Top, 20, header);
 
@@ -257,13 +257,13 @@ public partial class MainForm
         ExposePanel.AutoScroll = true;
         Tile(new Panel(), Tab1ExposePreview, Tab1ExposeTitle, Tab1Expose_Click);
         Tile(Tab2ExposeFrame, Tab2ExposePreview, Tab2ExposeTitle, Tab2Expose_Click);
-        Tile(Tab3ExposeFrame, Tab3ExposePreview, Tab3ExposeTitle, null);
+        Tile(Tab3ExposeFrame, Tab3ExposePreview, Tab3ExposeTitle, (s, e) => { ShowOnlyBrowser(Tab3Browser); CloseExpose(); });
         Tile(Tab4ExposeFrame, Tab4ExposePreview, Tab4ExposeTitle, Tab4Expose_Click);
         Tile(Tab5ExposeFrame, Tab5ExposePreview, Tab5ExposeTitle, Tab5Expose_Click);
-        Tile(Tab6ExposeFrame, Tab6ExposePreview, Tab6ExposeTitle, null);
-        Tile(Tab7ExposeFrame, Tab7ExposePreview, Tab7ExposeTitle, null);
-        Tile(Tab8ExposeFrame, Tab8ExposePreview, Tab8ExposeTitle, null);
-        Tile(Tab9ExposeFrame, Tab9ExposePreview, Tab9ExposeTitle, null);
+        Tile(Tab6ExposeFrame, Tab6ExposePreview, Tab6ExposeTitle, (s, e) => { ShowOnlyBrowser(Tab6Browser); CloseExpose(); });
+        Tile(Tab7ExposeFrame, Tab7ExposePreview, Tab7ExposeTitle, (s, e) => { ShowOnlyBrowser(Tab7Browser); CloseExpose(); });
+        Tile(Tab8ExposeFrame, Tab8ExposePreview, Tab8ExposeTitle, (s, e) => { ShowOnlyBrowser(Tab8Browser); CloseExpose(); });
+        Tile(Tab9ExposeFrame, Tab9ExposePreview, Tab9ExposeTitle, (s, e) => { ShowOnlyBrowser(Tab9Browser); CloseExpose(); });
         var pictureBox3 = new PictureBox { Name = "pictureBox3", Bounds = new Rectangle(10, 10, 200, 150), SizeMode = PictureBoxSizeMode.Zoom };
         pictureBox3.Click += pictureBox3_Click;
         var button2 = new Button { Name = "button2", Text = "Close", Location = new Point(10, 170) };
@@ -306,8 +306,8 @@ public partial class MainForm
         Put(bookmarksPanel, DockStyle.Top, 0, bar);
 
         // The dock: twenty slots, shown by CreateDockItems for the stored addresses.
-        bubbleButton1.Click += bubbleButton1_Click; bubbleButton3.Click += bubbleButton3_Click; bubbleButton4.Click += bubbleButton4_Click;
-        bubbleButton5.Click += bubbleButton5_Click; bubbleButton6.Click += bubbleButton6_Click; bubbleButton7.Click += bubbleButton7_Click;
+        bubbleButton1.Click += bubbleButton1_Click; bubbleButton2.Click += (s, e) => NavigateFromDock(bubbleButton2.TooltipText); bubbleButton3.Click += bubbleButton3_Click; bubbleButton4.Click += bubbleButton4_Click;
+        bubbleButton5.Click += bubbleButton5_Click; bubbleButton6.Click += bubbleButton6_Click; bubbleButton7.Click += bubbleButton7_Click; bubbleButton8.Click += bubbleButton8_Click;
         bubbleButton9.Click += bubbleButton9_Click; bubbleButton10.Click += bubbleButton10_Click; bubbleButton11.Click += bubbleButton11_Click_1;
         vz.Click += DockButton12_Click; wa.Click += DockButton13_Click; wb.Click += DockButton14_Click; wc.Click += DockButton15_Click; BC0AA.Click += DockButton16_Click;
         CC0A0.Click += DockButton17_Click; wd.Click += DockButton18_Click; we.Click += DockButton19_Click; wf.Click += DockButton20_Click;

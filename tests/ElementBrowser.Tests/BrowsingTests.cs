@@ -1,0 +1,286 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElementBrowser.Properties;
+using WebKit;
+using Xunit;
+
+namespace ElementBrowser.Tests
+{
+    public class BrowsingTests
+    {
+        static WebKitBrowser Tab1(Browser browser) => browser.Get<WebKitBrowser>("Tab1Browser");
+
+        static string Address(Browser browser) => browser.Get<TextBox>("AddressBar").Text;
+
+        static void Click(Control control) =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+
+        static PageServer Serve(params string[] names)
+        {
+            var server = new PageServer();
+            foreach (string name in names) server.Pages["/" + name] = "<title>" + name + "</title>Text of " + name;
+            return server;
+        }
+
+        [Fact]
+        public void EnterOrGoLoadsAndRecordsTheAddress()
+        {
+            using (var server = Serve("a", "rss"))
+            using (var browser = new Browser())
+            {
+                string a = server.Address + "a";
+                browser.Type(a);
+                Assert.Equal("a - Element Browser", browser.Form.Text);
+                Assert.Equal(a, Address(browser));
+                Assert.Equal(a, browser.Get<ListBox>("historyList").Items[1]);
+                Assert.Equal(a, browser.Get<ListBox>("visitedUrls").Items[1]);
+                Assert.Equal(a, Settings.Default.HistoryItem2);
+                Assert.False(browser.Get<PictureBox>("rssButton").Visible);
+                browser.Get<TextBox>("AddressBar").Text = server.Address + "rss";
+                browser.Call("btnGo_Click", null, EventArgs.Empty);
+                Assert.Equal("rss - Element Browser", browser.Form.Text);
+                Assert.True(browser.Get<PictureBox>("rssButton").Visible);
+            }
+        }
+
+        [Fact]
+        public void AnEmptyAddressWarnsAndLoadsABlankPage()
+        {
+            using (var server = Serve("a"))
+            using (var browser = new Browser())
+            {
+                browser.Type(server.Address + "a");
+                browser.Type("");
+                Assert.Equal("about:blank", Tab1(browser).Url.ToString());
+                Assert.Single(browser.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void BackAndForwardMoveThroughThePages()
+        {
+            using (var server = Serve("a", "b"))
+            using (var browser = new Browser())
+            {
+                browser.Type(server.Address + "a");
+                browser.Type(server.Address + "b");
+                browser.Call("btnBack_Click", null, EventArgs.Empty);
+                Assert.Equal(server.Address + "a", Address(browser));
+                browser.Call("btnForward_Click", null, EventArgs.Empty);
+                Assert.Equal(server.Address + "b", Address(browser));
+            }
+        }
+
+        [Fact]
+        public void ReloadShowsThePageAnew()
+        {
+            using (var server = Serve("a"))
+            using (var browser = new Browser())
+            {
+                browser.Type(server.Address + "a");
+                server.Pages["/a"] = "<title>a again</title>";
+                browser.Call("btnReload_Click", null, EventArgs.Empty);
+                Assert.Equal("a again - Element Browser", browser.Form.Text);
+                Assert.Equal("Reload", browser.Get<ButtonX>("StopRefreshButton").Tooltip);
+            }
+        }
+
+        [Fact]
+        public void HomeLoadsTheStoredHomePage()
+        {
+            using (var server = Serve("home"))
+            using (var browser = new Browser())
+            {
+                string pref = "VirtualStore/Pref/Homepage.pref", saved = File.ReadAllText(pref);
+                File.WriteAllText(pref, server.Address + "home");
+                browser.Call("buttonX23_Click", null, EventArgs.Empty);
+                File.WriteAllText(pref, saved);
+                Assert.Equal("home - Element Browser", browser.Form.Text);
+            }
+        }
+
+        [Fact]
+        public void SearchAsksTheChosenEngine()
+        {
+            using (var browser = new Browser(s => s.MySearchEngine = "example"))
+            {
+                string asked = null;
+                Tab1(browser).Navigating += (s, e) => { asked = e.Url.ToString(); e.Cancel = true; };
+                browser.Get<TextBox>("AddressBar").Text = "kittens";
+                browser.Call("SearchWeb_Click", null, EventArgs.Empty);
+                Assert.Equal("http://www.example.com/search?q=kittens", asked);
+            }
+        }
+
+        [Fact]
+        public void OpenFileLoadsThePickedFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "browsing-open.html");
+            File.WriteAllText(file, "<title>opened</title>");
+            using (var browser = new Browser())
+            {
+                browser.Get<OpenFileDialog>("wg").FileName = file;
+                browser.Call("buttonItem31_Click", null, EventArgs.Empty);
+                Assert.Equal("opened - Element Browser", browser.Form.Text);
+                Assert.Single(browser.Dialogs);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void CopyPutsTheSelectionOnTheClipboard()
+        {
+            using (var server = Serve("a"))
+            using (var browser = new Browser())
+            {
+                browser.Type(server.Address + "a");
+                Tab1(browser).Controls.OfType<TextBox>().Single().SelectAll();
+                browser.Call("buttonItem35_Click", null, EventArgs.Empty);
+                Assert.Equal("Text of a", Clipboard.GetText());
+            }
+        }
+
+        [Theory]
+        [InlineData("about:")]
+        [InlineData("about:version")]
+        public void AboutShowsTheVersionPage(string address)
+        {
+            using (var browser = new Browser())
+            {
+                browser.Type(address);
+                var page = browser.Get<Panel>("kr").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>().Single();
+                Assert.Equal(typeof(MainForm).Assembly.GetName().Version.ToString(), page.lblVersion.Text);
+                Assert.Equal(Settings.Default.BetaBuildNumber, page.lblBuild.Text);
+                Assert.Equal(Settings.Default.BetaMilestone, page.lblMilestone.Text);
+                Assert.Equal(Tab1(browser).UserAgent, page.UserAgent.Text);
+            }
+        }
+
+        [Fact]
+        public void TheHubShowsRecentSitesAndOpensOne()
+        {
+            using (var server = Serve("a"))
+            using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
+            {
+                var hub = browser.Get<Hub>("kl");
+                browser.Type("ui://hub");
+                Assert.True(hub.Visible);
+                Assert.Equal(server.Address + "a", hub.site1Preview.Text);
+                hub.site1Preview.PerformClick();
+                Assert.False(hub.Visible);
+                Assert.Equal("a - Element Browser", browser.Form.Text);
+            }
+        }
+
+        [Fact]
+        public void AFailedLoadShowsTheErrorAddress()
+        {
+            using (var browser = new Browser())
+            {
+                browser.Type("http://127.0.0.1:1/");
+                Assert.Equal("ui://error", Address(browser));
+            }
+        }
+
+        [Fact]
+        public void TheDropDownListsTheHistoryAndLoadsAPick()
+        {
+            using (var server = Serve("a", "b"))
+            using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
+            {
+                var dropDown = browser.Get<UrlSuggestions>("urlSuggestions");
+                var list = dropDown.Controls.OfType<ListBox>().Single();
+                browser.Type(server.Address + "b");
+                dropDown.Hide();
+                browser.Call("UIFixer_Tick", null, EventArgs.Empty);
+                Assert.Equal(147, dropDown.Height);
+                browser.Get<TextBox>("AddressBar").Text = "a";
+                Assert.Equal(new[] { server.Address + "a", "about:blank", server.Address + "b" }, list.Items.Cast<string>());
+                list.SelectedIndex = 0;
+                Click(list);
+                Assert.False(dropDown.Visible);
+                Assert.Equal("a - Element Browser", browser.Form.Text);
+            }
+        }
+
+        [Fact]
+        public void CompatibilityViewTurnsOnAndOff()
+        {
+            using (var browser = new Browser())
+            {
+                foreach (bool on in new[] { true, false })
+                {
+                    browser.Call("webpageCompatiblityModeToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal(on, browser.Get<WebBrowser>("CompatibilityBrowser").Visible);
+                }
+                Assert.Equal(2, browser.Dialogs.Count);
+            }
+        }
+
+        [Fact]
+        public void TheZoomPanelZoomsAndCloses()
+        {
+            using (var browser = new Browser())
+            {
+                browser.Get<TextBox>("pz").Text = "150";
+                browser.Call("linkLabel12_LinkClicked", null, null);
+                Assert.False(browser.Get<Panel>("qm").Visible);
+                Assert.Empty(browser.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void HistoryFillsTheFirstEmptySlotOnly()
+        {
+            using (var server = Serve("a"))
+            using (var browser = new Browser(s => { for (int i = 1; i <= 15; i++) s["HistoryItem" + i] = i == 3 ? "" : "old"; }))
+            {
+                Assert.Equal("about:blank", Settings.Default.HistoryItem3);
+                browser.Type(server.Address + "a");
+                Assert.DoesNotContain(server.Address + "a", Enumerable.Range(1, 15).Select(i => Settings.Default["HistoryItem" + i]));
+            }
+        }
+
+        [Fact]
+        public void TheDropDownHeightWithNoneOrAllHistory()
+        {
+            using (var browser = new Browser())
+            {
+                var dropDown = browser.Get<UrlSuggestions>("urlSuggestions");
+                dropDown.Hide();
+                foreach (string value in new[] { "", "old" })
+                {
+                    for (int i = 1; i <= 8; i++) Settings.Default["HistoryItem" + i] = value;
+                    browser.Call("UIFixer_Tick", null, EventArgs.Empty);
+                    Assert.Equal(40, dropDown.Height);
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData("https", "Secure", false)]
+        [InlineData("a?http://www.register.com", "Unsecure", true)]
+        public void TheAddressDecidesSecurityAndPhishing(string page, string label, bool phishing)
+        {
+            using (var server = Serve("https", "a"))
+            using (var browser = new Browser())
+            {
+                browser.Type(server.Address + page);
+                Assert.Equal(label, browser.Get<Label>("securityLabel").Text);
+                Assert.Equal(phishing, browser.Get<Label>("phishingWarning").Visible);
+            }
+        }
+
+        [Theory]
+        [InlineData("http://www.example.com/page", "example")]
+        [InlineData("http://127.0.0.1/", "Invalid URL format")]
+        public void ExtractDomainOfValidAddressesOnly(string url, string domain)
+        {
+            Assert.Equal(domain, MainForm.ExtractDomain(url));
+        }
+    }
+}

@@ -1,0 +1,223 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElementBrowser.Properties;
+using WebKit;
+using Xunit;
+
+namespace ElementBrowser.Tests
+{
+    public class TabTests
+    {
+        // Raises a control's Click as a user's click does, through the handlers the form wired to it.
+        static void Click(Control c) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+
+        static void NewTabs(Browser b, int count)
+        {
+            for (int i = 0; i < count; i++) b.Get<ButtonX>("yb").PerformClick();
+        }
+
+        // The tabs whose control named by the pattern shows, as digits: "13" is tabs 1 and 3.
+        static string Showing(Browser b, string name = "Tab{0}Browser") =>
+            string.Concat(Enumerable.Range(1, 9).Where(i => b.Get<Control>(string.Format(name, i)).Visible));
+
+        [Fact]
+        public void NewTabOpensTheNextTabOnTheHomePageFromTheButtonTheShelfPaneAndTheLink()
+        {
+            using (var b = new Browser())
+            {
+                NewTabs(b, 2);
+                b.Call("pnlShelfs_MouseDoubleClick", b.Get<Panel>("li"), EventArgs.Empty);
+                Assert.Equal("4", Showing(b));
+                Assert.Equal("1234", Showing(b, "Shelf{0}"));
+                Assert.True(b.Get<Label>("Tab4Button").Visible && b.Get<PictureBox>("Tab4Indicator").Visible);
+                Assert.Equal(File.ReadAllText("VirtualStore/Pref/Homepage.pref"), b.Get<WebKitBrowser>("Tab4Browser").Url.ToString().TrimEnd('/'));
+                Assert.Equal("4", Settings.Default.LastSpawnedTab);
+                Assert.True(Settings.Default.Tab2Open && Settings.Default.Tab3Open && Settings.Default.Tab4Open);
+                b.Call("newtab_LinkClicked", null, null);
+                Assert.Equal("2", Showing(b));
+                Assert.Equal("2", Settings.Default.LastSpawnedTab);
+            }
+        }
+
+        [Fact]
+        public void AClickOnAShelfShowsThatTabAloneWithTheTitlesAndThumbnailsOfTheOthers()
+        {
+            using (var server = new PageServer())
+            using (var b = new Browser())
+            {
+                server.Pages["/a"] = "<title>A</title>";
+                server.Pages["/b"] = "<title>B</title>";
+                NewTabs(b, 8);
+                b.Type(server.Address + "a");
+                for (int i = 1; i <= 9; i++)
+                {
+                    Click(b.Get<Panel>("Shelf" + i));
+                    Assert.Equal(i.ToString(), Showing(b));
+                }
+                Click(b.Get<Panel>("Shelf1"));
+                Image thumbnail = b.Get<PictureBox>("Tab9Indicator").Image;
+                b.Type(server.Address + "b");
+                Assert.Equal("B", b.Get<Label>("qo").Text);
+                Assert.Equal("A", b.Get<Label>("Tab9Button").Text);
+                Assert.NotSame(thumbnail, b.Get<PictureBox>("Tab9Indicator").Image);
+            }
+        }
+
+        [Fact]
+        public void TheOverviewShowsATileForEachOpenTabAndATileClickShowsThatTab()
+        {
+            using (var server = new PageServer())
+            using (var b = new Browser())
+            {
+                server.Pages["/a"] = "<title>A</title>";
+                NewTabs(b, 8);
+                b.Type(server.Address + "a");
+                for (int i = 1; i <= 9; i++)
+                {
+                    b.Call("ExposeLabel_LinkClicked", null, null);
+                    Assert.True(b.Get<Panel>("ExposePanel").Visible);
+                    Assert.Equal("123456789", Showing(b, "Tab{0}ExposePreview"));
+                    Assert.Equal("A", b.Get<Label>("Tab9ExposeTitle").Text);
+                    Assert.NotNull(b.Get<PictureBox>("Tab9ExposePreview").Image);
+                    Click(b.Get<PictureBox>("Tab" + i + "ExposePreview"));
+                    Assert.False(b.Get<Panel>("ExposePanel").Visible);
+                    Assert.Equal(i.ToString(), Showing(b));
+                }
+                b.Call("Tab3Close_LinkClicked", null, null);
+                b.Call("ExposeLabel_LinkClicked", null, null);
+                Assert.Equal("12", Showing(b, "Tab{0}ExposePreview"));
+            }
+        }
+
+        [Fact]
+        public void LiveThumbnailsFollowEachTabWhileLiveTabsIsOn()
+        {
+            using (var server = new PageServer())
+            using (var b = new Browser(s => s.LiveTabs = true))
+            {
+                server.Pages["/a"] = "<title>A</title>";
+                NewTabs(b, 1);
+                b.Type(server.Address + "a");
+                Browser.Pump(5000, () => b.Get<Label>("Tab2Button").Text == "A");
+                Assert.Equal("A", b.Get<Label>("Tab2Button").Text);
+                Settings.Default.LiveTabs = false;
+                Browser.Pump(5000, () => !b.Get<BackgroundWorker>("ww").IsBusy);
+                Assert.Empty(b.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void ClassicTabsReplaceTheShelvesAndFollowTheSelectedTab()
+        {
+            using (var server = new PageServer())
+            using (var b = new Browser())
+            {
+                server.Pages["/a"] = "<title>A</title>";
+                server.Pages["/b"] = "<title>B</title>";
+                b.Get<CheckBoxItem>("wv").PerformClick();
+                var tabs = b.Get<TabControl>("wu");
+                Assert.True(tabs.Visible && b.Get<CheckBoxItem>("wv").Checked && Settings.Default.ClassicTabs);
+                Assert.True(b.Get<Panel>("li").IsDisposed);
+                b.Type(server.Address + "a");
+                b.Get<ButtonX>("yb").PerformClick();
+                Browser.Pump(300);
+                Assert.Equal(2, tabs.TabPages.Count);
+                tabs.SelectedIndex = 1;
+                b.Type(server.Address + "b");
+                Assert.Equal("B - Element Browser", b.Form.Text);
+                Assert.Equal(server.Address + "b", b.Get<TextBox>("AddressBar").Text);
+                tabs.SelectedIndex = 0;
+                Assert.Equal("A - Element Browser", b.Form.Text);
+                Assert.Equal(server.Address + "a", b.Get<TextBox>("AddressBar").Text);
+                Assert.Equal("A", tabs.TabPages[0].Text);
+                Assert.Empty(b.Dialogs);
+            }
+            using (var b = new Browser(s => s.ClassicTabs = true))
+            {
+                Assert.True(b.Get<TabControl>("wu").Visible);
+            }
+        }
+
+        [Fact]
+        public void TheShelfPaneHidesAndShowsAndTheWindowRestoresThroughTheirTimers()
+        {
+            using (var b = new Browser())
+            {
+                var pane = b.Get<Panel>("li");
+                b.Call("linkLabel2_LinkClicked", null, null);
+                Browser.Pump(1000, () => !pane.Visible);
+                Assert.False(pane.Visible);
+                b.Get<CheckBoxItem>("Tab4Selector").PerformClick();
+                Browser.Pump(1000, () => pane.Visible);
+                Assert.True(pane.Visible);
+                b.Call("closeShelfPaneToolStripMenuItem_Click", null, EventArgs.Empty);
+                Browser.Pump(1000, () => !pane.Visible);
+                Assert.False(pane.Visible);
+                // Under Xvfb with no window manager the window stays Normal, so the restore is seen through its timer.
+                b.Call("restoreWindowToolStripMenuItem_Click", null, EventArgs.Empty);
+                var restore = b.Get<Timer>("su");
+                Assert.True(restore.Enabled);
+                Browser.Pump(1000, () => !restore.Enabled);
+                Assert.False(restore.Enabled);
+                Assert.Equal(FormWindowState.Normal, b.Form.WindowState);
+            }
+        }
+
+        [Theory]
+        [InlineData("2", "3", "3")]
+        [InlineData("5", "6", "6")]
+        [InlineData("8", "9", "9")]
+        [InlineData("1", "2", "1")]
+        public void TheNewTabButtonOpensTheTabAfterTheLastSpawnedOneUpToNine(string last, string shown, string lastAfter)
+        {
+            using (var b = new Browser())
+            {
+                NewTabs(b, 1);
+                Settings.Default.LastSpawnedTab = last;
+                NewTabs(b, 1);
+                Assert.Equal(shown, Showing(b));
+                Assert.Equal(lastAfter, Settings.Default.LastSpawnedTab);
+            }
+        }
+
+        [Fact]
+        public void WithNineTabsTheNewTabButtonAsksToSwitchToClassicTabs()
+        {
+            using (var b = new Browser())
+            {
+                NewTabs(b, 1);
+                Settings.Default.LastSpawnedTab = "9";
+                NewTabs(b, 1);
+                Assert.Single(b.Dialogs); // the question; the harness's close answers No
+                Assert.Equal("2", Showing(b));
+                Assert.False(Settings.Default.ClassicTabs);
+            }
+        }
+
+        [Theory]
+        [InlineData("Tab1Close_LinkClicked", "1", "2", "5", null)]
+        [InlineData("Tab2Close_LinkClicked", "1", "1", "5", "Tab2Open")]
+        [InlineData("Tab3Close_LinkClicked", "12", "", "2", "Tab3Open")]
+        [InlineData("Tab2CloseFromTab3_LinkClicked", "12", "2", "5", null)]
+        [InlineData("CloseTab3FromTab4_LinkClicked", "12", "", "5", null)]
+        [InlineData("Tab4Close_LinkClicked", "123", "", "3", "Tab4Open")]
+        public void ACloseLinkHidesItsTabAndTheTabsAfterIt(string link, string shelves, string browser, string last, string closed)
+        {
+            using (var b = new Browser())
+            {
+                NewTabs(b, 4);
+                b.Call(link, null, null);
+                Assert.Equal(shelves, Showing(b, "Shelf{0}"));
+                Assert.Equal(browser, Showing(b));
+                Assert.Equal(last, Settings.Default.LastSpawnedTab);
+                foreach (string open in new[] { "Tab2Open", "Tab3Open", "Tab4Open" }) Assert.Equal(open != closed, (bool)Settings.Default[open]);
+            }
+        }
+    }
+}
