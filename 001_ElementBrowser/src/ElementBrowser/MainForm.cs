@@ -144,7 +144,7 @@ public partial class MainForm : Form
             // The path is relative, so it resolves against the process's current directory. The
             // C:\Temp directory created above is not part of this path. CreateText throws if
             // VirtualStore does not exist there, and the catch below then shows the error report.
-            string path = "VirtualStore\\GarbageCollector" + Guid.NewGuid().ToString() + ".html";
+            string path = "VirtualStore/GarbageCollector" + Guid.NewGuid().ToString() + ".html";
             StreamWriter streamWriter = File.CreateText(path);
             streamWriter.Write(hiddentrident.DocumentText);
             string documentText = hiddentrident.DocumentText;
@@ -545,7 +545,7 @@ public partial class MainForm : Form
             // folderPath.
             Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
             Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
-            string folderPath = Environment.GetFolderPath(folder);
+            string folderPath = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Favorites");
             // The relative bookmark store is copied into the user's Favorites folder, and then the
             // list is reloaded. Any failure in this method is ignored and shows no report.
             DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
@@ -878,7 +878,7 @@ public partial class MainForm : Form
         // copying or reloading escapes this handler.
         Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
         Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
-        string folderPath = Environment.GetFolderPath(folder);
+        string folderPath = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Favorites");
         DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
         DirectoryInfo target = new DirectoryInfo(folderPath);
         CreateAll(diSource, target);

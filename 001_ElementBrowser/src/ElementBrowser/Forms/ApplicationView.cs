@@ -8,7 +8,7 @@ namespace ElementBrowser
     /// </summary>
     public class ApplicationView : Form
     {
-        public readonly WebBrowser webBrowser1 = new WebBrowser { Dock = DockStyle.Fill };
+        public readonly WebKit.WebKitBrowser webBrowser1 = new WebKit.WebKitBrowser { Dock = DockStyle.Fill };
 
         public ApplicationView()
         {

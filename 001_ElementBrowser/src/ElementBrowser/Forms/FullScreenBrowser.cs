@@ -7,12 +7,15 @@ namespace ElementBrowser
     /// </summary>
     public class FullScreenBrowser : Form
     {
-        public readonly WebBrowser FullScreenAx = new WebBrowser { Dock = DockStyle.Fill };
+        public readonly WebKit.WebKitBrowser FullScreenAx = new WebKit.WebKitBrowser { Dock = DockStyle.Fill };
 
         public FullScreenBrowser()
         {
             Controls.Add(FullScreenAx);
             FormBorderStyle = FormBorderStyle.None;
+            // Without a window manager (Xvfb) Maximized alone leaves the window small.
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.Bounds;
             WindowState = FormWindowState.Maximized;
             KeyPreview = true;
             KeyDown += (s, e) =>
