@@ -38,6 +38,7 @@ namespace ElementBrowser
         private void StartStoredParts()
         {
             Tab1Browser.Navigate(AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref"));
+            urlSuggestions.Hide();
             CreateDockItems();
             bubbleBar1.Visible = Properties.Settings.Default.DockEnabled == "Yes";
             if (Properties.Settings.Default.LiveTabs)
