@@ -1,6 +1,6 @@
 // Stand-in for DigeratiTech's favorites tree: a TreeView over the folders and Internet shortcut (.url) files of
-// the user's Favorites folder ($HOME/Favorites, as the browser copies its bookmarks there: where Windows keeps it,
-// and Mono names no Favorites folder).
+// the user's Favorites folder (Favorites in the user's home, where Windows keeps it and the browser copies its
+// bookmarks; Mono names no Favorites folder).
 using System;
 using System.IO;
 using System.Linq;
@@ -16,7 +16,7 @@ namespace DigeratiTech.Windows.Forms
 
         private static string Folder
         {
-            get { return Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Favorites")).FullName; }
+            get { return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites")).FullName; }
         }
 
         // The address in the selected shortcut file; null when no shortcut is selected.

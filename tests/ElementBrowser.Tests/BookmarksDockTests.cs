@@ -9,25 +9,29 @@ using Xunit;
 
 namespace ElementBrowser.Tests
 {
-    /// <summary>Bookmarks (kept in $HOME/Favorites, here a temporary HOME) and the web-app dock.</summary>
+    /// <summary>Bookmarks (kept in the Favorites folder of the user's home, emptied before and after each test) and the web-app dock.</summary>
     public class BookmarksDockTests : IDisposable
     {
-        readonly string realHome = Environment.GetEnvironmentVariable("HOME");
-        readonly string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        readonly string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
         readonly PageServer server = new PageServer();
 
         public BookmarksDockTests()
         {
-            Environment.SetEnvironmentVariable("HOME", home);
+            EmptyFavorites();
             server.Pages["/a"] = "<html><title>A</title>a</html>";
             server.Pages["/b"] = "<html><title>B</title>b</html>";
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("HOME", realHome);
-            Directory.Delete(home, true);
+            EmptyFavorites();
             server.Dispose();
+        }
+
+        void EmptyFavorites()
+        {
+            if (Directory.Exists(Path.Combine(home, "Favorites")))
+                Directory.Delete(Path.Combine(home, "Favorites"), true);
         }
 
         string Favorite(string name) => Path.Combine(home, "Favorites", name + ".url");

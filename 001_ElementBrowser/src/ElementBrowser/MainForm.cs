@@ -545,7 +545,7 @@ public partial class MainForm : Form
             // folderPath.
             Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
             Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
-            string folderPath = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Favorites");
+            string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
             // The relative bookmark store is copied into the user's Favorites folder, and then the
             // list is reloaded. Any failure in this method is ignored and shows no report.
             DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
@@ -878,7 +878,7 @@ public partial class MainForm : Form
         // copying or reloading escapes this handler.
         Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
         Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
-        string folderPath = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Favorites");
+        string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
         DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
         DirectoryInfo target = new DirectoryInfo(folderPath);
         CreateAll(diSource, target);
