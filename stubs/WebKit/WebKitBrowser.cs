@@ -1,11 +1,12 @@
-// Stand-in for WebKit's WebKitBrowser control: not a renderer. It really loads file: and http: pages, takes their
-// <title>, shows their text plainly, keeps back/forward history and raises the events the browser handles.
+// Stand-in for WebKit's WebKitBrowser control: not a renderer. It really loads file: and http: pages in the background,
+// takes their <title>, shows their text plainly, keeps back/forward history and raises the events the browser handles.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace WebKit
@@ -19,6 +20,7 @@ namespace WebKit
         private readonly TextBox view = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill };
         private readonly Stack<Uri> back = new Stack<Uri>();
         private readonly Stack<Uri> forward = new Stack<Uri>();
+        private object loading;
 
         // An address that is not fetched (about:, ui://) reads back as it was given, not in Uri's normal form.
         private sealed class GivenAddress : Uri
@@ -68,11 +70,14 @@ namespace WebKit
                 return;
             }
             Uri before = Url;
-            if (Load(uri) && before != null)
+            Load(uri, () =>
             {
-                back.Push(before);
-                forward.Clear();
-            }
+                if (before != null)
+                {
+                    back.Push(before);
+                    forward.Clear();
+                }
+            });
         }
 
         public void GoBack()
@@ -80,7 +85,7 @@ namespace WebKit
             if (back.Count > 0)
             {
                 forward.Push(Url);
-                Load(back.Pop());
+                Load(back.Pop(), null);
             }
         }
 
@@ -89,7 +94,7 @@ namespace WebKit
             if (forward.Count > 0)
             {
                 back.Push(Url);
-                Load(forward.Pop());
+                Load(forward.Pop(), null);
             }
         }
 
@@ -97,7 +102,7 @@ namespace WebKit
         {
             if (Url != null)
             {
-                Load(Url);
+                Load(Url, null);
             }
         }
 
@@ -108,45 +113,74 @@ namespace WebKit
             Reload();
         }
 
-        // Pages load inside Navigate, so there is never a load in progress to stop.
+        // Cancels the load in progress: its request is aborted and it raises no events.
         public void Stop()
         {
+            (loading as WebRequest)?.Abort();
+            loading = null;
         }
 
-        // Shows the page at uri; false when it was a download, which leaves the page as it was.
-        private bool Load(Uri uri)
+        // Fetches the page at uri off the UI thread, then shows it and raises the events on the thread that asked.
+        // A load that a newer one or Stop replaced shows nothing; a download leaves the page as it was.
+        private void Load(Uri uri, Action shown)
         {
-            string html = "";
-            try
+            Stop();
+            WebRequest request = uri.Scheme == "file" || uri.Scheme == "http" || uri.Scheme == "https" ? WebRequest.Create(uri) : null;
+            if (request is HttpWebRequest http)
             {
-                if (uri.Scheme == "file" || uri.Scheme == "http" || uri.Scheme == "https")
+                http.UserAgent = UserAgent;
+            }
+            object load = loading = request ?? new object();
+            SynchronizationContext ui = SynchronizationContext.Current ?? new SynchronizationContext();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                Uri loaded = uri;
+                string html = "";
+                bool download = false;
+                try
                 {
-                    WebRequest request = WebRequest.Create(uri);
-                    if (request is HttpWebRequest http)
+                    if (request != null)
                     {
-                        http.UserAgent = UserAgent;
-                    }
-                    using (WebResponse response = request.GetResponse())
-                    {
-                        string type = response.ContentType ?? "";
-                        if (response is HttpWebResponse && !type.StartsWith("text/") && !type.Contains("html") && !type.Contains("xml"))
+                        using (WebResponse response = request.GetResponse())
                         {
-                            DownloadBegin?.Invoke(this, new FileDownloadBeginEventArgs());
-                            return false;
+                            string type = response.ContentType ?? "";
+                            download = response is HttpWebResponse && !type.StartsWith("text/") && !type.Contains("html") && !type.Contains("xml");
+                            html = download ? "" : new StreamReader(response.GetResponseStream()).ReadToEnd();
                         }
-                        html = new StreamReader(response.GetResponseStream()).ReadToEnd();
                     }
                 }
-            }
-            catch (Exception e)
-            {
-                uri = new Uri("file://loadfail.htm/");
-                html = "<title>Page load failed</title>" + WebUtility.HtmlEncode(e.Message);
-            }
+                catch (Exception e)
+                {
+                    loaded = new Uri("file://loadfail.htm/");
+                    html = "<title>Page load failed</title>" + WebUtility.HtmlEncode(e.Message);
+                }
+                ui.Post(__ =>
+                {
+                    if (loading != load || IsDisposed)
+                    {
+                        return;
+                    }
+                    loading = null;
+                    if (download)
+                    {
+                        DownloadBegin?.Invoke(this, new FileDownloadBeginEventArgs());
+                    }
+                    else
+                    {
+                        Show(loaded, html);
+                        shown?.Invoke();
+                    }
+                }, null);
+            });
+        }
+
+        private void Show(Uri uri, string html)
+        {
             Url = uri;
             DocumentText = html;
             string text = WebUtility.HtmlDecode(Regex.Replace(html, "(?is)<(script|style|title)\\b.*?</\\1>|<[^>]*>", " "));
             view.Text = string.Join("\r\n", text.Split('\n').Select(line => line.Trim()).Where(line => line != ""));
+            Invalidate();
             Navigated?.Invoke(this, new WebBrowserNavigatedEventArgs(uri));
             string title = WebUtility.HtmlDecode(Regex.Match(html, "(?is)<title[^>]*>(.*?)</title>").Groups[1].Value).Trim();
             if (title != DocumentTitle)
@@ -159,7 +193,21 @@ namespace WebKit
             {
                 NewWindowRequest?.Invoke(this, new NewWindowRequestEventArgs());
             }
-            return true;
+        }
+
+        // Under Mono the docked text box keeps the height it first had in a window made after the control: it is sized here.
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            view.Size = ClientSize;
+        }
+
+        // Under Mono a capture (DrawToBitmap) paints this control alone, not the text box over it: the page text is
+        // painted here too, so a capture shows the page.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, view.Text, view.Font, ClientRectangle, view.ForeColor, view.BackColor, TextFormatFlags.WordBreak);
         }
     }
 }

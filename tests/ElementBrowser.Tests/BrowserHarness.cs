@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ElementBrowser.Properties;
+using WebKit;
 
 namespace ElementBrowser.Tests
 {
@@ -55,11 +56,24 @@ namespace ElementBrowser.Tests
             return typeof(MainForm).GetMethod(method, Members).Invoke(Form, args);
         }
 
-        /// <summary>Types an address and presses a key in the address bar, as a user does.</summary>
+        /// <summary>Types an address and presses a key in the address bar, as a user does, and lets the page come in.</summary>
         public void Type(string text, Keys key = Keys.Enter)
         {
             Get<TextBox>("AddressBar").Text = text;
-            Call("cboURL2_KeyDown", Get<TextBox>("AddressBar"), new KeyEventArgs(key));
+            Loads(() => Call("cboURL2_KeyDown", Get<TextBox>("AddressBar"), new KeyEventArgs(key)));
+        }
+
+        /// <summary>Runs act, then pumps until a tab has completed a page or begun a download (at most 5 s): pages load in the background.</summary>
+        public void Loads(Action act)
+        {
+            bool done = false;
+            var tabs = Enumerable.Range(1, 9).Select(i => Get<WebKitBrowser>("Tab" + i + "Browser")).ToList();
+            WebBrowserDocumentCompletedEventHandler completed = (s, e) => done = true;
+            EventHandler<FileDownloadBeginEventArgs> download = (s, e) => done = true;
+            tabs.ForEach(tab => { tab.DocumentCompleted += completed; tab.DownloadBegin += download; });
+            act();
+            Pump(5000, () => done);
+            tabs.ForEach(tab => { tab.DocumentCompleted -= completed; tab.DownloadBegin -= download; });
             Pump(100);
         }
 

@@ -40,8 +40,10 @@ namespace ElementBrowser.Tests
                 Assert.Equal(a, browser.Get<ListBox>("visitedUrls").Items[1]);
                 Assert.Equal(a, Settings.Default.HistoryItem2);
                 Assert.False(browser.Get<PictureBox>("rssButton").Visible);
+                Assert.Equal("Reload", browser.Get<ButtonX>("StopRefreshButton").Tooltip); // the page is in
+                Assert.False(browser.Get<PictureBox>("LoadingIndicator").Visible);
                 browser.Get<TextBox>("AddressBar").Text = server.Address + "rss";
-                browser.Call("btnGo_Click", null, EventArgs.Empty);
+                browser.Loads(() => browser.Call("btnGo_Click", null, EventArgs.Empty));
                 Assert.Equal("rss - Element Browser", browser.Form.Text);
                 Assert.True(browser.Get<PictureBox>("rssButton").Visible);
             }
@@ -68,9 +70,9 @@ namespace ElementBrowser.Tests
             {
                 browser.Type(server.Address + "a");
                 browser.Type(server.Address + "b");
-                browser.Call("btnBack_Click", null, EventArgs.Empty);
+                browser.Loads(() => browser.Call("btnBack_Click", null, EventArgs.Empty));
                 Assert.Equal(server.Address + "a", Address(browser));
-                browser.Call("btnForward_Click", null, EventArgs.Empty);
+                browser.Loads(() => browser.Call("btnForward_Click", null, EventArgs.Empty));
                 Assert.Equal(server.Address + "b", Address(browser));
             }
         }
@@ -83,7 +85,7 @@ namespace ElementBrowser.Tests
             {
                 browser.Type(server.Address + "a");
                 server.Pages["/a"] = "<title>a again</title>";
-                browser.Call("btnReload_Click", null, EventArgs.Empty);
+                browser.Loads(() => browser.Call("btnReload_Click", null, EventArgs.Empty));
                 Assert.Equal("a again - Element Browser", browser.Form.Text);
                 Assert.Equal("Reload", browser.Get<ButtonX>("StopRefreshButton").Tooltip);
             }
@@ -97,7 +99,7 @@ namespace ElementBrowser.Tests
             {
                 string pref = "VirtualStore/Pref/Homepage.pref", saved = File.ReadAllText(pref);
                 File.WriteAllText(pref, server.Address + "home");
-                browser.Call("buttonX23_Click", null, EventArgs.Empty);
+                browser.Loads(() => browser.Call("buttonX23_Click", null, EventArgs.Empty));
                 File.WriteAllText(pref, saved);
                 Assert.Equal("home - Element Browser", browser.Form.Text);
             }
@@ -124,7 +126,7 @@ namespace ElementBrowser.Tests
             using (var browser = new Browser())
             {
                 browser.Get<OpenFileDialog>("wg").FileName = file;
-                browser.Call("buttonItem31_Click", null, EventArgs.Empty);
+                browser.Loads(() => browser.Call("buttonItem31_Click", null, EventArgs.Empty));
                 Assert.Equal("opened - Element Browser", browser.Form.Text);
                 Assert.Single(browser.Dialogs);
             }
@@ -170,7 +172,7 @@ namespace ElementBrowser.Tests
                 browser.Type("ui://hub");
                 Assert.True(hub.Visible);
                 Assert.Equal(server.Address + "a", hub.site1Preview.Text);
-                hub.site1Preview.PerformClick();
+                browser.Loads(() => hub.site1Preview.PerformClick());
                 Assert.False(hub.Visible);
                 Assert.Equal("a - Element Browser", browser.Form.Text);
             }
@@ -201,8 +203,7 @@ namespace ElementBrowser.Tests
                 browser.Get<TextBox>("AddressBar").Text = "a";
                 Assert.Equal(new[] { server.Address + "a", "about:blank", server.Address + "b" }, list.Items.Cast<string>());
                 list.SelectedIndex = 0;
-                Click(list);
-                Assert.False(dropDown.Visible);
+                browser.Loads(() => { Click(list); Assert.False(dropDown.Visible); });
                 Assert.Equal("a - Element Browser", browser.Form.Text);
             }
         }

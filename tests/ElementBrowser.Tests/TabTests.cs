@@ -19,7 +19,7 @@ namespace ElementBrowser.Tests
 
         static void NewTabs(Browser b, int count)
         {
-            for (int i = 0; i < count; i++) b.Get<ButtonX>("yb").PerformClick();
+            for (int i = 0; i < count; i++) b.Loads(() => b.Get<ButtonX>("yb").PerformClick());
         }
 
         // The tabs whose control named by the pattern shows, as digits: "13" is tabs 1 and 3.
@@ -32,7 +32,7 @@ namespace ElementBrowser.Tests
             using (var b = new Browser())
             {
                 NewTabs(b, 2);
-                b.Call("pnlShelfs_MouseDoubleClick", b.Get<Panel>("li"), EventArgs.Empty);
+                b.Loads(() => b.Call("pnlShelfs_MouseDoubleClick", b.Get<Panel>("li"), EventArgs.Empty));
                 Assert.Equal("4", Showing(b));
                 Assert.Equal("1234", Showing(b, "Shelf{0}"));
                 Assert.True(b.Get<Label>("Tab4Button").Visible && b.Get<PictureBox>("Tab4Indicator").Visible);

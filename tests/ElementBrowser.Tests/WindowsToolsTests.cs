@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -65,7 +66,9 @@ public class WindowsToolsTests
     {
         using var server = new PageServer();
         using var browser = new Browser();
-        Assert.Equal("about:blank", Catch<FullScreenBrowser>(browser, "fullScreenToolStripMenuItem_Click").FullScreenAx.Url.ToString());
+        var full = Catch<FullScreenBrowser>(browser, "fullScreenToolStripMenuItem_Click").FullScreenAx;
+        Browser.Pump(5000, () => full.Url != null);
+        Assert.Equal("about:blank", full.Url.ToString());
         Raise(browser.Form, "OnKeyDown", new KeyEventArgs(Keys.F11));
         Assert.Equal(new[] { "FullScreenBrowser" }, browser.Dialogs);
         Menu(browser, "toolStripMenuItem2_Click");
@@ -76,7 +79,9 @@ public class WindowsToolsTests
         Assert.True(notice.Visible);
         Raise(notice.Controls["button1"], "OnClick");
         Assert.False(notice.Visible);
-        Assert.Equal("about:blank", Field<WebKitBrowser>(Open<MainForm>(), "Tab1Browser").Url.ToString());
+        var privateTab = Field<WebKitBrowser>(Open<MainForm>(), "Tab1Browser");
+        Browser.Pump(5000, () => privateTab.Url != null);
+        Assert.Equal("about:blank", privateTab.Url.ToString());
         // through a local proxy: nothing leaves 127.0.0.1
         IWebProxy proxy = WebRequest.DefaultWebProxy;
         WebRequest.DefaultWebProxy = new WebProxy(server.Address);
@@ -122,7 +127,7 @@ public class WindowsToolsTests
         foreach (var (handler, page) in new[] { ("advancedSettingsEditorToolStripMenuItem_Click", "about:config"),
             ("browserPluginsToolStripMenuItem_Click", "about:plugins"), ("cacheManagerToolStripMenuItem_Click", "about:cache") })
         {
-            Menu(browser, handler);
+            browser.Loads(() => Menu(browser, handler));
             Assert.Equal(page, tab.Url.ToString());
         }
         server.Pages["/a"] = "<html><title>A</title>text</html>";
@@ -131,6 +136,8 @@ public class WindowsToolsTests
         Assert.Equal("A", report.lblPageTitle.Text);
         Assert.Equal(server.Address + "a", report.URLBox.Text);
         Assert.Equal(tab.Size, report.Screenshot.Image.Size);
+        var shot = (Bitmap)report.Screenshot.Image; // the page's text is in the capture, not one colour
+        Assert.Contains(Enumerable.Range(0, 200 * 40).Select(i => shot.GetPixel(i % 200, i / 200)), pixel => pixel != shot.GetPixel(0, 0));
     }
 
     [Fact]
@@ -236,7 +243,10 @@ public class WindowsToolsTests
         browser.Form.hiddentrident_NavigateComplete(null, EventArgs.Empty);
         Assert.Equal("Source of: ", Open<Viewcode>().Text);
         Menu(browser, "buttonItem33_Click_1");
-        Assert.Equal("A", Open<ApplicationView>().webBrowser1.DocumentTitle);
+        var view = Open<ApplicationView>().webBrowser1;
+        Browser.Pump(5000, () => view.DocumentTitle == "A");
+        Assert.Equal("A", view.DocumentTitle);
+        Assert.Equal(view.ClientSize, view.Controls.OfType<TextBox>().Single().Size); // the page fills the new window
         CloseOthers(browser);
     }
 
