@@ -86,7 +86,13 @@ namespace DigeratiTech.Windows.Forms
                 string path = e.Node.Name;
                 bool shortcut = File.Exists(path);
                 string renamed = Path.Combine(Path.GetDirectoryName(path), e.Label + (shortcut ? ".url" : ""));
-                if (shortcut)
+                if (string.IsNullOrWhiteSpace(e.Label) || File.Exists(renamed) || Directory.Exists(renamed))
+                {
+                    // An empty name, or one another bookmark already has, is refused: the label goes back.
+                    e.CancelEdit = true;
+                    renamed = path;
+                }
+                else if (shortcut)
                 {
                     File.Move(path, renamed);
                 }

@@ -121,6 +121,27 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void ARenameToAnEmptyOrATakenNameIsRefused()
+        {
+            Bookmark("A", "a");
+            Bookmark("B", "b");
+            using (var browser = new Browser())
+            {
+                var tree = ShownTree(browser);
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "A");
+                foreach (string name in new[] { "", "B" })
+                {
+                    Click(browser, "renameSelectedBookmarkToolStripMenuItem_Click");
+                    tree.Controls.OfType<TextBox>().Single().Text = name;
+                    tree.SelectedNode.EndEdit(false);
+                }
+                Assert.Equal(new[] { "A", "B" }, Names(tree));
+                Assert.True(File.Exists(Favorite("A")));
+                Assert.False(File.Exists(Favorite("")));
+            }
+        }
+
+        [Fact]
         public void AClickOnABookmarkLoadsItInTheVisibleTabAndTheLiveTab()
         {
             Bookmark("A", "a");
