@@ -254,4 +254,23 @@ public class WindowsToolsTests
         Assert.Contains("tea", new TwitterClient("bob", "bobpassword").GetFriendTimeline().Values.Select(status => status.Text));
         Assert.Empty(browser.Dialogs);
     }
+
+    // Six statuses overflow the timeline: its page, scrollbar included, must lie inside the sidebar's social tab.
+    [Fact]
+    public void SidebarShowsTheWholeTimelineWithItsScrollbar()
+    {
+        StartTwitter();
+        for (int i = 1; i <= 6; i++) new TwitterClient("bob", "bobpassword").UpdateStatus("status " + i);
+        using var browser = new Browser(s => { s.TwitterAccount = "alice"; s.TwitterPW = "alicepass"; });
+        var social = browser.Get<SocialDashboardControl>("EBApp");
+        Browser.Pump(5000, () => !Field<Thread>(social.mainForm1, "_thread").IsAlive);
+        Menu(browser, "btnBookmark_Click");
+        browser.Get<TabControl>("sidebarTabs").SelectedIndex = 2;
+        Browser.Pump(100);
+        var page = social.mainForm1.timelineTabPage;
+        Assert.Equal(6, page.Controls.Count);
+        Assert.True(page.VerticalScroll.Visible);
+        Assert.True(social.Parent.RectangleToScreen(social.Parent.ClientRectangle).Contains(page.Parent.RectangleToScreen(page.Bounds)));
+    }
+
 }

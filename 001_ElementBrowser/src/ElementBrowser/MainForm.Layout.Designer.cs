@@ -326,7 +326,8 @@ public partial class MainForm
         // The window.
         Controls.AddRange(new Control[] { yc, urlSuggestions });
         Put(this, DockStyle.Fill, 0, kr);
-        Put(this, DockStyle.Right, 260, bookmarksPanel);
+        // The sidebar is wide enough for the social dashboard's tab control (the Twitter panel's frame), which grows with the font.
+        Put(this, DockStyle.Right, Math.Max(260, EBApp.tabControl1.Right + 8), bookmarksPanel);
         Put(this, DockStyle.Bottom, 120, li);
         Put(this, DockStyle.Bottom, 56, bubbleBar1);
         Put(this, DockStyle.Bottom, 3, vn);
