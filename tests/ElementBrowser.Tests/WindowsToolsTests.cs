@@ -273,4 +273,21 @@ public class WindowsToolsTests
         Assert.True(social.Parent.RectangleToScreen(social.Parent.ClientRectangle).Contains(page.Parent.RectangleToScreen(page.Bounds)));
     }
 
+    // A link clicked in a status is asked of the shown tab (here tab 2), each time it is clicked; the load is cancelled, so nothing leaves 127.0.0.1.
+    [Fact]
+    public void ALinkInAStatusLoadsInTheShownTab()
+    {
+        StartTwitter();
+        new TwitterClient("bob", "bobpassword").UpdateStatus("read http://example.com/news today");
+        using var browser = new Browser(s => { s.TwitterAccount = "alice"; s.TwitterPW = "alicepass"; });
+        var twitter = browser.Get<SocialDashboardControl>("EBApp").mainForm1;
+        Browser.Pump(5000, () => !Field<Thread>(twitter, "_thread").IsAlive);
+        browser.Call("OpenTab2");
+        var asked = new System.Collections.Generic.List<string>();
+        browser.Get<WebKitBrowser>("Tab2Browser").Navigating += (s, e) => { asked.Add(e.Url.ToString()); e.Cancel = true; };
+        var status = (LinkLabel)((TableLayoutPanel)twitter.timelineTabPage.Controls[0]).GetControlFromPosition(3, 0);
+        for (int i = 0; i < 2; i++) typeof(LinkLabel).GetMethod("OnLinkClicked", Any).Invoke(status, new object[] { new LinkLabelLinkClickedEventArgs(status.Links[0]) });
+        Browser.Pump(5000, () => asked.Count(url => url == "http://example.com/news") == 2);
+        Assert.Equal(2, asked.Count(url => url == "http://example.com/news"));
+    }
 }

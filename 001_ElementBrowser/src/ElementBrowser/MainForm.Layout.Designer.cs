@@ -299,6 +299,7 @@ public partial class MainForm
         Put(social, DockStyle.Fill, 0, EBApp);
         visitedUrls.Visible = bookmarksPanel.Visible = false;
         CCAA0.UrlClick += FavClicked;
+        EBApp.mainForm1.ClikedURL.TextChanged += ClikedURL_TextChanged;
         sidebarTabs.TabPages.AddRange(new[] { bookmarksTab, qd, social });
         var bar = new ToolStrip();
         bar.Items.Add("Close", null, toolStripButton1_Click).Name = "toolStripButton1";

@@ -145,6 +145,27 @@ namespace ElementBrowser
             kl.BringToFront();
         }
 
+        // The Twitter panel hands a clicked link's address over in ClikedURL, as the hub does in ClickedURL: it loads
+        // in the selected classic tab, or else in the first visible of the nine. The label is emptied once read, so
+        // that the same link loads again when it is clicked again.
+        private void ClikedURL_TextChanged(object sender, EventArgs e)
+        {
+            string url = EBApp.mainForm1.ClikedURL.Text;
+            if (url == "")
+            {
+                return;
+            }
+            EBApp.mainForm1.ClikedURL.Text = "";
+            if (Properties.Settings.Default.ClassicTabs)
+            {
+                kk.browser.Navigate(url);
+            }
+            else
+            {
+                Array.Find(new[] { CD0A0, B2AAA, wn, wo, wp, wq, wr, ws, wt }, b => b.Visible)?.Navigate(url);
+            }
+        }
+
         #region Timers
         private void se_Tick(object sender, EventArgs e)
         {
