@@ -264,4 +264,40 @@ public class WindowsToolsTests
         Assert.Contains("tea", new TwitterClient("bob", "bobpassword").GetFriendTimeline().Values.Select(status => status.Text));
         Assert.Empty(browser.Dialogs);
     }
+
+    // Six statuses overflow the timeline: its page, scrollbar included, must lie inside the sidebar's social tab.
+    [Fact]
+    public void SidebarShowsTheWholeTimelineWithItsScrollbar()
+    {
+        StartTwitter();
+        for (int i = 1; i <= 6; i++) new TwitterClient("bob", "bobpassword").UpdateStatus("status " + i);
+        using var browser = new Browser(s => { s.TwitterAccount = "alice"; s.TwitterPW = "alicepass"; });
+        var social = browser.Get<SocialDashboardControl>("EBApp");
+        Browser.Pump(5000, () => !Field<Thread>(social.mainForm1, "_thread").IsAlive);
+        Menu(browser, "btnBookmark_Click");
+        browser.Get<TabControl>("sidebarTabs").SelectedIndex = 2;
+        Browser.Pump(100);
+        var page = social.mainForm1.timelineTabPage;
+        Assert.Equal(6, page.Controls.Count);
+        Assert.True(page.VerticalScroll.Visible);
+        Assert.True(social.Parent.RectangleToScreen(social.Parent.ClientRectangle).Contains(page.Parent.RectangleToScreen(page.Bounds)));
+    }
+
+    // A link clicked in a status is asked of the shown tab (here tab 2), each time it is clicked; the load is cancelled, so nothing leaves 127.0.0.1.
+    [Fact]
+    public void ALinkInAStatusLoadsInTheShownTab()
+    {
+        StartTwitter();
+        new TwitterClient("bob", "bobpassword").UpdateStatus("read http://example.com/news today");
+        using var browser = new Browser(s => { s.TwitterAccount = "alice"; s.TwitterPW = "alicepass"; });
+        var twitter = browser.Get<SocialDashboardControl>("EBApp").mainForm1;
+        Browser.Pump(5000, () => !Field<Thread>(twitter, "_thread").IsAlive);
+        browser.Call("OpenTab2");
+        var asked = new System.Collections.Generic.List<string>();
+        browser.Get<WebKitBrowser>("Tab2Browser").Navigating += (s, e) => { asked.Add(e.Url.ToString()); e.Cancel = true; };
+        var status = (LinkLabel)((TableLayoutPanel)twitter.timelineTabPage.Controls[0]).GetControlFromPosition(3, 0);
+        for (int i = 0; i < 2; i++) typeof(LinkLabel).GetMethod("OnLinkClicked", Any).Invoke(status, new object[] { new LinkLabelLinkClickedEventArgs(status.Links[0]) });
+        Browser.Pump(5000, () => asked.Count(url => url == "http://example.com/news") == 2);
+        Assert.Equal(2, asked.Count(url => url == "http://example.com/news"));
+    }
 }
