@@ -147,8 +147,9 @@ namespace ElementBrowser.Tests
         [Theory]
         [InlineData("about:")]
         [InlineData("about:version")]
-        public void AboutShowsTheVersionPage(string address)
+        public void AboutShowsTheVersionPageUntilAnotherAddress(string address)
         {
+            using (var server = Serve("a"))
             using (var browser = new Browser())
             {
                 browser.Type(address);
@@ -157,6 +158,9 @@ namespace ElementBrowser.Tests
                 Assert.Equal(Settings.Default.BetaBuildNumber, page.lblBuild.Text);
                 Assert.Equal(Settings.Default.BetaMilestone, page.lblMilestone.Text);
                 Assert.Equal(Tab1(browser).UserAgent, page.UserAgent.Text);
+                browser.Type(server.Address + "a");
+                Browser.Pump(5000, () => page.IsDisposed);
+                Assert.Empty(browser.Get<Panel>("kr").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>());
             }
         }
 

@@ -70,6 +70,21 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void APageLoadedInTab2ShowsItsAddressAndTitleOnTab2()
+        {
+            using (var server = new PageServer())
+            using (var b = new Browser())
+            {
+                server.Pages["/a"] = "<title>A</title>";
+                NewTabs(b, 1);
+                b.Type(server.Address + "./a"); // the browser's address for it drops "./"
+                Browser.Pump(5000, () => b.Get<Label>("Tab2Button").Text == "A");
+                Assert.Equal("A", b.Get<Label>("Tab2Button").Text);
+                Assert.Equal(server.Address + "a", b.Get<TextBox>("AddressBar").Text);
+            }
+        }
+
+        [Fact]
         public void TheOverviewShowsATileForEachOpenTabAndATileClickShowsThatTab()
         {
             using (var server = new PageServer())

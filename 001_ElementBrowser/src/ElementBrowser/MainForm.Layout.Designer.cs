@@ -281,7 +281,16 @@ public partial class MainForm
         phishingWarning.Text = "Warning: this page has been reported as a phishing site.";
         CompatibilityBrowser.Navigating += axProgressChange;
         BD0AA.DocumentCompleted += DOMHTML_DocumentCompleted;
-        Tab1Browser.DocumentCompleted += navigateComplete2;
+        foreach (var tab in new[] { Tab1Browser, Tab2Browser, Tab3Browser, Tab4Browser, Tab5Browser, Tab6Browser, Tab7Browser, Tab8Browser, Tab9Browser })
+        {
+            tab.DocumentCompleted += navigateComplete2;
+            // Any page but about: and about:version takes the place of the about page that typing them laid over kr.
+            tab.DocumentCompleted += (s, e) =>
+            {
+                for (int i = kr.Controls.Count; i-- > 0;)
+                    if (kr.Controls[i] is ElementBrowserSpecialPages.AboutVersion page && e.Url.ToString() is not ("about:" or "about:version")) page.Dispose();
+            };
+        }
         Tab1Browser.Navigating += Tab1ProgressChange;
         Tab1Browser.NewWindowRequest += newWindow2;
         Tab1Browser.DownloadBegin += webKitBrowser1_DownloadBegin;
