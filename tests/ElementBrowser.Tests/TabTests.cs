@@ -85,6 +85,37 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void AClickOnAShelfsTitleThumbnailOrLinkRowShowsItsTab()
+        {
+            using (var b = new Browser())
+            {
+                NewTabs(b, 1);
+                foreach (string part in new[] { "Tab2Button", "Tab2Indicator", "lv" })
+                {
+                    Click(b.Get<Panel>("Shelf1"));
+                    Click(b.Get<Control>(part));
+                    Assert.Equal("2", Showing(b));
+                }
+            }
+        }
+
+        [Fact]
+        public void EveryShelfLinkLiesWithinItsShelf()
+        {
+            using (var b = new Browser())
+            {
+                NewTabs(b, 3);
+                for (int i = 1; i <= 4; i++)
+                {
+                    var shelf = b.Get<Panel>("Shelf" + i);
+                    var row = shelf.Controls.OfType<FlowLayoutPanel>().Single();
+                    Assert.True(shelf.ClientRectangle.Contains(row.Bounds));
+                    Assert.All(row.Controls.OfType<LinkLabel>(), link => Assert.True(row.ClientRectangle.Contains(link.Bounds), link.Text));
+                }
+            }
+        }
+
+        [Fact]
         public void TheOverviewShowsATileForEachOpenTabAndATileClickShowsThatTab()
         {
             using (var server = new PageServer())

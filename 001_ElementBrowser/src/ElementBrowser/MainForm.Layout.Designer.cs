@@ -122,10 +122,12 @@ public partial class MainForm
             s.Visible = c.Visible = s == Shelf1;
             s.Padding = new Padding(5);
             s.Click += click; s.MouseEnter += enter; s.MouseLeave += leave;
+            title.Click += click; thumb.Click += click; c.Click += click;
             thumb.SizeMode = PictureBoxSizeMode.Zoom;
             foreach (var (text, h) in links) Link(c, text, h);
             Put(s, DockStyle.Fill, 0, thumb);
-            Put(s, DockStyle.Bottom, 20, c);
+            c.AutoSize = true;
+            Put(s, DockStyle.Bottom, 0, c);
             Put(s, DockStyle.Top, 16, title);
         }
         void Tile(Panel frame, PictureBox preview, Label title, EventHandler click)
