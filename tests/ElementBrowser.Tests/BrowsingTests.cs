@@ -212,6 +212,27 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void PickingTheSameAddressAgainLoadsItAgain()
+        {
+            using (var server = Serve("a", "b"))
+            using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
+            {
+                var dropDown = browser.Get<UrlSuggestions>("urlSuggestions");
+                var list = dropDown.Controls.OfType<ListBox>().Single();
+                for (int i = 0; i < 2; i++)
+                {
+                    browser.Type(server.Address + "b");
+                    Browser.Pump(5000, () => browser.Form.Text == "b - Element Browser");
+                    dropDown.Show();
+                    list.SelectedIndex = 0;
+                    Click(list);
+                    Browser.Pump(5000, () => browser.Form.Text == "a - Element Browser");
+                    Assert.Equal("a - Element Browser", browser.Form.Text);
+                }
+            }
+        }
+
+        [Fact]
         public void CompatibilityViewTurnsOnAndOff()
         {
             using (var browser = new Browser())

@@ -13,7 +13,7 @@ namespace ElementBrowser
     {
         public readonly Panel panel1 = new Panel { Dock = DockStyle.Top, Height = 40 };
         public readonly Label SearchText = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
-        public readonly TextBox StaticURL = new TextBox { Visible = false };
+        public readonly PickedAddress StaticURL = new PickedAddress { Visible = false };
         private readonly ListBox history = new ListBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.None, IntegralHeight = false };
 
         public UrlSuggestions()
@@ -27,7 +27,7 @@ namespace ElementBrowser
             {
                 if (history.SelectedItem != null)
                 {
-                    StaticURL.Text = (string)history.SelectedItem;
+                    StaticURL.Pick((string)history.SelectedItem);
                     Hide();
                 }
             };
@@ -44,6 +44,15 @@ namespace ElementBrowser
                 {
                     history.Items.Add(address);
                 }
+            }
+        }
+
+        /// <summary>The picked address: every pick raises TextChanged, a pick of the address already there included.</summary>
+        public class PickedAddress : TextBox
+        {
+            public void Pick(string address)
+            {
+                if (address == Text) OnTextChanged(EventArgs.Empty); else Text = address;
             }
         }
     }
