@@ -46,14 +46,14 @@ public class WindowsToolsTests
         TwitterClient.BaseAddress = address;
     }
 
-    // The modal dialog of type T that the handler opens, kept and closed here instead of by the harness.
-    static T Catch<T>(Browser browser, string handler) where T : Form
+    // The modal dialog of type T that the handler opens, kept and answered here (closed, unless told how) instead of by the harness.
+    static T Catch<T>(Browser browser, string handler, Action<T> answer = null) where T : Form
     {
         T found = null;
         var closer = Field<System.Windows.Forms.Timer>(browser, "closer");
         closer.Stop();
         var timer = new System.Windows.Forms.Timer { Interval = 10, Enabled = true };
-        timer.Tick += (s, e) => (found = found ?? Open<T>())?.Close();
+        timer.Tick += (s, e) => { if ((found = found ?? Open<T>()) != null) (answer ?? (f => f.Close()))(found); };
         Menu(browser, handler);
         timer.Dispose();
         closer.Start();
@@ -155,6 +155,20 @@ public class WindowsToolsTests
     }
 
     [Fact]
+    public void ClearPrivateDataEmptiesTheHistoryTab()
+    {
+        using var server = new PageServer();
+        using var browser = new Browser();
+        server.Pages["/a"] = "<title>A</title>";
+        browser.Type(server.Address + "a");
+        var history = browser.Get<ListBox>("historyList");
+        Browser.Pump(5000, () => history.Items.Contains(server.Address + "a"));
+        Catch<ClearPrivateData>(browser, "clearPrivateDataToolStripMenuItem_Click", dialog => ((Button)dialog.AcceptButton).PerformClick());
+        Assert.Empty(history.Items);
+        Assert.Empty(browser.Get<ListBox>("visitedUrls").Items);
+    }
+
+    [Fact]
     public void MalwareScanAndAWidgetThatCannotStart()
     {
         using var browser = new Browser();
@@ -238,6 +252,24 @@ public class WindowsToolsTests
         Menu(browser, "buttonItem33_Click_1");
         Assert.Equal("A", Open<ApplicationView>().webBrowser1.DocumentTitle);
         CloseOthers(browser);
+    }
+
+    [Fact]
+    public void SavePageAsSavesTheShownPagesHtml()
+    {
+        using var server = new PageServer();
+        using var browser = new Browser();
+        server.Pages["/a"] = "<html><title>A</title>text</html>";
+        browser.Type(server.Address + "a");
+        Browser.Pump(5000, () => browser.Get<WebKitBrowser>("Tab1Browser").DocumentTitle == "A");
+        // The file the Save As dialog saves from, read while the dialog is open.
+        string handed = null;
+        Catch<Form>(browser, "savePageAsToolStripMenuItem_Click", dialog =>
+        {
+            handed ??= File.ReadAllText(Directory.GetFiles("VirtualStore", "GarbageCollector*").Single());
+            dialog.Close();
+        });
+        Assert.Equal(server.Pages["/a"], handed);
     }
 
     [Fact]

@@ -133,7 +133,7 @@ public partial class MainForm : Form
     {
         try
         {
-            // The page text is read from hiddentrident.DocumentText, not from oh. The text is
+            // The page text is read from the shown browser's DocumentText, not from oh. The text is
             // written to a file whose name includes a new Guid, so repeated saves never collide.
             // That file is deleted after the Save As dialog returns.
             oh.Navigate(B0AAA.Text);
@@ -146,8 +146,8 @@ public partial class MainForm : Form
             // VirtualStore does not exist there, and the catch below then shows the error report.
             string path = "VirtualStore/GarbageCollector" + Guid.NewGuid().ToString() + ".html";
             StreamWriter streamWriter = File.CreateText(path);
-            streamWriter.Write(hiddentrident.DocumentText);
-            string documentText = hiddentrident.DocumentText;
+            string documentText = (Properties.Settings.Default.ClassicTabs ? kk.browser : Array.Find(new[] { CD0A0, B2AAA, wn, wo, wp, wq, wr, ws, wt }, b => b.Visible)).DocumentText;
+            streamWriter.Write(documentText);
             streamWriter.Flush();
             streamWriter.Close();
             oh.Navigate(path);
@@ -316,7 +316,11 @@ public partial class MainForm : Form
     private void clearPrivateDataToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
         ElementBrowser.ClearPrivateData clearPrivateData = new ElementBrowser.ClearPrivateData();
-        clearPrivateData.ShowDialog();
+        if (clearPrivateData.ShowDialog() == DialogResult.OK)
+        {
+            historyList.Items.Clear();
+            visitedUrls.Items.Clear();
+        }
     }
 
     private void toolStripMenuItem6_Click(object? sender, System.EventArgs e)
