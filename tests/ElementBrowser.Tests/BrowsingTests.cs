@@ -251,9 +251,16 @@ namespace ElementBrowser.Tests
         {
             using (var browser = new Browser())
             {
+                Panel strip = browser.Get<Panel>("qm"), zoom = browser.Get<Panel>("C90A0");
+                var zoomBrowser = browser.Get<WebBrowser>("oh");
+                Assert.True(strip.Visible && zoom.Visible && !zoomBrowser.Visible);
+                Assert.False(Tab1(browser).Bounds.IntersectsWith(strip.Bounds) || Tab1(browser).Bounds.IntersectsWith(zoom.Bounds));
                 browser.Get<TextBox>("pz").Text = "150";
                 browser.Call("linkLabel12_LinkClicked", null, null);
                 Assert.False(browser.Get<Panel>("qm").Visible);
+                Assert.True(zoomBrowser.Visible);
+                browser.Call("linkLabel3_LinkClicked_1", null, null);
+                Assert.False(zoom.Visible);
                 Assert.Empty(browser.Dialogs);
             }
         }

@@ -271,7 +271,11 @@ public partial class MainForm
         var button2 = new Button { Name = "button2", Text = "Close", Location = new Point(10, 170) };
         button2.Click += button2_Click;
         lz.Controls.AddRange(new Control[] { pictureBox3, button2 });
-        Put(C90A0, DockStyle.Fill, 0, oh);
+        // The zoom browser's panel fits what it shows: its Close link, and oh once a zoom has shown it.
+        C90A0.AutoSize = true;
+        C90A0.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        Put(C90A0, DockStyle.Top, 300, oh);
+        oh.Visible = false;
         Link(C90A0, "Close", linkLabel3_LinkClicked_1).Dock = DockStyle.Top;
         ln.Controls.Add(new Label { Text = "Private browsing: pages you visit in this window are not kept.", AutoSize = true });
         var button1 = new Button { Name = "button1", Text = "Home page", AutoSize = true };
@@ -297,11 +301,11 @@ public partial class MainForm
         Tab1Browser.NewWindowRequest += newWindow2;
         Tab1Browser.DownloadBegin += webKitBrowser1_DownloadBegin;
         Put(kr, DockStyle.Fill, 0, Tab9Browser, Tab8Browser, Tab7Browser, Tab6Browser, Tab5Browser, Tab4Browser, Tab3Browser, Tab2Browser, Tab1Browser,
-            CompatibilityBrowser, wu, startPagePanel, C90A0, lz, ExposePanel);
-        Put(kr, DockStyle.Top, 30, ln, phishingWarning, qm, qn);
+            CompatibilityBrowser, wu, startPagePanel, lz, ExposePanel);
+        Put(kr, DockStyle.Top, 30, ln, phishingWarning, qm, C90A0, qn);
         kl.Location = new Point(150, 20);
         kr.Controls.AddRange(new Control[] { kl, hiddentrident, BD0AA, navigationOverlay, loadingOverlay });
-        foreach (Control c in kr.Controls) c.Visible = c == Tab1Browser;
+        foreach (Control c in kr.Controls) c.Visible = c == Tab1Browser || c == qm || c == C90A0;
 
         // Sidebar: bookmarks, history and the social dashboard.
         var social = new TabPage("Social");
