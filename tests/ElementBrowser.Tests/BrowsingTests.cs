@@ -149,8 +149,9 @@ namespace ElementBrowser.Tests
         [Theory]
         [InlineData("about:")]
         [InlineData("about:version")]
-        public void AboutShowsTheVersionPage(string address)
+        public void AboutShowsTheVersionPageUntilAnotherAddress(string address)
         {
+            using (var server = Serve("a"))
             using (var browser = new Browser())
             {
                 browser.Type(address);
@@ -159,6 +160,9 @@ namespace ElementBrowser.Tests
                 Assert.Equal(Settings.Default.BetaBuildNumber, page.lblBuild.Text);
                 Assert.Equal(Settings.Default.BetaMilestone, page.lblMilestone.Text);
                 Assert.Equal(Tab1(browser).UserAgent, page.UserAgent.Text);
+                browser.Type(server.Address + "a");
+                Browser.Pump(5000, () => page.IsDisposed);
+                Assert.Empty(browser.Get<Panel>("kr").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>());
             }
         }
 
@@ -209,6 +213,27 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void PickingTheSameAddressAgainLoadsItAgain()
+        {
+            using (var server = Serve("a", "b"))
+            using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
+            {
+                var dropDown = browser.Get<UrlSuggestions>("urlSuggestions");
+                var list = dropDown.Controls.OfType<ListBox>().Single();
+                for (int i = 0; i < 2; i++)
+                {
+                    browser.Type(server.Address + "b");
+                    Browser.Pump(5000, () => browser.Form.Text == "b - Element Browser");
+                    dropDown.Show();
+                    list.SelectedIndex = 0;
+                    Click(list);
+                    Browser.Pump(5000, () => browser.Form.Text == "a - Element Browser");
+                    Assert.Equal("a - Element Browser", browser.Form.Text);
+                }
+            }
+        }
+
+        [Fact]
         public void CompatibilityViewTurnsOnAndOff()
         {
             using (var browser = new Browser())
@@ -227,9 +252,16 @@ namespace ElementBrowser.Tests
         {
             using (var browser = new Browser())
             {
+                Panel strip = browser.Get<Panel>("qm"), zoom = browser.Get<Panel>("C90A0");
+                var zoomBrowser = browser.Get<WebBrowser>("oh");
+                Assert.True(strip.Visible && zoom.Visible && !zoomBrowser.Visible);
+                Assert.False(Tab1(browser).Bounds.IntersectsWith(strip.Bounds) || Tab1(browser).Bounds.IntersectsWith(zoom.Bounds));
                 browser.Get<TextBox>("pz").Text = "150";
                 browser.Call("linkLabel12_LinkClicked", null, null);
                 Assert.False(browser.Get<Panel>("qm").Visible);
+                Assert.True(zoomBrowser.Visible);
+                browser.Call("linkLabel3_LinkClicked_1", null, null);
+                Assert.False(zoom.Visible);
                 Assert.Empty(browser.Dialogs);
             }
         }
