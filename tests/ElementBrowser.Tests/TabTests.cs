@@ -113,6 +113,22 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void EachLiveThumbnailsPassFreesTheThumbnailsItReplaces()
+        {
+            using (var b = new Browser())
+            {
+                var process = System.Diagnostics.Process.GetCurrentProcess();
+                b.Call("LiveThumbnailsWorker_DoWork", null, null);
+                process.Refresh();
+                long before = process.WorkingSet64;
+                for (int i = 0; i < 20; i++) b.Call("LiveThumbnailsWorker_DoWork", null, null);
+                process.Refresh();
+                // nine full-size thumbnails a pass: 20 passes without freeing would keep hundreds of MB
+                Assert.InRange(process.WorkingSet64 - before, long.MinValue, 100L << 20);
+            }
+        }
+
+        [Fact]
         public void ClassicTabsReplaceTheShelvesAndFollowTheSelectedTab()
         {
             using (var server = new PageServer())

@@ -171,6 +171,8 @@ namespace ElementBrowser
             Image9Tofade.Dispose();
             pb.Image = image9Faded;
             BGAAA.Text = wt.DocumentTitle;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
