@@ -161,10 +161,11 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
-        public void ADockButtonLoadsItsSite()
+        public void ADockButtonLoadsItsSiteAlsoWithLiveTabsOnAndNoClassicTab()
         {
             using (var browser = new Browser(s => s.DockItem1 = server.Address + "b"))
             {
+                Settings.Default.LiveTabs = true;
                 browser.Get<Button>("mj").PerformClick();
                 Loads(browser.Get<WebKitBrowser>("Tab1Browser"), "B");
             }

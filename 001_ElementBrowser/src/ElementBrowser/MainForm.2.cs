@@ -360,7 +360,7 @@ namespace ElementBrowser
             // The live preview window is only mirrored while the LiveTabs setting is on.
             if (Properties.Settings.Default.LiveTabs)
             {
-                liveTabsWindow.browser.Navigate(url);
+                liveTabsWindow?.browser.Navigate(url);
             }
         }
 
