@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -107,6 +108,31 @@ public class WindowsToolsTests
         Assert.Equal("Jane", Field<Label>(Open<MainForm>(), "userNameItem").Text);
         Assert.Equal("alice", social.mainForm1.usernameTextBox.Text);
         Assert.Equal("alice@example.com", social.clientForm1.accountTextBox.Text);
+        CloseOthers(browser);
+    }
+
+    [Fact]
+    public void PreferencesSetTheSearchEngineThemeAnimationsAndThumbnailsForTheNextStart()
+    {
+        string plain = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "VirtualStore", "Themes", "Plain")).FullName;
+        using var browser = new Browser();
+        var preferences = new Preferences();
+        preferences.Controls.OfType<TextBox>().Last().Text = "example";
+        preferences.Controls.OfType<ComboBox>().Single().SelectedItem = "Plain";
+        foreach (var box in preferences.Controls.OfType<CheckBox>()) box.Checked = !box.Checked;
+        Raise((Button)preferences.AcceptButton, "OnClick");
+        Settings.Default.Reload();
+        var s = Settings.Default;
+        Assert.Equal(("example", "Plain", true, false, true, true), (s.MySearchEngine, s.Theme, s.ThemingEnabled, s.Animations, s.LiveTabs, s.HighQualityTabs));
+        // The next start loads the theme (an empty folder: it says so), fades no button and starts the live thumbnails.
+        Menu(browser, "toolStripMenuItem2_Click");
+        Directory.Delete(plain);
+        Assert.Equal(new[] { "MessageBoxForm" }, browser.Dialogs);
+        Assert.False(Field<DevComponents.DotNetBar.ButtonX>(Open<MainForm>(), "xv").FadeEffect);
+        var worker = Field<BackgroundWorker>(Open<MainForm>(), "ww");
+        Assert.True(worker.IsBusy);
+        s.LiveTabs = false;
+        Browser.Pump(5000, () => !worker.IsBusy);
         CloseOthers(browser);
     }
 
