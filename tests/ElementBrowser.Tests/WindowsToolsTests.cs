@@ -91,6 +91,8 @@ public class WindowsToolsTests
     public void PreferencesAndAccountAreStoredForTheNextStart()
     {
         StartTwitter();
+        string pictures = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "VirtualStore", "UserPics");
+        File.Copy(Path.Combine(pictures, "Default.png"), Path.Combine(pictures, "Other.png"), true);
         using var browser = new Browser();
         Menu(browser, "preferencesToolStripMenuItem_Click", "menuItem12_Click", "menuItem6_Click");
         Assert.Equal(new[] { "Preferences", "Preferences", "AccountOptions" }, browser.Dialogs);
@@ -100,6 +102,10 @@ public class WindowsToolsTests
         Raise((Button)preferences.AcceptButton, "OnClick");
         var account = new AccountOptions();
         account.tabPage1.Controls[0].Text = "Jane";
+        // the picture is one of the files in VirtualStore/UserPics, nothing else
+        var picture = (ComboBox)account.tabPage2.Controls[0];
+        Assert.Equal(new[] { "Default.png", "Other.png" }, picture.Items.Cast<string>());
+        picture.SelectedItem = "Other.png";
         Raise((Button)account.AcceptButton, "OnClick");
         // The next start (a new window) reads what was stored.
         Settings.Default.Reload();
@@ -108,7 +114,9 @@ public class WindowsToolsTests
         Assert.Equal("Jane", Field<Label>(Open<MainForm>(), "userNameItem").Text);
         Assert.Equal("alice", social.mainForm1.usernameTextBox.Text);
         Assert.Equal("alice@example.com", social.clientForm1.accountTextBox.Text);
+        Assert.Equal("Other.png", Settings.Default.UserPic);
         CloseOthers(browser);
+        File.Delete(Path.Combine(pictures, "Other.png"));
     }
 
     [Fact]

@@ -1,6 +1,8 @@
 namespace ElementBrowser
 {
     using System.Drawing;
+    using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -16,7 +18,9 @@ namespace ElementBrowser
         {
             var settings = Properties.Settings.Default;
             var accountName = new TextBox { Text = settings.AccountName, Bounds = new Rectangle(12, 12, 320, 20) };
-            var userPic = new TextBox { Text = settings.UserPic, Bounds = new Rectangle(12, 12, 320, 20) };
+            var userPic = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Bounds = new Rectangle(12, 12, 320, 20) };
+            userPic.Items.AddRange(Directory.GetFiles("VirtualStore/UserPics").Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            userPic.SelectedItem = settings.UserPic;
             tabPage1.Controls.Add(accountName);
             tabPage2.Controls.Add(userPic);
             tabPage3.Controls.Add(new Label { Text = settings.AccountName == "" ? "You are not signed in to Element One." : "Signed in to Element One as " + settings.AccountName + ".", Bounds = new Rectangle(12, 12, 320, 40) });
@@ -26,7 +30,7 @@ namespace ElementBrowser
             ok.Click += (s, e) =>
             {
                 settings.AccountName = accountName.Text;
-                settings.UserPic = userPic.Text;
+                settings.UserPic = (string)userPic.SelectedItem ?? settings.UserPic;
                 settings.Save();
             };
             Controls.AddRange(new Control[] { tabControl1, ok, cancel });
