@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -95,6 +96,8 @@ public class WindowsToolsTests
     public void PreferencesAndAccountAreStoredForTheNextStart()
     {
         StartTwitter();
+        string pictures = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "VirtualStore", "UserPics");
+        File.Copy(Path.Combine(pictures, "Default.png"), Path.Combine(pictures, "Other.png"), true);
         using var browser = new Browser();
         Menu(browser, "preferencesToolStripMenuItem_Click", "menuItem12_Click", "menuItem6_Click");
         Assert.Equal(new[] { "Preferences", "Preferences", "AccountOptions" }, browser.Dialogs);
@@ -104,6 +107,10 @@ public class WindowsToolsTests
         Raise((Button)preferences.AcceptButton, "OnClick");
         var account = new AccountOptions();
         account.tabPage1.Controls[0].Text = "Jane";
+        // the picture is one of the files in VirtualStore/UserPics, nothing else
+        var picture = (ComboBox)account.tabPage2.Controls[0];
+        Assert.Equal(new[] { "Default.png", "Other.png" }, picture.Items.Cast<string>());
+        picture.SelectedItem = "Other.png";
         Raise((Button)account.AcceptButton, "OnClick");
         // The next start (a new window) reads what was stored.
         Settings.Default.Reload();
@@ -112,6 +119,33 @@ public class WindowsToolsTests
         Assert.Equal("Jane", Field<Label>(Open<MainForm>(), "userNameItem").Text);
         Assert.Equal("alice", social.mainForm1.usernameTextBox.Text);
         Assert.Equal("alice@example.com", social.clientForm1.accountTextBox.Text);
+        Assert.Equal("Other.png", Settings.Default.UserPic);
+        CloseOthers(browser);
+        File.Delete(Path.Combine(pictures, "Other.png"));
+    }
+
+    [Fact]
+    public void PreferencesSetTheSearchEngineThemeAnimationsAndThumbnailsForTheNextStart()
+    {
+        string plain = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "VirtualStore", "Themes", "Plain")).FullName;
+        using var browser = new Browser();
+        var preferences = new Preferences();
+        preferences.Controls.OfType<TextBox>().Last().Text = "example";
+        preferences.Controls.OfType<ComboBox>().Single().SelectedItem = "Plain";
+        foreach (var box in preferences.Controls.OfType<CheckBox>()) box.Checked = !box.Checked;
+        Raise((Button)preferences.AcceptButton, "OnClick");
+        Settings.Default.Reload();
+        var s = Settings.Default;
+        Assert.Equal(("example", "Plain", true, false, true, true), (s.MySearchEngine, s.Theme, s.ThemingEnabled, s.Animations, s.LiveTabs, s.HighQualityTabs));
+        // The next start loads the theme (an empty folder: it says so), fades no button and starts the live thumbnails.
+        Menu(browser, "toolStripMenuItem2_Click");
+        Directory.Delete(plain);
+        Assert.Equal(new[] { "MessageBoxForm" }, browser.Dialogs);
+        Assert.False(Field<DevComponents.DotNetBar.ButtonX>(Open<MainForm>(), "xv").FadeEffect);
+        var worker = Field<BackgroundWorker>(Open<MainForm>(), "ww");
+        Assert.True(worker.IsBusy);
+        s.LiveTabs = false;
+        Browser.Pump(5000, () => !worker.IsBusy);
         CloseOthers(browser);
     }
 
