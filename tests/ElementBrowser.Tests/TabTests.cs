@@ -152,6 +152,12 @@ namespace ElementBrowser.Tests
                 b.Type(server.Address + "a");
                 Browser.Pump(5000, () => b.Get<Label>("Tab2Button").Text == "A");
                 Assert.Equal("A", b.Get<Label>("Tab2Button").Text);
+                // the worker's passes set the shelves on the UI thread, the only one that may touch them
+                System.Threading.Thread setBy = null;
+                b.Get<Label>("qo").Text = "not yet";
+                b.Get<Label>("qo").TextChanged += (s, e) => setBy = System.Threading.Thread.CurrentThread;
+                Browser.Pump(5000, () => setBy != null);
+                Assert.Same(System.Threading.Thread.CurrentThread, setBy);
                 Settings.Default.LiveTabs = false;
                 Browser.Pump(5000, () => !b.Get<BackgroundWorker>("ww").IsBusy);
                 Assert.Empty(b.Dialogs);

@@ -146,7 +146,10 @@ public partial class MainForm
         vo.Enabled = true;
         vx.Interval = 600000;
         vo.Tick += UIFixer_Tick; vx.Tick += Sync_Tick; se.Tick += se_Tick; C10A0.Tick += C10A0_Tick; sk.Tick += sk_Tick; dockTimer.Tick += so_Tick; su.Tick += su_Tick;
-        ww.DoWork += LiveThumbnailsWorker_DoWork;
+        // A pass draws the tabs and sets the shelves' thumbnails and titles, which only the UI thread may touch (from another
+        // thread Mono's X and GDI+ calls corrupt memory and end the browser): the worker runs each pass there, and leaves
+        // that thread a moment for its own work before the next.
+        ww.DoWork += (s, e) => { Invoke(new DoWorkEventHandler(LiveThumbnailsWorker_DoWork), s, e); System.Threading.Thread.Sleep(100); };
         ww.RunWorkerCompleted += bw_RunWorkerCompleted;
 
         // Toolbar: application button, navigation buttons and the address bar.
