@@ -113,10 +113,9 @@ namespace WebKit
             Reload();
         }
 
-        // Cancels the load in progress: its request is aborted and it raises no events.
+        // Cancels the load in progress: it shows nothing and raises no events.
         public void Stop()
         {
-            (loading as WebRequest)?.Abort();
             loading = null;
         }
 
@@ -124,13 +123,7 @@ namespace WebKit
         // A load that a newer one or Stop replaced shows nothing; a download leaves the page as it was.
         private void Load(Uri uri, Action shown)
         {
-            Stop();
-            WebRequest request = uri.Scheme == "file" || uri.Scheme == "http" || uri.Scheme == "https" ? WebRequest.Create(uri) : null;
-            if (request is HttpWebRequest http)
-            {
-                http.UserAgent = UserAgent;
-            }
-            object load = loading = request ?? new object();
+            object load = loading = new object();
             SynchronizationContext ui = SynchronizationContext.Current ?? new SynchronizationContext();
             ThreadPool.QueueUserWorkItem(_ =>
             {
@@ -139,8 +132,13 @@ namespace WebKit
                 bool download = false;
                 try
                 {
-                    if (request != null)
+                    if (uri.Scheme == "file" || uri.Scheme == "http" || uri.Scheme == "https")
                     {
+                        WebRequest request = WebRequest.Create(uri);
+                        if (request is HttpWebRequest http)
+                        {
+                            http.UserAgent = UserAgent;
+                        }
                         using (WebResponse response = request.GetResponse())
                         {
                             string type = response.ContentType ?? "";
