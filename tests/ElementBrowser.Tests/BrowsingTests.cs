@@ -161,7 +161,6 @@ namespace ElementBrowser.Tests
                 Assert.Equal(Settings.Default.BetaMilestone, page.lblMilestone.Text);
                 Assert.Equal(Tab1(browser).UserAgent, page.UserAgent.Text);
                 browser.Type(server.Address + "a");
-                Browser.Pump(5000, () => page.IsDisposed);
                 Assert.Empty(browser.Get<Panel>("kr").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>());
             }
         }
@@ -223,7 +222,6 @@ namespace ElementBrowser.Tests
                 for (int i = 0; i < 2; i++)
                 {
                     browser.Type(server.Address + "b");
-                    Browser.Pump(5000, () => browser.Form.Text == "b - Element Browser");
                     dropDown.Show();
                     list.SelectedIndex = 0;
                     Click(list);

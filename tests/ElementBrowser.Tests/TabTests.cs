@@ -78,7 +78,6 @@ namespace ElementBrowser.Tests
                 server.Pages["/a"] = "<title>A</title>";
                 NewTabs(b, 1);
                 b.Type(server.Address + "./a"); // the browser's address for it drops "./"
-                Browser.Pump(5000, () => b.Get<Label>("Tab2Button").Text == "A");
                 Assert.Equal("A", b.Get<Label>("Tab2Button").Text);
                 Assert.Equal(server.Address + "a", b.Get<TextBox>("AddressBar").Text);
             }

@@ -203,7 +203,6 @@ public class WindowsToolsTests
         server.Pages["/a"] = "<title>A</title>";
         browser.Type(server.Address + "a");
         var history = browser.Get<ListBox>("historyList");
-        Browser.Pump(5000, () => history.Items.Contains(server.Address + "a"));
         Catch<ClearPrivateData>(browser, "clearPrivateDataToolStripMenuItem_Click", dialog => ((Button)dialog.AcceptButton).PerformClick());
         Assert.Empty(history.Items);
         Assert.Empty(browser.Get<ListBox>("visitedUrls").Items);
@@ -305,7 +304,6 @@ public class WindowsToolsTests
         using var browser = new Browser();
         server.Pages["/a"] = "<html><title>A</title>text</html>";
         browser.Type(server.Address + "a");
-        Browser.Pump(5000, () => browser.Get<WebKitBrowser>("Tab1Browser").DocumentTitle == "A");
         // The file the Save As dialog saves from, read while the dialog is open.
         string handed = null;
         Catch<Form>(browser, "savePageAsToolStripMenuItem_Click", dialog =>
