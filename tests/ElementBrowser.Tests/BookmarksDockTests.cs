@@ -161,6 +161,19 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void ABookmarkLoadsWithLiveTabsOnAndNoClassicTab()
+        {
+            Bookmark("A", "a");
+            using (var browser = new Browser(s => s.LiveTabs = true))
+            {
+                ClickFirst(ShownTree(browser));
+                Loads(browser.Get<WebKitBrowser>("Tab1Browser"), "A");
+                Browser.Pump(200);
+                Assert.Empty(browser.Dialogs);
+            }
+        }
+
+        [Fact]
         public void PinThisSiteShowsItsButtonAtOnceAndAfterARestart()
         {
             string address = server.Address + "a";

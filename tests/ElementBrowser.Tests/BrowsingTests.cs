@@ -212,6 +212,21 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void TheDropDownShowsWhileTypingAndHidesAfterALoad()
+        {
+            using (var server = Serve("a"))
+            using (var browser = new Browser(s => s.DockItem1 = server.Address + "a"))
+            {
+                var dropDown = browser.Get<UrlSuggestions>("urlSuggestions");
+                browser.Get<TextBox>("AddressBar").Text = "a";
+                Assert.True(dropDown.Visible);
+                browser.Loads(() => browser.Get<Button>("mj").PerformClick());
+                Assert.Equal(server.Address + "a", Address(browser));
+                Assert.False(dropDown.Visible);
+            }
+        }
+
+        [Fact]
         public void PickingTheSameAddressAgainLoadsItAgain()
         {
             using (var server = Serve("a", "b"))

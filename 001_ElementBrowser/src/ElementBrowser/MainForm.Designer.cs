@@ -1086,6 +1086,7 @@ namespace ElementBrowser
 			{
 				cboURL2.Text = "ui://error";
 			}
+			urlSuggestions.Hide();
 		}
 
 		#region url parsers

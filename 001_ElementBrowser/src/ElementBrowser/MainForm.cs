@@ -483,11 +483,11 @@ public partial class MainForm : Form
             {
                 wr.Navigate(CCAA0.SelectedUrl);
             }
-            // When LiveTabs is on, kk.browser also loads the bookmark. This happens whether or not
+            // When LiveTabs is on, kk.browser (once a classic tab is selected) also loads the bookmark. This happens whether or not
             // a tab above took it.
             if (ElementBrowser.Properties.Settings.Default.LiveTabs)
             {
-                kk.browser.Navigate(CCAA0.SelectedUrl);
+                kk?.browser.Navigate(CCAA0.SelectedUrl);
             }
         }
         catch
