@@ -168,7 +168,6 @@ namespace ElementBrowser.Tests
             {
                 ClickFirst(ShownTree(browser));
                 Loads(browser.Get<WebKitBrowser>("Tab1Browser"), "A");
-                Browser.Pump(200);
                 Assert.Empty(browser.Dialogs);
             }
         }
