@@ -308,7 +308,7 @@ namespace ElementBrowser.Tests
         }
 
         [Theory]
-        [InlineData("https", "Secure", false)]
+        [InlineData("https", "Unsecure", false)]
         [InlineData("a?http://www.register.com", "Unsecure", true)]
         public void TheAddressDecidesSecurityAndPhishing(string page, string label, bool phishing)
         {

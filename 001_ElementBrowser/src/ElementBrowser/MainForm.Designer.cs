@@ -929,7 +929,7 @@ namespace ElementBrowser
 			{
 				Text = "Element Browser (Encrypted Surfing)- " + webKitBrowser1.DocumentTitle;
 			}
-			if (cboURL2.Text.Contains("https"))
+			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				lockIcon.Image = Image.FromFile("VirtualStore/Secure/locked.png");
 			}
@@ -937,7 +937,7 @@ namespace ElementBrowser
 			{
 				lockIcon.Image = Image.FromFile("VirtualStore/Secure/unlocked.png");
 			}
-			if (cboURL2.Text.Contains("https"))
+			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityIcon.Image = Properties.Resources.SecureConnection;
 			}
@@ -945,7 +945,7 @@ namespace ElementBrowser
 			{
 				securityIcon.Image = Properties.Resources.UnSecureConnection;
 			}
-			if (cboURL2.Text.Contains("https"))
+			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityDescription.Text = "This is a secure connection.";
 			}
@@ -953,7 +953,7 @@ namespace ElementBrowser
 			{
 				securityDescription.Text = "This is a unsecure connection.";
 			}
-			if (cboURL2.Text.Contains("https"))
+			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityLabel.Text = "Secure";
 			}
