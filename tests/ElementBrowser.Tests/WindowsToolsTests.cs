@@ -119,6 +119,11 @@ public class WindowsToolsTests
         Assert.Equal("Jane", Field<Label>(Open<MainForm>(), "userNameItem").Text);
         Assert.Equal("alice", social.mainForm1.usernameTextBox.Text);
         Assert.Equal("alice@example.com", social.clientForm1.accountTextBox.Text);
+        // The passwords are not kept as typed, yet the next start has them and signs in to Twitter.
+        Assert.DoesNotContain("alicepass", Settings.Default.TwitterPW);
+        Assert.DoesNotContain("secret", Settings.Default.MSNPassword);
+        Assert.Equal(("alicepass", "secret"), (social.mainForm1.passwordTextBox.Text, social.clientForm1.passwordTextBox.Text));
+        Assert.NotNull(Field<Thread>(social.mainForm1, "_thread"));
         Assert.Equal("Other.png", Settings.Default.UserPic);
         CloseOthers(browser);
         File.Delete(Path.Combine(pictures, "Other.png"));

@@ -198,9 +198,9 @@ namespace ElementBrowser
 				this.panelButton3.FadeEffect = false;
 			}
 			EBApp.mainForm1.usernameTextBox.Text = Properties.Settings.Default.TwitterAccount;
-			EBApp.mainForm1.passwordTextBox.Text = Properties.Settings.Default.TwitterPW;
+			EBApp.mainForm1.passwordTextBox.Text = Preferences.Unprotect(Properties.Settings.Default.TwitterPW);
 			EBApp.clientForm1.accountTextBox.Text = Properties.Settings.Default.MSNAccount;
-			EBApp.clientForm1.passwordTextBox.Text = Properties.Settings.Default.MSNPassword;
+			EBApp.clientForm1.passwordTextBox.Text = Preferences.Unprotect(Properties.Settings.Default.MSNPassword);
 			System.GC.Collect();
 			System.GC.WaitForPendingFinalizers();
 			if (System.IO.File.Exists("extension_cooliris.esb") == true)

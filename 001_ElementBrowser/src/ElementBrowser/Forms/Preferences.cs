@@ -1,8 +1,11 @@
 namespace ElementBrowser
 {
+    using System;
     using System.Drawing;
     using System.IO;
     using System.Linq;
+    using System.Security.Cryptography;
+    using System.Text;
     using System.Windows.Forms;
 
     /// <summary>
@@ -19,9 +22,9 @@ namespace ElementBrowser
         {
             var settings = Properties.Settings.Default;
             twitterAccount = AddField("Twitter account:", 12, settings.TwitterAccount, false);
-            twitterPassword = AddField("Twitter password:", 40, settings.TwitterPW, true);
+            twitterPassword = AddField("Twitter password:", 40, Unprotect(settings.TwitterPW), true);
             msnAccount = AddField("MSN account:", 68, settings.MSNAccount, false);
-            msnPassword = AddField("MSN password:", 96, settings.MSNPassword, true);
+            msnPassword = AddField("MSN password:", 96, Unprotect(settings.MSNPassword), true);
             searchEngine = AddField("Search engine:", 124, settings.MySearchEngine, false);
             theme.Items.AddRange(Directory.GetDirectories("VirtualStore/Themes").Select(Path.GetFileName).OrderBy(n => n).ToArray());
             theme.SelectedItem = settings.Theme;
@@ -35,9 +38,9 @@ namespace ElementBrowser
             ok.Click += (s, e) =>
             {
                 settings.TwitterAccount = twitterAccount.Text;
-                settings.TwitterPW = twitterPassword.Text;
+                settings.TwitterPW = Protect(twitterPassword.Text);
                 settings.MSNAccount = msnAccount.Text;
-                settings.MSNPassword = msnPassword.Text;
+                settings.MSNPassword = Protect(msnPassword.Text);
                 settings.MySearchEngine = searchEngine.Text;
                 settings.Theme = (string)theme.SelectedItem ?? settings.Theme;
                 settings.ThemingEnabled = themingEnabled.Checked;
@@ -53,6 +56,28 @@ namespace ElementBrowser
             ClientSize = new Size(340, 319);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
+        }
+
+        /// <summary>
+        /// A password as kept in the settings: protected for the current user, so the settings file alone doesn't give
+        /// it away. Empty stays empty.
+        /// </summary>
+        internal static string Protect(string password)
+        {
+            return string.IsNullOrEmpty(password) ? password : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>The password that Protect kept; a value stored before passwords were protected is read as it is.</summary>
+        internal static string Unprotect(string stored)
+        {
+            try
+            {
+                return string.IsNullOrEmpty(stored) ? stored : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception e) when (e is FormatException || e is CryptographicException)
+            {
+                return stored;
+            }
         }
 
         private TextBox AddField(string caption, int y, string value, bool password)
