@@ -219,7 +219,13 @@ namespace ElementBrowser
 		{
 			try
 			{
+				var old = Pearl.Image;
 				Pearl.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/PearlHover2.png");
+				// The theme's hover image is the button's own and is shown again on the next hover.
+				if (old != Pearl.HoverImage)
+				{
+					old?.Dispose();
+				}
 			}
 			catch
 			{
@@ -232,7 +238,13 @@ namespace ElementBrowser
 		{
 			try
 			{
+				var old = Pearl.Image;
 				Pearl.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/PearlHover1.png");
+				// The theme's hover image is the button's own and is shown again on the next hover.
+				if (old != Pearl.HoverImage)
+				{
+					old?.Dispose();
+				}
 			}
 			catch
 			{
@@ -479,6 +491,7 @@ namespace ElementBrowser
 				{
 					ieBrowser.GoForward();
 				}
+				hiddentrident.DocumentCompleted -= hiddentrident_NavigateComplete;
 				hiddentrident.DocumentCompleted += hiddentrident_NavigateComplete;
 			}
 			catch
@@ -817,7 +830,7 @@ namespace ElementBrowser
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.akkerwinde-hm.nl/online/Update/Secure/US/webscr.html?cmd=_login-run "))
+			if (cboURL2.Text.Contains("http://www.akkerwinde-hm.nl/online/Update/Secure/US/webscr.html?cmd=_login-run"))
 			{
 				phishingWarning.Show();
 			}
@@ -825,11 +838,11 @@ namespace ElementBrowser
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://89.213.64.121/ws/eBayISAPI.dll/ "))
+			if (cboURL2.Text.Contains("http://89.213.64.121/ws/eBayISAPI.dll/"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://jempi.blackapplehost.com/login.php "))
+			if (cboURL2.Text.Contains("http://jempi.blackapplehost.com/login.php"))
 			{
 				phishingWarning.Show();
 			}
@@ -929,6 +942,7 @@ namespace ElementBrowser
 			{
 				Text = "Element Browser (Encrypted Surfing)- " + webKitBrowser1.DocumentTitle;
 			}
+			var oldLock = lockIcon.Image;
 			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				lockIcon.Image = Image.FromFile("VirtualStore/Secure/locked.png");
@@ -937,6 +951,7 @@ namespace ElementBrowser
 			{
 				lockIcon.Image = Image.FromFile("VirtualStore/Secure/unlocked.png");
 			}
+			oldLock?.Dispose();
 			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityIcon.Image = Properties.Resources.SecureConnection;
@@ -1098,12 +1113,12 @@ namespace ElementBrowser
 		{
 			if (isValidUrl(url))
 			{
-				string pattern = @"(?<ProtocolType>\w+):\/\/(?<DomainName>[\w.]+\/?)(?<RestOfUrl>.*)";
+				string pattern = @"(?<ProtocolType>\w+):\/\/(?<DomainName>[\w.\-]+\/?)(?<RestOfUrl>.*)";
 				System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(pattern, (System.Text.RegularExpressions.RegexOptions.IgnoreCase | (System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.CultureInvariant)));
 				System.Text.RegularExpressions.Match m = re.Match(url);
 				if ((m.Groups.Count > 1))
 				{
-					if (url.Contains("www"))
+					if (m.Groups[2].Value.StartsWith("www."))
 					{
 						var startIndex = m.Groups[2].Value.IndexOf(".", 0);
 						String domain = m.Groups[2].Value.Substring(startIndex + 1);
@@ -1180,18 +1195,6 @@ namespace ElementBrowser
 
 		private void btnGo_MouseEnter(object sender, EventArgs e)
 		{
-			if (startPagePanel.Visible)
-			{
-				webKitBrowser1.Navigate(cboURL2.Text);
-			}
-			if (startPagePanel.Visible)
-			{
-				webKitBrowser1.Show();
-			}
-			if (startPagePanel.Visible)
-			{
-				startPagePanel.Hide();
-			}
 		}
 
 		private void btnGo_MouseLeave(object sender, EventArgs e)
@@ -1202,6 +1205,18 @@ namespace ElementBrowser
 		{
 			try
 			{
+				if (startPagePanel.Visible)
+				{
+					webKitBrowser1.Navigate(cboURL2.Text);
+				}
+				if (startPagePanel.Visible)
+				{
+					webKitBrowser1.Show();
+				}
+				if (startPagePanel.Visible)
+				{
+					startPagePanel.Hide();
+				}
 				if (Properties.Settings.Default.ClassicTabs)
 				{
 					WebKitToWinFormsInteropLib.browser.Navigate(cboURL2.Text);
