@@ -254,6 +254,21 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void ReloadTabReloadsTheVisibleTab()
+        {
+            using (var server = new PageServer())
+            using (var b = new Browser())
+            {
+                server.Pages["/a"] = "<title>A</title>";
+                NewTabs(b, 2);
+                b.Type(server.Address + "a");
+                server.Pages["/a"] = "<title>A again</title>";
+                b.Loads(() => b.Call("reloadTabToolStripMenuItem_Click", null, EventArgs.Empty));
+                Assert.Equal("A again", b.Get<WebKitBrowser>("Tab3Browser").DocumentTitle);
+            }
+        }
+
+        [Fact]
         public void WithNineTabsTheNewTabButtonAsksToSwitchToClassicTabs()
         {
             using (var b = new Browser())
@@ -268,9 +283,9 @@ namespace ElementBrowser.Tests
         }
 
         [Theory]
-        [InlineData("Tab1Close_LinkClicked", "1", "2", "5", null)]
+        [InlineData("Tab1Close_LinkClicked", "1", "1", "5", null)]
         [InlineData("Tab2Close_LinkClicked", "1", "1", "5", "Tab2Open")]
-        [InlineData("Tab3Close_LinkClicked", "12", "", "2", "Tab3Open")]
+        [InlineData("Tab3Close_LinkClicked", "12", "2", "2", "Tab3Open")]
         [InlineData("Tab2CloseFromTab3_LinkClicked", "12", "2", "5", null)]
         [InlineData("CloseTab3FromTab4_LinkClicked", "12", "", "5", null)]
         [InlineData("Tab4Close_LinkClicked", "123", "", "3", "Tab4Open")]

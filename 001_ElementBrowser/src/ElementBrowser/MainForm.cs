@@ -812,13 +812,13 @@ public partial class MainForm : Form
 
     private void Tab1Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        B2AAA.Navigate("about:blank");
+        CD0A0.Navigate("about:blank");
         B2AAA.Hide();
         qq.Visible = false;
         lm.Visible = false;
         lu.Visible = false;
-        // B2AAA is hidden above and shown again here, while CD0A0 is left unchanged.
-        B2AAA.Show();
+        // Tab 1 is cleared to about:blank and stays shown as the remaining tab; every later tab is hidden.
+        CD0A0.Show();
         lv.Hide();
         wn.Hide();
         qp.Visible = false;
@@ -891,11 +891,39 @@ public partial class MainForm : Form
 
     private void reloadTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
-        // Only CD0A0 and B2AAA are handled here. If neither B2AAA nor wn through wt is visible,
-        // CD0A0 is the tab that reloads.
+        // The visible tab reloads. If none of B2AAA and wn through wt is visible, CD0A0 is the
+        // tab that reloads.
         if (B2AAA.Visible)
         {
             B2AAA.Refresh();
+        }
+        else if (wn.Visible)
+        {
+            wn.Refresh();
+        }
+        else if (wo.Visible)
+        {
+            wo.Refresh();
+        }
+        else if (wp.Visible)
+        {
+            wp.Refresh();
+        }
+        else if (wq.Visible)
+        {
+            wq.Refresh();
+        }
+        else if (wr.Visible)
+        {
+            wr.Refresh();
+        }
+        else if (ws.Visible)
+        {
+            ws.Refresh();
+        }
+        else if (wt.Visible)
+        {
+            wt.Refresh();
         }
         else
         {
@@ -945,8 +973,8 @@ public partial class MainForm : Form
         qp.Visible = false;
         C3AA0.Visible = false;
         lx.Visible = false;
-        // wn is shown here and hidden again two lines down, so it ends up hidden.
-        wn.Show();
+        // B2AAA is shown here as the remaining tab, as the close link of tab 2 shows CD0A0.
+        B2AAA.Show();
         B3AAA.Hide();
         wn.Hide();
         qp.Visible = false;
