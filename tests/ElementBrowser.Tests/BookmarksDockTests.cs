@@ -152,6 +152,9 @@ namespace ElementBrowser.Tests
                 ClickFirst(tree);
                 Loads(browser.Get<WebKitBrowser>("Tab2Browser"), "A");
                 Assert.NotEqual("A", browser.Get<WebKitBrowser>("Tab1Browser").DocumentTitle);
+                for (int i = 3; i <= 8; i++) browser.Loads(() => browser.Get<Button>("yb").PerformClick());
+                ClickFirst(tree);
+                Loads(browser.Get<WebKitBrowser>("Tab8Browser"), "A");
                 Settings.Default.LiveTabs = true;
                 Click(browser, "menuItem3_Click");
                 ClickFirst(tree);

@@ -453,8 +453,7 @@ public partial class MainForm : Form
     {
         try
         {
-            // The URL goes to the first visible control in this order, and wr is the last one
-            // checked. If only ws or wt is visible, no tab control navigates.
+            // The URL goes to the first visible control in this order, from CD0A0 to wt.
             if (CD0A0.Visible)
             {
                 CD0A0.Navigate(CCAA0.SelectedUrl);
@@ -482,6 +481,14 @@ public partial class MainForm : Form
             else if (wr.Visible)
             {
                 wr.Navigate(CCAA0.SelectedUrl);
+            }
+            else if (ws.Visible)
+            {
+                ws.Navigate(CCAA0.SelectedUrl);
+            }
+            else if (wt.Visible)
+            {
+                wt.Navigate(CCAA0.SelectedUrl);
             }
             // When LiveTabs is on, kk.browser (once a classic tab is selected) also loads the bookmark. This happens whether or not
             // a tab above took it.
