@@ -95,6 +95,11 @@ namespace ElementBrowser.Tests
                 Click(browser, "bookmarkThisTabToolStripMenuItem_Click");
                 Assert.Equal(new[] { "A", "B", "Blank" }, Names(tree));
                 Assert.Contains("URL=" + server.Address + "b", File.ReadAllText(Favorite("B")));
+                // without the local bookmark folder the failure is reported, not thrown out of the click
+                Directory.Move("VirtualStore/Bookmarks", "VirtualStore/Bookmarks.away");
+                try { Click(browser, "bookmarkThisTabToolStripMenuItem_Click"); }
+                finally { Directory.Move("VirtualStore/Bookmarks.away", "VirtualStore/Bookmarks"); }
+                Assert.Equal(new[] { "ErrorReport" }, browser.Dialogs);
             }
         }
 

@@ -558,7 +558,7 @@ public partial class MainForm : Form
             Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
             string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
             // The relative bookmark store is copied into the user's Favorites folder, and then the
-            // list is reloaded. Any failure in this method is ignored and shows no report.
+            // list is reloaded. Any failure in this method shows the error report.
             DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
             DirectoryInfo target = new DirectoryInfo(folderPath);
             CreateAll(diSource, target);
@@ -566,6 +566,8 @@ public partial class MainForm : Form
         }
         catch
         {
+            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            errorReport.ShowDialog();
         }
     }
 
@@ -881,19 +883,21 @@ public partial class MainForm : Form
         try
         {
             CCAA0.AddToFavorites(CD0A0.DocumentTitle, CD0A0.Url.ToString());
+            // As in the menu handler above, a failure while adding, copying or reloading shows
+            // the error report.
+            Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
+            Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
+            string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
+            DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
+            DirectoryInfo target = new DirectoryInfo(folderPath);
+            CreateAll(diSource, target);
+            CCAA0.LoadFavorites();
         }
         catch
         {
+            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            errorReport.ShowDialog();
         }
-        // Unlike the menu handler above, only AddToFavorites is guarded here. A failure while
-        // copying or reloading escapes this handler.
-        Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
-        Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
-        string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
-        DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
-        DirectoryInfo target = new DirectoryInfo(folderPath);
-        CreateAll(diSource, target);
-        CCAA0.LoadFavorites();
     }
 
     private void reloadTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
