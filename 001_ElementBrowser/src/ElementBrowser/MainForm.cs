@@ -194,6 +194,7 @@ public partial class MainForm : Form
         string s = "In document_PrintPage method.";
         System.Drawing.Font font = new System.Drawing.Font("Arial", 35f, System.Drawing.FontStyle.Regular);
         e.Graphics.DrawString(s, font, System.Drawing.Brushes.Black, 10f, 10f);
+        font.Dispose();
     }
 
     private void pnlFind_Paint(object? sender, PaintEventArgs e)
@@ -243,6 +244,7 @@ public partial class MainForm : Form
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
             System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
             graphics.DrawImage(image, destRect);
+            graphics.Dispose();
             image.Dispose();
             knownIssues.Screenshot.Image = image2;
             knownIssues.ShowDialog();
@@ -1089,18 +1091,26 @@ public partial class MainForm : Form
 
     private void linkLabel4_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        qq.Visible = true;
-        lm.Visible = true;
-        lu.Visible = true;
-        CD0A0.Visible = false;
-        B2AAA.Visible = true;
-        // This reads the same Homepage.pref as button1_Click, but without a try block, so a
-        // missing file throws out of this handler.
-        B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
-        B2AAA.Navigate(B0AAA.Text);
-        C0AA0.Checked = true;
-        lv.Show();
-        qw.Show();
+        try
+        {
+            qq.Visible = true;
+            lm.Visible = true;
+            lu.Visible = true;
+            CD0A0.Visible = false;
+            B2AAA.Visible = true;
+            // This reads the same Homepage.pref as button1_Click. A missing file throws, and the
+            // error report is shown.
+            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            B2AAA.Navigate(B0AAA.Text);
+            C0AA0.Checked = true;
+            lv.Show();
+            qw.Show();
+        }
+        catch
+        {
+            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            errorReport.ShowDialog();
+        }
     }
 
     private void pictureBox3_Click(object? sender, System.EventArgs e)
