@@ -95,6 +95,11 @@ namespace ElementBrowser.Tests
                 Click(browser, "bookmarkThisTabToolStripMenuItem_Click");
                 Assert.Equal(new[] { "A", "B", "Blank" }, Names(tree));
                 Assert.Contains("URL=" + server.Address + "b", File.ReadAllText(Favorite("B")));
+                // without the local bookmark folder the failure is reported, not thrown out of the click
+                Directory.Move("VirtualStore/Bookmarks", "VirtualStore/Bookmarks.away");
+                try { Click(browser, "bookmarkThisTabToolStripMenuItem_Click"); }
+                finally { Directory.Move("VirtualStore/Bookmarks.away", "VirtualStore/Bookmarks"); }
+                Assert.Equal(new[] { "ErrorReport" }, browser.Dialogs);
             }
         }
 
@@ -152,6 +157,9 @@ namespace ElementBrowser.Tests
                 ClickFirst(tree);
                 Loads(browser.Get<WebKitBrowser>("Tab2Browser"), "A");
                 Assert.NotEqual("A", browser.Get<WebKitBrowser>("Tab1Browser").DocumentTitle);
+                for (int i = 3; i <= 8; i++) browser.Loads(() => browser.Get<Button>("yb").PerformClick());
+                ClickFirst(tree);
+                Loads(browser.Get<WebKitBrowser>("Tab8Browser"), "A");
                 Settings.Default.LiveTabs = true;
                 Click(browser, "menuItem3_Click");
                 ClickFirst(tree);

@@ -194,6 +194,7 @@ public partial class MainForm : Form
         string s = "In document_PrintPage method.";
         System.Drawing.Font font = new System.Drawing.Font("Arial", 35f, System.Drawing.FontStyle.Regular);
         e.Graphics.DrawString(s, font, System.Drawing.Brushes.Black, 10f, 10f);
+        font.Dispose();
     }
 
     private void pnlFind_Paint(object? sender, PaintEventArgs e)
@@ -243,6 +244,7 @@ public partial class MainForm : Form
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
             System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
             graphics.DrawImage(image, destRect);
+            graphics.Dispose();
             image.Dispose();
             knownIssues.Screenshot.Image = image2;
             knownIssues.ShowDialog();
@@ -453,8 +455,7 @@ public partial class MainForm : Form
     {
         try
         {
-            // The URL goes to the first visible control in this order, and wr is the last one
-            // checked. If only ws or wt is visible, no tab control navigates.
+            // The URL goes to the first visible control in this order, from CD0A0 to wt.
             if (CD0A0.Visible)
             {
                 CD0A0.Navigate(CCAA0.SelectedUrl);
@@ -482,6 +483,14 @@ public partial class MainForm : Form
             else if (wr.Visible)
             {
                 wr.Navigate(CCAA0.SelectedUrl);
+            }
+            else if (ws.Visible)
+            {
+                ws.Navigate(CCAA0.SelectedUrl);
+            }
+            else if (wt.Visible)
+            {
+                wt.Navigate(CCAA0.SelectedUrl);
             }
             // When LiveTabs is on, kk.browser (once a classic tab is selected) also loads the bookmark. This happens whether or not
             // a tab above took it.
@@ -551,7 +560,7 @@ public partial class MainForm : Form
             Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
             string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
             // The relative bookmark store is copied into the user's Favorites folder, and then the
-            // list is reloaded. Any failure in this method is ignored and shows no report.
+            // list is reloaded. Any failure in this method shows the error report.
             DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
             DirectoryInfo target = new DirectoryInfo(folderPath);
             CreateAll(diSource, target);
@@ -559,6 +568,8 @@ public partial class MainForm : Form
         }
         catch
         {
+            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            errorReport.ShowDialog();
         }
     }
 
@@ -812,13 +823,13 @@ public partial class MainForm : Form
 
     private void Tab1Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        B2AAA.Navigate("about:blank");
+        CD0A0.Navigate("about:blank");
         B2AAA.Hide();
         qq.Visible = false;
         lm.Visible = false;
         lu.Visible = false;
-        // B2AAA is hidden above and shown again here, while CD0A0 is left unchanged.
-        B2AAA.Show();
+        // Tab 1 is cleared to about:blank and stays shown as the remaining tab; every later tab is hidden.
+        CD0A0.Show();
         lv.Hide();
         wn.Hide();
         qp.Visible = false;
@@ -874,28 +885,58 @@ public partial class MainForm : Form
         try
         {
             CCAA0.AddToFavorites(CD0A0.DocumentTitle, CD0A0.Url.ToString());
+            // As in the menu handler above, a failure while adding, copying or reloading shows
+            // the error report.
+            Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
+            Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
+            string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
+            DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
+            DirectoryInfo target = new DirectoryInfo(folderPath);
+            CreateAll(diSource, target);
+            CCAA0.LoadFavorites();
         }
         catch
         {
+            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            errorReport.ShowDialog();
         }
-        // Unlike the menu handler above, only AddToFavorites is guarded here. A failure while
-        // copying or reloading escapes this handler.
-        Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
-        Environment.SpecialFolder folder = Environment.SpecialFolder.Favorites;
-        string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Favorites");
-        DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
-        DirectoryInfo target = new DirectoryInfo(folderPath);
-        CreateAll(diSource, target);
-        CCAA0.LoadFavorites();
     }
 
     private void reloadTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
-        // Only CD0A0 and B2AAA are handled here. If neither B2AAA nor wn through wt is visible,
-        // CD0A0 is the tab that reloads.
+        // The visible tab reloads. If none of B2AAA and wn through wt is visible, CD0A0 is the
+        // tab that reloads.
         if (B2AAA.Visible)
         {
             B2AAA.Refresh();
+        }
+        else if (wn.Visible)
+        {
+            wn.Refresh();
+        }
+        else if (wo.Visible)
+        {
+            wo.Refresh();
+        }
+        else if (wp.Visible)
+        {
+            wp.Refresh();
+        }
+        else if (wq.Visible)
+        {
+            wq.Refresh();
+        }
+        else if (wr.Visible)
+        {
+            wr.Refresh();
+        }
+        else if (ws.Visible)
+        {
+            ws.Refresh();
+        }
+        else if (wt.Visible)
+        {
+            wt.Refresh();
         }
         else
         {
@@ -945,8 +986,8 @@ public partial class MainForm : Form
         qp.Visible = false;
         C3AA0.Visible = false;
         lx.Visible = false;
-        // wn is shown here and hidden again two lines down, so it ends up hidden.
-        wn.Show();
+        // B2AAA is shown here as the remaining tab, as the close link of tab 2 shows CD0A0.
+        B2AAA.Show();
         B3AAA.Hide();
         wn.Hide();
         qp.Visible = false;
@@ -1050,18 +1091,26 @@ public partial class MainForm : Form
 
     private void linkLabel4_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        qq.Visible = true;
-        lm.Visible = true;
-        lu.Visible = true;
-        CD0A0.Visible = false;
-        B2AAA.Visible = true;
-        // This reads the same Homepage.pref as button1_Click, but without a try block, so a
-        // missing file throws out of this handler.
-        B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
-        B2AAA.Navigate(B0AAA.Text);
-        C0AA0.Checked = true;
-        lv.Show();
-        qw.Show();
+        try
+        {
+            qq.Visible = true;
+            lm.Visible = true;
+            lu.Visible = true;
+            CD0A0.Visible = false;
+            B2AAA.Visible = true;
+            // This reads the same Homepage.pref as button1_Click. A missing file throws, and the
+            // error report is shown.
+            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            B2AAA.Navigate(B0AAA.Text);
+            C0AA0.Checked = true;
+            lv.Show();
+            qw.Show();
+        }
+        catch
+        {
+            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            errorReport.ShowDialog();
+        }
     }
 
     private void pictureBox3_Click(object? sender, System.EventArgs e)
