@@ -13,7 +13,15 @@ namespace WebKit
 {
     public class FileDownloadBeginEventArgs : EventArgs { }
 
-    public class NewWindowRequestEventArgs : EventArgs { }
+    public class NewWindowRequestEventArgs : EventArgs
+    {
+        public NewWindowRequestEventArgs(string url)
+        {
+            Url = url;
+        }
+
+        public string Url { get; }
+    }
 
     public class WebKitBrowser : Control
     {
@@ -187,9 +195,10 @@ namespace WebKit
                 DocumentTitleChanged?.Invoke(this, EventArgs.Empty);
             }
             DocumentCompleted?.Invoke(this, new WebBrowserDocumentCompletedEventArgs(uri));
-            if (Regex.IsMatch(html, "window\\.open\\s*\\("))
+            Match open = Regex.Match(html, "window\\.open\\s*\\(\\s*['\"]([^'\"]*)");
+            if (open.Success)
             {
-                NewWindowRequest?.Invoke(this, new NewWindowRequestEventArgs());
+                NewWindowRequest?.Invoke(this, new NewWindowRequestEventArgs(new Uri(uri, open.Groups[1].Value).ToString()));
             }
         }
 

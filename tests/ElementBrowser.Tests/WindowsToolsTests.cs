@@ -90,6 +90,14 @@ public class WindowsToolsTests
         WebRequest.DefaultWebProxy = proxy;
         Assert.Equal("Element Browser (Encrypted Surfing) -", Open<MainForm>().Text);
         CloseOthers(browser);
+        // a page's window.open opens a new window on the address it asks for
+        server.Pages["/a"] = "<script>window.open('b')</script>";
+        server.Pages["/b"] = "<title>B</title>";
+        browser.Type(server.Address + "a");
+        var opened = Field<WebKitBrowser>(Open<MainForm>(), "Tab1Browser");
+        Browser.Pump(5000, () => opened.DocumentTitle == "B");
+        Assert.Equal(server.Address + "b", opened.Url.ToString());
+        CloseOthers(browser);
     }
 
     [Fact]

@@ -62,9 +62,8 @@ public partial class MainForm : Form
         {
             MainForm mainForm = new MainForm();
             mainForm.Show();
-            // The new window opens at this window's current URL, not at a URL taken from e. If
-            // CD0A0.Url is null, ToString throws and the error report is shown instead.
-            mainForm.CD0A0.Navigate(CD0A0.Url.ToString());
+            // The new window opens at the URL the page asked for.
+            mainForm.CD0A0.Navigate(e.Url);
         }
         catch
         {
