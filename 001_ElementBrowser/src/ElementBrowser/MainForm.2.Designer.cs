@@ -23,8 +23,8 @@ namespace ElementBrowser
 
         private void LiveThumbnailsWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            Process currentProcess = Process.GetCurrentProcess();
-            currentProcess.PriorityClass = ProcessPriorityClass.BelowNormal;
+            System.Threading.ThreadPriority priority = System.Threading.Thread.CurrentThread.Priority;
+            System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.BelowNormal;
             Bitmap myBitmap = new Bitmap(CD0A0.Width, CD0A0.Height);
 
             Rectangle srcRect = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
@@ -173,6 +173,7 @@ namespace ElementBrowser
             BGAAA.Text = wt.DocumentTitle;
             GC.Collect();
             GC.WaitForPendingFinalizers();
+            System.Threading.Thread.CurrentThread.Priority = priority;
         }
 
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

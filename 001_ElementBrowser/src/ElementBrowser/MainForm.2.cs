@@ -47,7 +47,13 @@ namespace ElementBrowser
             Tab9ExposeFrame.Visible = Tab9Indicator.Visible;
 
             // Thumbnails and titles are refreshed for all nine browsers, including hidden ones, so
-            // every tile shows the current state even if its frame stays hidden.
+            // every tile shows the current state even if its frame stays hidden. The pictures they
+            // replace are shown nowhere else and are disposed once all nine are set.
+            Image[] replaced =
+            {
+                Tab1ExposePreview.Image, Tab2ExposePreview.Image, Tab3ExposePreview.Image, Tab4ExposePreview.Image, Tab5ExposePreview.Image,
+                Tab6ExposePreview.Image, Tab7ExposePreview.Image, Tab8ExposePreview.Image, Tab9ExposePreview.Image
+            };
             Tab1ExposePreview.Image = CaptureThumbnail(Tab1Browser);
             Tab1ExposeTitle.Text = Tab1Browser.DocumentTitle;
             Tab2ExposePreview.Image = CaptureThumbnail(Tab2Browser);
@@ -66,6 +72,10 @@ namespace ElementBrowser
             Tab8ExposeTitle.Text = Tab8Browser.DocumentTitle;
             Tab9ExposePreview.Image = CaptureThumbnail(Tab9Browser);
             Tab9ExposeTitle.Text = Tab9Browser.DocumentTitle;
+            foreach (Image image in replaced)
+            {
+                image?.Dispose();
+            }
 
             slideAnimation = true;
             // slideAnimation is set to true just above, so the first flag value is the one always
@@ -192,6 +202,11 @@ namespace ElementBrowser
             Tab1Browser.Visible = false;
             Tab2Browser.Visible = false;
             Tab3Browser.Visible = false;
+            Tab5Browser.Visible = false;
+            Tab6Browser.Visible = false;
+            Tab7Browser.Visible = false;
+            Tab8Browser.Visible = false;
+            Tab9Browser.Visible = false;
             Tab4Browser.Visible = true;
             // The homepage is read from a file path relative to the working directory. If the file
             // is missing, ReadAllText throws after the tab's button, shelf and indicator are
@@ -218,13 +233,17 @@ namespace ElementBrowser
         private void Shelf4_MouseEnter(object sender, EventArgs e)
         {
             // The hover image path is built from the Theme setting, and the image is loaded from
-            // disk on every mouse enter.
+            // disk on every mouse enter; the image it replaces is disposed, which frees its file.
+            Image replaced = Shelf4.BackgroundImage;
             Shelf4.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ShelfHover.bmp");
+            replaced?.Dispose();
         }
 
         private void Shelf4_MouseLeave(object sender, EventArgs e)
         {
+            Image replaced = Shelf4.BackgroundImage;
             Shelf4.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+            replaced?.Dispose();
         }
 
         private void ShowOnlyBrowser(Control browser)

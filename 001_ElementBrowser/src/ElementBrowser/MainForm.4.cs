@@ -213,8 +213,11 @@ namespace ElementBrowser
             imgz7.Dispose();
             
             pb.Image = newSS54;
-            // Unlike the normal-speed mode, this mode ends without forcing a garbage collection.
+            // As in the normal-speed mode, this mode ends by forcing a garbage collection, which frees
+            // the pictures replaced above and the Graphics objects drawn with.
             BGAAA.Text = wt.DocumentTitle;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         // Normal Speed Screenshots
