@@ -16,6 +16,11 @@ namespace Veldeno.twittoo {
     static class HelperTemplates {
 
         /// <summary>
+        /// The metadata font, made on the first template and shared by all of them.
+        /// </summary>
+        private static Font _metaFont;
+
+        /// <summary>
         /// Gets the template for the specified type.
         /// </summary>
         /// <param name="status">The status to bind to the template</param>
@@ -86,7 +91,7 @@ namespace Veldeno.twittoo {
            
             // The avatar click goes through the same link handler as a clicked mention, using args
             // built once above.
-            pic.Click += (s, a) => { linkHandler(pic, args); };
+            pic.Click += (s, a) => { linkHandler(s, args); };
 
             // add the profile image to the panel
             panel.Controls.Add(pic, 0, 0);
@@ -168,7 +173,7 @@ namespace Veldeno.twittoo {
 
             lbl.Tag = status;
             // One point smaller than the panel font so the metadata stands apart from the message.
-            lbl.Font = new Font(panel.Font.FontFamily, panel.Font.Size - 1);
+            lbl.Font = _metaFont ?? (_metaFont = new Font(panel.Font.FontFamily, panel.Font.Size - 1));
             panel.Controls.Add(lbl, 3, 1);
             panel.ResumeLayout();
 
@@ -274,11 +279,16 @@ namespace Veldeno.twittoo {
 
             // status/id#
             foreach (Match m in Regex.Matches(text, @"status/(\d+)")) 
-                if (Int64.TryParse(m.Value, out id)) lbl.Links.Add((m.Index + m.Length) - 18, 18, new StatusLink {LinkType = LinkType.Status,Text = id.ToString()});
+                if (Int64.TryParse(m.Groups[1].Value, out id)) lbl.Links.Add(m.Groups[1].Index, m.Groups[1].Length, new StatusLink {LinkType = LinkType.Status,Text = id.ToString()});
             
             // http://url.com
-            foreach (Match m in Regex.Matches(text, @"http://([a-zA-Z0-9][a-zA-Z0-9_-]+)\.[a-zA-Z]{2,}[a-zA-Z0-9_\?\.#%&=/]+", RegexOptions.IgnoreCase))
+            foreach (Match m in Regex.Matches(text, @"http://([a-zA-Z0-9][a-zA-Z0-9_-]+)\.[a-zA-Z]{2,}[a-zA-Z0-9_\?\.#%&=/]+", RegexOptions.IgnoreCase)) {
+                // Links may not overlap, so the address replaces any tag, mention or status id
+                // found inside it, such as "#top" in "http://example.com/page#top".
+                for (int i = lbl.Links.Count - 1; i >= 0; i--)
+                    if (lbl.Links[i].Start < m.Index + m.Length && m.Index < lbl.Links[i].Start + lbl.Links[i].Length) lbl.Links.RemoveAt(i);
                 lbl.Links.Add((m.Index), m.Length, new StatusLink(m.Value, LinkType.Link));
+            }
             
         }
 

@@ -138,6 +138,13 @@ namespace ElementBrowser.Tests
             var links = label.Links.Cast<LinkLabel.Link>().OrderBy(l => l.Start)
                 .Select(l => l.Start + " " + l.Length + " " + ((StatusLink)l.LinkData).LinkType + " " + ((StatusLink)l.LinkData).Text);
             Assert.Equal(new[] { "0 4 User bob", "11 5 Hashtag news", "18 33 Link http://example.com/bob/status/123" }, links);
+
+            // A tag inside an address is part of the address; a status path outside one links its id.
+            label.Text = "#tea at http://example.com/page#top, see status/42";
+            HelperMethods.FormatLink(label);
+            links = label.Links.Cast<LinkLabel.Link>().OrderBy(l => l.Start)
+                .Select(l => l.Start + " " + l.Length + " " + ((StatusLink)l.LinkData).LinkType + " " + ((StatusLink)l.LinkData).Text);
+            Assert.Equal(new[] { "0 4 Hashtag tea", "8 27 Link http://example.com/page#top", "48 2 Status 42" }, links);
         }
 
         [Fact]
