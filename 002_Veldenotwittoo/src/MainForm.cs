@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
@@ -11,9 +12,9 @@ namespace Veldeno.twittoo
     {
         /// <summary>
         /// Cached items per view. The capacity of 9 matches the nine views that LoadData hands to
-        /// the loader.
+        /// the loader. Both the loader and the UI thread (refresh) change it, without a common lock.
         /// </summary>
-        readonly Dictionary<FormView, Dictionary<Int64, TwitterStatus>> _data = new Dictionary<FormView, Dictionary<Int64, TwitterStatus>>(9);
+        readonly ConcurrentDictionary<FormView, Dictionary<Int64, TwitterStatus>> _data = new ConcurrentDictionary<FormView, Dictionary<Int64, TwitterStatus>>(2, 9);
         TwitterClient _client;
         Thread _thread;
         readonly CurrentView _currentView = new CurrentView();
@@ -127,7 +128,7 @@ namespace Veldeno.twittoo
             lock (_lock)
             {
                 TabPage tab = null;
-                FormView view;
+                FormView view = default(FormView);
                 Dictionary<Int64, TwitterStatus> dic = null;
                 try
                 {
@@ -231,10 +232,15 @@ namespace Veldeno.twittoo
                     {
                         // tab is still null if the abort arrived before the page was read.
                         if (tab != null)
+                        {
                             if (InvokeRequired)
                                 Invoke(new WaitCallback(ClearItems), tab);
                             else
                                 ClearItems(tab);
+                            // The cleared page no longer shows the cached items, so they are
+                            // dropped and coming back to the view fetches them again.
+                            _data.TryRemove(view, out _);
+                        }
                     }
                     catch (ObjectDisposedException)
                     {
@@ -348,7 +354,7 @@ namespace Veldeno.twittoo
         {
             // Removing the cache entry makes the next LoadStatuses fetch this view again instead
             // of returning early.
-            _data.Remove(_currentView.View);
+            _data.TryRemove(_currentView.View, out _);
             SetCurrentView();
         }
 

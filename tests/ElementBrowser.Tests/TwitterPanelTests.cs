@@ -61,7 +61,12 @@ namespace ElementBrowser.Tests
             _panel.usernameTextBox.Text = user;
             _panel.passwordTextBox.Text = password;
             _panel.LoginToTwitter();
-            // waits for the loader the sign-in starts
+            WaitForLoader();
+        }
+
+        // waits for the loader the sign-in or the last tab switch started
+        void WaitForLoader()
+        {
             var loader = (Thread)typeof(MainForm).GetField("_thread", Private).GetValue(_panel);
             for (int i = 0; loader != null && loader.IsAlive && i < 500; i++) { Application.DoEvents(); Thread.Sleep(10); }
         }
@@ -98,6 +103,24 @@ namespace ElementBrowser.Tests
             new TwitterClient("bob", "bobpassword").UpdateStatus("second");
 
             SignIn("alice", "alicepass");
+
+            Assert.Equal(new[] { "second", "first" }, _panel.timelineTabPage.Controls.Cast<Control>().Select(c => ((TwitterStatus)c.Tag).Text));
+        }
+
+        [Fact]
+        public void LeavingATabWhileItsItemsGoInFillsItAgainOnReturn()
+        {
+            new TwitterClient("bob", "bobpassword").UpdateStatus("first");
+            new TwitterClient("bob", "bobpassword").UpdateStatus("second");
+            // The first item in sends the user to the mentions tab, which stops the timeline's loader.
+            ControlEventHandler leave = null;
+            leave = (s, e) => { _panel.timelineTabPage.ControlAdded -= leave; _panel.tabsTabControl.SelectedTab = _panel.mentionsTabPage; };
+            _panel.timelineTabPage.ControlAdded += leave;
+            SignIn("alice", "alicepass");
+            WaitForLoader();
+
+            _panel.tabsTabControl.SelectedTab = _panel.timelineTabPage;
+            WaitForLoader();
 
             Assert.Equal(new[] { "second", "first" }, _panel.timelineTabPage.Controls.Cast<Control>().Select(c => ((TwitterStatus)c.Tag).Text));
         }
