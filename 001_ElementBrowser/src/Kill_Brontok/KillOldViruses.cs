@@ -58,6 +58,10 @@ namespace Kill_Brontok
 		{
 			if( disposing )
 			{
+				// A scan still running when the window goes (Cancel or close) is stopped, as it
+				// may no longer report to the window.
+				if(t != null && t.IsAlive)
+					t.Abort();
 				if(components != null)
 				{
 					components.Dispose();
@@ -280,19 +284,31 @@ namespace Kill_Brontok
 			logBox.Text = logBox.Text + "\n" + DateTime.Now.ToUniversalTime();
 			path = folderBrowserDialog1.SelectedPath;
 			changestatus(false);
-			t = new Thread(new ThreadStart(startprocess));
+			// The scan runs on its own thread, so the window stays live and Cancel can be clicked;
+			// the end is shown on the window's thread once the scan is done.
+			t = new Thread(new ThreadStart(delegate {
+				startprocess();
+				Invoke(new MethodInvoker(delegate {
+					progressBar1.Value = 100;
+					changestatus(true);
+					statuslabel.Text = "Scan complete";
+					MessageBox.Show(" " + filescleared + " files cleaned", "Done");
+				}));
+			}));
 			t.Start();
-			Thread.Sleep(10);
-			t.Join();
-			progressBar1.Value = 100;
-            changestatus(true);
-            statuslabel.Text = "Scan complete";
-            MessageBox.Show(" " + filescleared + " files cleaned", "Done");
 		}
 		//this function starts the thread function
 		private void startprocess()
 		{
 			searchfolder(path);
+		}
+		// Runs a change of the controls on the window's thread, as the scan runs on its own.
+		private void updatecontrols(MethodInvoker update)
+		{
+			if(InvokeRequired)
+				Invoke(update);
+			else
+				update();
 		}
 		private void changestatus(Boolean b)
 		{
@@ -307,15 +323,19 @@ namespace Kill_Brontok
 		{
 			// Increment stops at the bar's Maximum, so the bar refills every twenty folders and
 			// then starts again from zero.
+			updatecontrols(delegate {
 			if(progressBar1.Value ==100)
 				progressBar1.Value=0;
 			
 			progressBar1.Increment(5);
+			});
 			try
 			{	
 				String[] dirs = Directory.GetDirectories(path);
+				updatecontrols(delegate {
 				Update();
 				statuslabel.Text = "Cleaning " + path;
+				});
 				for(int i=0; i<dirs.Length; i++)
 				{
 					// Subfolders are handled before the folder itself, so files are removed
@@ -347,12 +367,12 @@ namespace Kill_Brontok
 			String[] exefiles = Directory.GetFiles(path , foldername + "*.exe");
 			int i = 0;
 			FileInfo fi;
-			try
-			{
-				// The first failed delete ends this loop, so the remaining files of this folder
-				// are not tried in this pass.
-				for(i=0; i<exefiles.Length; i++)
-				{	
+			// A failed delete is logged and the loop goes on with the remaining files of this
+			// folder.
+			for(i=0; i<exefiles.Length; i++)
+			{	
+				try
+				{
 					fi = new FileInfo(exefiles[i]);
 									
 					// Only files of exactly filesize bytes are deleted; a file that merely matches
@@ -360,17 +380,17 @@ namespace Kill_Brontok
 					if(fi.Length == filesize)
 					{
 						File.Delete(exefiles[i]);
-						logBox.Text = logBox.Text + "\n" + exefiles[i] + " deleted ";
+						updatecontrols(delegate { logBox.Text = logBox.Text + "\n" + exefiles[i] + " deleted "; });
 						filescleared++;
 					}
 				}
-			}
-			catch
-			{
+				catch
+				{
 							
-				logBox.Text = logBox.Text + "\n" + "The file " + exefiles[i] + " cannot be deleted";
+					updatecontrols(delegate { logBox.Text = logBox.Text + "\n" + "The file " + exefiles[i] + " cannot be deleted"; });
 
 			
+				}
 			}
 			
 			String filename;
@@ -382,26 +402,26 @@ namespace Kill_Brontok
 				// An exception from GetFiles here is outside the try and ends this folder's work
 				// through the catch in searchfolder.
 				exefiles = Directory.GetFiles( path,filename);
-				try
+				for(i=0; i<exefiles.Length; i++)
 				{
-					for(i=0; i<exefiles.Length; i++)
+					try
 					{
 						fi = new FileInfo(exefiles[i]);
 								
 						if(fi.Length == filesize)
 						{
 						File.Delete(exefiles[i]);
-						logBox.Text = logBox.Text + "\n" + exefiles[i] + " deleted";
+						updatecontrols(delegate { logBox.Text = logBox.Text + "\n" + exefiles[i] + " deleted"; });
 						filescleared++;
 						}
 
 				
 					}
-				}
-				catch
-				{
+					catch
+					{
 				
-					logBox.Text = logBox.Text + "\n" + "The file " + exefiles[i] + " cannot be deleted";
+						updatecontrols(delegate { logBox.Text = logBox.Text + "\n" + "The file " + exefiles[i] + " cannot be deleted"; });
+					}
 				}
 			}
 		}
