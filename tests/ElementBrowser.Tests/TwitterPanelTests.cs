@@ -61,7 +61,12 @@ namespace ElementBrowser.Tests
             _panel.usernameTextBox.Text = user;
             _panel.passwordTextBox.Text = password;
             _panel.LoginToTwitter();
-            // waits for the loader the sign-in starts
+            WaitForLoader();
+        }
+
+        // waits for the loader the sign-in or the last tab switch started
+        void WaitForLoader()
+        {
             var loader = (Thread)typeof(MainForm).GetField("_thread", Private).GetValue(_panel);
             for (int i = 0; loader != null && loader.IsAlive && i < 500; i++) { Application.DoEvents(); Thread.Sleep(10); }
         }
@@ -103,6 +108,24 @@ namespace ElementBrowser.Tests
         }
 
         [Fact]
+        public void LeavingATabWhileItsItemsGoInFillsItAgainOnReturn()
+        {
+            new TwitterClient("bob", "bobpassword").UpdateStatus("first");
+            new TwitterClient("bob", "bobpassword").UpdateStatus("second");
+            // The first item in sends the user to the mentions tab, which stops the timeline's loader.
+            ControlEventHandler leave = null;
+            leave = (s, e) => { _panel.timelineTabPage.ControlAdded -= leave; _panel.tabsTabControl.SelectedTab = _panel.mentionsTabPage; };
+            _panel.timelineTabPage.ControlAdded += leave;
+            SignIn("alice", "alicepass");
+            WaitForLoader();
+
+            _panel.tabsTabControl.SelectedTab = _panel.timelineTabPage;
+            WaitForLoader();
+
+            Assert.Equal(new[] { "second", "first" }, _panel.timelineTabPage.Controls.Cast<Control>().Select(c => ((TwitterStatus)c.Tag).Text));
+        }
+
+        [Fact]
         public void PostingAStatusSendsItAndClearsTheBox()
         {
             SignIn("alice", "alicepass");
@@ -138,6 +161,13 @@ namespace ElementBrowser.Tests
             var links = label.Links.Cast<LinkLabel.Link>().OrderBy(l => l.Start)
                 .Select(l => l.Start + " " + l.Length + " " + ((StatusLink)l.LinkData).LinkType + " " + ((StatusLink)l.LinkData).Text);
             Assert.Equal(new[] { "0 4 User bob", "11 5 Hashtag news", "18 33 Link http://example.com/bob/status/123" }, links);
+
+            // A tag inside an address is part of the address; a status path outside one links its id.
+            label.Text = "#tea at http://example.com/page#top, see status/42";
+            HelperMethods.FormatLink(label);
+            links = label.Links.Cast<LinkLabel.Link>().OrderBy(l => l.Start)
+                .Select(l => l.Start + " " + l.Length + " " + ((StatusLink)l.LinkData).LinkType + " " + ((StatusLink)l.LinkData).Text);
+            Assert.Equal(new[] { "0 4 Hashtag tea", "8 27 Link http://example.com/page#top", "48 2 Status 42" }, links);
         }
 
         [Fact]
