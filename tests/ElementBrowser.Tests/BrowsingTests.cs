@@ -121,12 +121,25 @@ namespace ElementBrowser.Tests
         [Fact]
         public void OpenFileLoadsThePickedFile()
         {
-            string file = Path.Combine(Path.GetTempPath(), "browsing-open.html");
+            // in a folder of its own: Mono's file dialog can hang on Open while it makes thumbnails of images beside the file
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "browsing-open")).FullName, "browsing-open.html");
             File.WriteAllText(file, "<title>opened</title>");
             using (var browser = new Browser())
             {
                 browser.Get<OpenFileDialog>("wg").FileName = file;
-                browser.Loads(() => browser.Call("buttonItem31_Click", null, EventArgs.Empty));
+                browser.Call("buttonItem31_Click", null, EventArgs.Empty); // the harness cancels the dialog: nothing changes
+                Assert.Equal("about:blank", Address(browser));
+                var closer = (Timer)typeof(Browser).GetField("closer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+                closer.Stop();
+                Func<Control, System.Collections.Generic.IEnumerable<Control>> inside = null;
+                inside = c => c.Controls.Cast<Control>().SelectMany(inside).Prepend(c);
+                using (var open = new Timer { Interval = 10, Enabled = true }) // the user presses Open
+                {
+                    open.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).SelectMany(inside).OfType<Button>()
+                        .Where(b => b.Text.Replace("&", "") == "Open").ToList().ForEach(b => b.PerformClick());
+                    browser.Loads(() => browser.Call("buttonItem31_Click", null, EventArgs.Empty));
+                }
+                closer.Start();
                 Assert.Equal("opened - Element Browser", browser.Form.Text);
                 Assert.Single(browser.Dialogs);
             }

@@ -467,18 +467,24 @@ namespace ElementBrowser
             CD0A0.Navigate(wf.TooltipText);
         }
         /// <summary>
-        /// Whatever path is in the dialog's FileName is copied into the address box and loaded in
-        /// CD0A0.
+        /// The file picked in the dialog is copied into the address box and loaded in CD0A0. If the
+        /// dialog is cancelled, nothing changes.
         /// </summary>
         private void openFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            wg.ShowDialog();
+            if (wg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             B0AAA.Text = wg.FileName;
             CD0A0.Navigate(B0AAA.Text);
         }
         private void buttonItem31_Click(object sender, EventArgs e)
         {
-            wg.ShowDialog();
+            if (wg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             B0AAA.Text = wg.FileName;
             CD0A0.Navigate(B0AAA.Text);
         }
