@@ -185,10 +185,14 @@ namespace ElementBrowser.Tests
             using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
             {
                 var hub = browser.Get<Hub>("kl");
+                browser.Call("toolStripMenuItem2_Click_1", null, EventArgs.Empty); // the hub opened twice, once from the menu
                 browser.Type("ui://hub");
                 Assert.True(hub.Visible);
                 Assert.Equal(server.Address + "a", hub.site1Preview.Text);
+                int loads = 0;
+                Tab1(browser).Navigating += (s, e) => loads++;
                 browser.Loads(() => hub.site1Preview.PerformClick());
+                Assert.Equal(1, loads);
                 Assert.False(hub.Visible);
                 Assert.Equal("a - Element Browser", browser.Form.Text);
             }

@@ -559,6 +559,21 @@ namespace ElementBrowser
             kl.BringToFront();
             kl.Show();
 
+            // The hub can be opened many times, so each handler is removed before it is added, to
+            // run once per click.
+            kl.site1Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site2Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site3Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site4Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site5Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site6Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site7Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site8Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.GoToHomePage.Click -= new EventHandler(GoToHomePage_Click);
+            kl.buttonX2.Click -= new EventHandler(GoToHomePage_Click);
+            kl.GoToFullHistory.Click -= new EventHandler(GoToFullHistory_Click);
+            kl.GoToNewTab.Click -= new EventHandler(GoToNewTab_Click);
+            kl.GoToElementOne.Click -= new EventHandler(GoToElementOne_Click);
             // All eight previews share one handler, which reads the address from kl.ClickedURL,
             // not from the sender.
             kl.site1Preview.Click += new EventHandler(site1Preview_Click);
