@@ -478,71 +478,65 @@ namespace ElementBrowser
         private void StaticURL_TextChanged(object sender, EventArgs e)
         {
 
-            // Runs on every change to the address text. If the hub is showing, it is replaced by
-            // CD0A0 first. CD0A0 is first sent to a search for the text, and the CD0A0 check just
-            // below then sends it to the typed address as well.
+            // Runs when an address is picked in the drop-down. If the hub is showing, it is
+            // replaced by CD0A0 first, and the CD0A0 check just below sends it to the picked address.
             if (kl.Visible == true)
             {
                 kl.Hide();
                 CD0A0.Show();
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
-                if (Properties.Settings.Default.ClassicTabs == true)
-                {
-                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
-                }
             }
 
-            // Unlike the home button, every visible browser is navigated here, not only the first
-            // one found.
+            // As with Enter, Go and the home button, only the first visible browser found is
+            // navigated.
             if (CD0A0.Visible == true)
             {
                 
                 CD0A0.Navigate(C01A0.StaticURL.Text);
 
             }
-            if (B2AAA.Visible == true)
+            else if (B2AAA.Visible == true)
             {
              
                 B2AAA.Navigate(C01A0.StaticURL.Text);
               
             }
-            if (wn.Visible == true)
+            else if (wn.Visible == true)
             {
           
                 wn.Navigate(C01A0.StaticURL.Text);
                
             }
-            if (wo.Visible == true)
+            else if (wo.Visible == true)
             {
              
                 wo.Navigate(C01A0.StaticURL.Text);
                 
             }
-            if (wp.Visible == true)
+            else if (wp.Visible == true)
             {
                 
                 wp.Navigate(C01A0.StaticURL.Text);
                  
             }
-            if (wq.Visible == true)
+            else if (wq.Visible == true)
             {
               
                 wq.Navigate(C01A0.StaticURL.Text);
                 
             }
-            if (wr.Visible == true)
+            else if (wr.Visible == true)
             {
           
                 wr.Navigate(C01A0.StaticURL.Text);
                  
             }
 
-            if (ws.Visible == true)
+            else if (ws.Visible == true)
             {
 
                 ws.Navigate(C01A0.StaticURL.Text);
             }
-            if (wt.Visible == true)
+            else if (wt.Visible == true)
             {
 
                 wt.Navigate(C01A0.StaticURL.Text);
