@@ -298,6 +298,9 @@ namespace ElementBrowser.Tests
                 browser.Call("linkLabel3_LinkClicked_1", null, null);
                 Assert.False(zoom.Visible);
                 Assert.Empty(browser.Dialogs);
+                browser.Get<TextBox>("pz").Text = "1.5"; // not a whole number: only the message
+                browser.Call("linkLabel12_LinkClicked", null, null);
+                Assert.Single(browser.Dialogs);
             }
         }
 

@@ -158,16 +158,16 @@ namespace ElementBrowser
         {
             oh.Navigate(CD0A0.Url.ToString());
             oh.Show();
-            // An empty percentage only shows a message. The zoom browser has already been
-            // navigated and shown, and the panel still animates away. Text that is not a whole
-            // number makes Convert.ToInt32 throw.
-            if (pz.Text == "")
+            // An empty percentage, or text that is not a whole number, only shows a message. The
+            // zoom browser has already been navigated and shown, and the panel still animates away.
+            int percent;
+            if (!int.TryParse(pz.Text, out percent))
             {
                 MessageBox.Show("Percentage must be a value above 0!");
             }
             else
             {
-                oh.Zoom(Convert.ToInt32(pz.Text));
+                oh.Zoom(percent);
             }
             // The flag is set before AnimateWindow because it picks which flag set is passed.
             CAAA0 = true;
