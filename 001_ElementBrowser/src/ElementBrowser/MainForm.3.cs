@@ -627,14 +627,23 @@ namespace ElementBrowser
         }
 
         /// <summary>
-        /// File.ReadAllText throws if the homepage file is missing, which stops this handler before
+        /// If the homepage file is missing, the error report is shown and this handler stops before
         /// any navigation.
         /// </summary>
         private void GoToHomePage_Click(object sender, EventArgs e)
         {
             CD0A0.Show();
             kl.Hide();
-            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            try
+            {
+                B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            }
+            catch (Exception)
+            {
+                var form = new ErrorReport();
+                form.ShowDialog();
+                return;
+            }
             // In classic tabs, the selected tab kk takes the page. Otherwise the first visible
             // view in this order gets it.
             if (Properties.Settings.Default.ClassicTabs == true)

@@ -22,10 +22,19 @@ namespace ElementBrowser
                 CD0A0.BringToFront();
             }
             HideMainMenu();
-            // Reads the homepage file on every click, relative to the working directory.
-            // File.ReadAllText throws if the file is missing, and the exception is not caught
-            // here, so nothing below runs. The text is also left in the address box.
-            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            // Reads the homepage file on every click, relative to the working directory. If the
+            // file is missing, the error report is shown and nothing below runs. The text is also
+            // left in the address box.
+            try
+            {
+                B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            }
+            catch
+            {
+                ErrorReport eReport = new ErrorReport();
+                eReport.ShowDialog();
+                return;
+            }
             // Only the first visible browser in this chain is navigated. The zoom browser and the
             // classic tab browser are handled separately and can load the homepage as well.
             if (CD0A0.Visible == true)
