@@ -569,12 +569,12 @@ namespace ElementBrowser
             {
                 kl.Hide();
                 CD0A0.Show();
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
                 if (Properties.Settings.Default.ClassicTabs == true)
                 {
                     // The classic tab always searches Google with C01A0.SearchText, whatever
                     // engine is set.
-                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
+                    kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
                 }
             }
 
@@ -582,45 +582,45 @@ namespace ElementBrowser
             // it at once.
             if (CD0A0.Visible == true)
             {
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             }
             if (B2AAA.Visible == true)
             {
               
-                B2AAA.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                B2AAA.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
               
             }
             if (wn.Visible == true)
             {
               
-                wn.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wn.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
                
             }
             if (wo.Visible == true)
             {
                
-                wo.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wo.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
             
             }
             if (wp.Visible == true)
             {
               
-                wp.Navigate("http://www."+Properties.Settings.Default.MySearchEngine+".com/search?q=" + this.B0AAA.Text);
+                wp.Navigate("http://www."+Properties.Settings.Default.MySearchEngine+".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
             
             }
             if (wq.Visible == true)
             {
                
-                wq.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wq.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
               
             }
             if (wr.Visible == true)
             {
                
-                wr.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wr.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             
             }
@@ -628,20 +628,20 @@ namespace ElementBrowser
             if (ws.Visible == true)
             {
 
-                ws.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                ws.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             }
             if (wt.Visible == true)
             {
 
-                wt.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wt.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             }
 
             // This runs even when the block above already sent the classic tab to the same search.
             if (Properties.Settings.Default.ClassicTabs == true)
             {
-                kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
+                kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
             }
       
         }
