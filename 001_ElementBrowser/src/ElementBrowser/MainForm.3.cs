@@ -771,13 +771,13 @@ namespace ElementBrowser
         }
 
         /// <summary>
-        /// The document explorer gets the body's text and reloads the same URL in its own browser.
+        /// The document explorer gets the body's HTML and reloads the same URL in its own browser.
         /// </summary>
         private void DOMHTML_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             var form2 = new Ie7Clone.frmDocExplorer();
 
-            form2.rtbSource.Text = BD0AA.Document.Body.ToString();
+            form2.rtbSource.Text = BD0AA.Document.Body.OuterHtml;
             form2.deWB.Navigate(BD0AA.Url);
             form2.Show();
         }
