@@ -121,12 +121,25 @@ namespace ElementBrowser.Tests
         [Fact]
         public void OpenFileLoadsThePickedFile()
         {
-            string file = Path.Combine(Path.GetTempPath(), "browsing-open.html");
+            // in a folder of its own: Mono's file dialog can hang on Open while it makes thumbnails of images beside the file
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "browsing-open")).FullName, "browsing-open.html");
             File.WriteAllText(file, "<title>opened</title>");
             using (var browser = new Browser())
             {
                 browser.Get<OpenFileDialog>("wg").FileName = file;
-                browser.Loads(() => browser.Call("buttonItem31_Click", null, EventArgs.Empty));
+                browser.Call("buttonItem31_Click", null, EventArgs.Empty); // the harness cancels the dialog: nothing changes
+                Assert.Equal("about:blank", Address(browser));
+                var closer = (Timer)typeof(Browser).GetField("closer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+                closer.Stop();
+                Func<Control, System.Collections.Generic.IEnumerable<Control>> inside = null;
+                inside = c => c.Controls.Cast<Control>().SelectMany(inside).Prepend(c);
+                using (var open = new Timer { Interval = 10, Enabled = true }) // the user presses Open
+                {
+                    open.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).SelectMany(inside).OfType<Button>()
+                        .Where(b => b.Text.Replace("&", "") == "Open").ToList().ForEach(b => b.PerformClick());
+                    browser.Loads(() => browser.Call("buttonItem31_Click", null, EventArgs.Empty));
+                }
+                closer.Start();
                 Assert.Equal("opened - Element Browser", browser.Form.Text);
                 Assert.Single(browser.Dialogs);
             }
@@ -172,10 +185,14 @@ namespace ElementBrowser.Tests
             using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
             {
                 var hub = browser.Get<Hub>("kl");
+                browser.Call("toolStripMenuItem2_Click_1", null, EventArgs.Empty); // the hub opened twice, once from the menu
                 browser.Type("ui://hub");
                 Assert.True(hub.Visible);
                 Assert.Equal(server.Address + "a", hub.site1Preview.Text);
+                int loads = 0;
+                Tab1(browser).Navigating += (s, e) => loads++;
                 browser.Loads(() => hub.site1Preview.PerformClick());
+                Assert.Equal(1, loads);
                 Assert.False(hub.Visible);
                 Assert.Equal("a - Element Browser", browser.Form.Text);
             }
@@ -203,10 +220,15 @@ namespace ElementBrowser.Tests
                 dropDown.Hide();
                 browser.Call("UIFixer_Tick", null, EventArgs.Empty);
                 Assert.Equal(147, dropDown.Height);
+                browser.Call("Shelf2_Click", null, EventArgs.Empty); // on tab 2, with the hub open, "a" typed and the first entry picked
+                browser.Call("toolStripMenuItem2_Click_1", null, EventArgs.Empty);
+                var asked = new System.Collections.Generic.List<string>();
+                foreach (var tab in new[] { Tab1(browser), browser.Get<WebKitBrowser>("Tab2Browser") }) tab.Navigating += (s, e) => asked.Add(e.Url.ToString());
                 browser.Get<TextBox>("AddressBar").Text = "a";
                 Assert.Equal(new[] { server.Address + "a", "about:blank", server.Address + "b" }, list.Items.Cast<string>());
                 list.SelectedIndex = 0;
                 browser.Loads(() => { Click(list); Assert.False(dropDown.Visible); });
+                Assert.Equal(new[] { server.Address + "a" }, asked); // no search, and one browser only
                 Assert.Equal("a - Element Browser", browser.Form.Text);
             }
         }
@@ -276,6 +298,9 @@ namespace ElementBrowser.Tests
                 browser.Call("linkLabel3_LinkClicked_1", null, null);
                 Assert.False(zoom.Visible);
                 Assert.Empty(browser.Dialogs);
+                browser.Get<TextBox>("pz").Text = "1.5"; // not a whole number: only the message
+                browser.Call("linkLabel12_LinkClicked", null, null);
+                Assert.Single(browser.Dialogs);
             }
         }
 

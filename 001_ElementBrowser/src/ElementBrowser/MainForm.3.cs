@@ -467,18 +467,24 @@ namespace ElementBrowser
             CD0A0.Navigate(wf.TooltipText);
         }
         /// <summary>
-        /// Whatever path is in the dialog's FileName is copied into the address box and loaded in
-        /// CD0A0.
+        /// The file picked in the dialog is copied into the address box and loaded in CD0A0. If the
+        /// dialog is cancelled, nothing changes.
         /// </summary>
         private void openFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            wg.ShowDialog();
+            if (wg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             B0AAA.Text = wg.FileName;
             CD0A0.Navigate(B0AAA.Text);
         }
         private void buttonItem31_Click(object sender, EventArgs e)
         {
-            wg.ShowDialog();
+            if (wg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             B0AAA.Text = wg.FileName;
             CD0A0.Navigate(B0AAA.Text);
         }
@@ -553,6 +559,21 @@ namespace ElementBrowser
             kl.BringToFront();
             kl.Show();
 
+            // The hub can be opened many times, so each handler is removed before it is added, to
+            // run once per click.
+            kl.site1Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site2Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site3Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site4Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site5Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site6Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site7Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.site8Preview.Click -= new EventHandler(site1Preview_Click);
+            kl.GoToHomePage.Click -= new EventHandler(GoToHomePage_Click);
+            kl.buttonX2.Click -= new EventHandler(GoToHomePage_Click);
+            kl.GoToFullHistory.Click -= new EventHandler(GoToFullHistory_Click);
+            kl.GoToNewTab.Click -= new EventHandler(GoToNewTab_Click);
+            kl.GoToElementOne.Click -= new EventHandler(GoToElementOne_Click);
             // All eight previews share one handler, which reads the address from kl.ClickedURL,
             // not from the sender.
             kl.site1Preview.Click += new EventHandler(site1Preview_Click);
@@ -606,14 +627,23 @@ namespace ElementBrowser
         }
 
         /// <summary>
-        /// File.ReadAllText throws if the homepage file is missing, which stops this handler before
+        /// If the homepage file is missing, the error report is shown and this handler stops before
         /// any navigation.
         /// </summary>
         private void GoToHomePage_Click(object sender, EventArgs e)
         {
             CD0A0.Show();
             kl.Hide();
-            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            try
+            {
+                B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            }
+            catch (Exception)
+            {
+                var form = new ErrorReport();
+                form.ShowDialog();
+                return;
+            }
             // In classic tabs, the selected tab kk takes the page. Otherwise the first visible
             // view in this order gets it.
             if (Properties.Settings.Default.ClassicTabs == true)
@@ -741,13 +771,13 @@ namespace ElementBrowser
         }
 
         /// <summary>
-        /// The document explorer gets the body's text and reloads the same URL in its own browser.
+        /// The document explorer gets the body's HTML and reloads the same URL in its own browser.
         /// </summary>
         private void DOMHTML_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             var form2 = new Ie7Clone.frmDocExplorer();
 
-            form2.rtbSource.Text = BD0AA.Document.Body.ToString();
+            form2.rtbSource.Text = BD0AA.Document.Body.OuterHtml;
             form2.deWB.Navigate(BD0AA.Url);
             form2.Show();
         }

@@ -22,10 +22,19 @@ namespace ElementBrowser
                 CD0A0.BringToFront();
             }
             HideMainMenu();
-            // Reads the homepage file on every click, relative to the working directory.
-            // File.ReadAllText throws if the file is missing, and the exception is not caught
-            // here, so nothing below runs. The text is also left in the address box.
-            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            // Reads the homepage file on every click, relative to the working directory. If the
+            // file is missing, the error report is shown and nothing below runs. The text is also
+            // left in the address box.
+            try
+            {
+                B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            }
+            catch
+            {
+                ErrorReport eReport = new ErrorReport();
+                eReport.ShowDialog();
+                return;
+            }
             // Only the first visible browser in this chain is navigated. The zoom browser and the
             // classic tab browser are handled separately and can load the homepage as well.
             if (CD0A0.Visible == true)
@@ -158,16 +167,16 @@ namespace ElementBrowser
         {
             oh.Navigate(CD0A0.Url.ToString());
             oh.Show();
-            // An empty percentage only shows a message. The zoom browser has already been
-            // navigated and shown, and the panel still animates away. Text that is not a whole
-            // number makes Convert.ToInt32 throw.
-            if (pz.Text == "")
+            // An empty percentage, or text that is not a whole number, only shows a message. The
+            // zoom browser has already been navigated and shown, and the panel still animates away.
+            int percent;
+            if (!int.TryParse(pz.Text, out percent))
             {
                 MessageBox.Show("Percentage must be a value above 0!");
             }
             else
             {
-                oh.Zoom(Convert.ToInt32(pz.Text));
+                oh.Zoom(percent);
             }
             // The flag is set before AnimateWindow because it picks which flag set is passed.
             CAAA0 = true;
@@ -478,71 +487,65 @@ namespace ElementBrowser
         private void StaticURL_TextChanged(object sender, EventArgs e)
         {
 
-            // Runs on every change to the address text. If the hub is showing, it is replaced by
-            // CD0A0 first. CD0A0 is first sent to a search for the text, and the CD0A0 check just
-            // below then sends it to the typed address as well.
+            // Runs when an address is picked in the drop-down. If the hub is showing, it is
+            // replaced by CD0A0 first, and the CD0A0 check just below sends it to the picked address.
             if (kl.Visible == true)
             {
                 kl.Hide();
                 CD0A0.Show();
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
-                if (Properties.Settings.Default.ClassicTabs == true)
-                {
-                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
-                }
             }
 
-            // Unlike the home button, every visible browser is navigated here, not only the first
-            // one found.
+            // As with Enter, Go and the home button, only the first visible browser found is
+            // navigated.
             if (CD0A0.Visible == true)
             {
                 
                 CD0A0.Navigate(C01A0.StaticURL.Text);
 
             }
-            if (B2AAA.Visible == true)
+            else if (B2AAA.Visible == true)
             {
              
                 B2AAA.Navigate(C01A0.StaticURL.Text);
               
             }
-            if (wn.Visible == true)
+            else if (wn.Visible == true)
             {
           
                 wn.Navigate(C01A0.StaticURL.Text);
                
             }
-            if (wo.Visible == true)
+            else if (wo.Visible == true)
             {
              
                 wo.Navigate(C01A0.StaticURL.Text);
                 
             }
-            if (wp.Visible == true)
+            else if (wp.Visible == true)
             {
                 
                 wp.Navigate(C01A0.StaticURL.Text);
                  
             }
-            if (wq.Visible == true)
+            else if (wq.Visible == true)
             {
               
                 wq.Navigate(C01A0.StaticURL.Text);
                 
             }
-            if (wr.Visible == true)
+            else if (wr.Visible == true)
             {
           
                 wr.Navigate(C01A0.StaticURL.Text);
                  
             }
 
-            if (ws.Visible == true)
+            else if (ws.Visible == true)
             {
 
                 ws.Navigate(C01A0.StaticURL.Text);
             }
-            if (wt.Visible == true)
+            else if (wt.Visible == true)
             {
 
                 wt.Navigate(C01A0.StaticURL.Text);
@@ -566,12 +569,12 @@ namespace ElementBrowser
             {
                 kl.Hide();
                 CD0A0.Show();
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
                 if (Properties.Settings.Default.ClassicTabs == true)
                 {
                     // The classic tab always searches Google with C01A0.SearchText, whatever
                     // engine is set.
-                    kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
+                    kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
                 }
             }
 
@@ -579,45 +582,45 @@ namespace ElementBrowser
             // it at once.
             if (CD0A0.Visible == true)
             {
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             }
             if (B2AAA.Visible == true)
             {
               
-                B2AAA.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                B2AAA.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
               
             }
             if (wn.Visible == true)
             {
               
-                wn.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wn.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
                
             }
             if (wo.Visible == true)
             {
                
-                wo.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wo.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
             
             }
             if (wp.Visible == true)
             {
               
-                wp.Navigate("http://www."+Properties.Settings.Default.MySearchEngine+".com/search?q=" + this.B0AAA.Text);
+                wp.Navigate("http://www."+Properties.Settings.Default.MySearchEngine+".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
             
             }
             if (wq.Visible == true)
             {
                
-                wq.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wq.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
               
             }
             if (wr.Visible == true)
             {
                
-                wr.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wr.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             
             }
@@ -625,20 +628,20 @@ namespace ElementBrowser
             if (ws.Visible == true)
             {
 
-                ws.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                ws.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             }
             if (wt.Visible == true)
             {
 
-                wt.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + this.B0AAA.Text);
+                wt.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
 
             }
 
             // This runs even when the block above already sent the classic tab to the same search.
             if (Properties.Settings.Default.ClassicTabs == true)
             {
-                kk.browser.Navigate("http://www.google.com/search?q=" + C01A0.SearchText.Text);
+                kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
             }
       
         }
