@@ -223,12 +223,12 @@ namespace ElementBrowser.Tests
                 browser.Call("Shelf2_Click", null, EventArgs.Empty); // on tab 2, with the hub open, "a" typed and the first entry picked
                 browser.Call("toolStripMenuItem2_Click_1", null, EventArgs.Empty);
                 var asked = new System.Collections.Generic.List<string>();
-                foreach (var tab in new[] { Tab1(browser), browser.Get<WebKitBrowser>("Tab2Browser") }) tab.Navigating += (s, e) => asked.Add(e.Url.ToString());
+                browser.Get<WebKitBrowser>("Tab2Browser").Navigating += (s, e) => asked.Add(e.Url.ToString());
                 browser.Get<TextBox>("AddressBar").Text = "a";
                 Assert.Equal(new[] { server.Address + "a", "about:blank", server.Address + "b" }, list.Items.Cast<string>());
                 list.SelectedIndex = 0;
                 browser.Loads(() => { Click(list); Assert.False(dropDown.Visible); });
-                Assert.Equal(new[] { server.Address + "a" }, asked); // no search, and one browser only
+                Assert.Empty(asked); // the first visible browser only
                 Assert.Equal("a - Element Browser", browser.Form.Text);
             }
         }

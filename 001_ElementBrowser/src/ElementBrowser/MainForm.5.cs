@@ -488,11 +488,17 @@ namespace ElementBrowser
         {
 
             // Runs when an address is picked in the drop-down. If the hub is showing, it is
-            // replaced by CD0A0 first, and the CD0A0 check just below sends it to the picked address.
+            // replaced by CD0A0 first. CD0A0 is first sent to a search for the text, and the CD0A0
+            // check just below then sends it to the picked address instead.
             if (kl.Visible == true)
             {
                 kl.Hide();
                 CD0A0.Show();
+                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                if (Properties.Settings.Default.ClassicTabs == true)
+                {
+                    kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
+                }
             }
 
             // As with Enter, Go and the home button, only the first visible browser found is
