@@ -16,52 +16,52 @@ namespace ElementBrowser
     {
         private void UIFixer_Tick(object sender, EventArgs e)
         {
-            vo.Enabled = true;
-            // The bubbleBar1 test below always runs after this one and overwrites vn.Visible, so
+            uiFixerTimer.Enabled = true;
+            // The bubbleBar1 test below always runs after this one and overwrites dockSeparator.Visible, so
             // bubbleBar1 alone decides it.
-            if (BCAAA.Visible == true)
+            if (bookmarksPanel.Visible == true)
             {
-                vn.Visible = false;
+                dockSeparator.Visible = false;
             }
             else
             {
-                vn.Visible = true;
+                dockSeparator.Visible = true;
             }
             if (bubbleBar1.Visible == true)
             {
-                vn.Visible = false;
+                dockSeparator.Visible = false;
             }
             else
             {
-                vn.Visible = true;
+                dockSeparator.Visible = true;
             }
-            // The drop-down tracks the width of ks on every tick.
-            C01A0.Width = ks.Width;
-            // C01A0 is forced hidden while yc is visible, which also clears its border and
+            // The drop-down tracks the width of addressPanel on every tick.
+            urlSuggestions.Width = addressPanel.Width;
+            // urlSuggestions is forced hidden while applicationMenu is visible, which also clears its border and
             // background below.
-            if (yc.Visible == true)
+            if (applicationMenu.Visible == true)
             {
-                C01A0.Hide();
+                urlSuggestions.Hide();
             }
-            if (C01A0.Visible == true)
+            if (urlSuggestions.Visible == true)
             {
-                C01A0.BorderStyle = BorderStyle.FixedSingle;
-            }
-            else
-            {
-                C01A0.BorderStyle = BorderStyle.None;
-            }
-            if (C01A0.Visible == true)
-            {
-                C01A0.panel1.BackColor = Color.LightGray;
+                urlSuggestions.BorderStyle = BorderStyle.FixedSingle;
             }
             else
             {
-                C01A0.panel1.BackColor = Color.Transparent;
+                urlSuggestions.BorderStyle = BorderStyle.None;
+            }
+            if (urlSuggestions.Visible == true)
+            {
+                urlSuggestions.panel1.BackColor = Color.LightGray;
+            }
+            else
+            {
+                urlSuggestions.panel1.BackColor = Color.Transparent;
             }
             // The size is only recomputed while the history drop-down is hidden, so it never
             // changes size while open.
-            if (C01A0.Visible == false)
+            if (urlSuggestions.Visible == false)
             {
 
                 // These checks run from item 8 down and each one overwrites the last, so the
@@ -70,35 +70,35 @@ namespace ElementBrowser
                 // filled, the height stays as it was.
                 if (Properties.Settings.Default.HistoryItem8 == "")
                 {
-                    C01A0.Height = 239;
+                    urlSuggestions.Height = 239;
                 }
                 if (Properties.Settings.Default.HistoryItem7 == "")
                 {
-                    C01A0.Height = 215;
+                    urlSuggestions.Height = 215;
                 }
                 if (Properties.Settings.Default.HistoryItem6 == "")
                 {
-                    C01A0.Height = 193;
+                    urlSuggestions.Height = 193;
                 }
                 if (Properties.Settings.Default.HistoryItem5 == "")
                 {
-                    C01A0.Height = 170;
+                    urlSuggestions.Height = 170;
                 }
                 if (Properties.Settings.Default.HistoryItem4 == "")
                 {
-                    C01A0.Height = 147;
+                    urlSuggestions.Height = 147;
                 }
                 if (Properties.Settings.Default.HistoryItem3 == "")
                 {
-                    C01A0.Height = 125;
+                    urlSuggestions.Height = 125;
                 }
                 if (Properties.Settings.Default.HistoryItem2 == "")
                 {
-                    C01A0.Height = 103;
+                    urlSuggestions.Height = 103;
                 }
                 if (Properties.Settings.Default.HistoryItem1 == "")
                 {
-                    C01A0.Height = 40;
+                    urlSuggestions.Height = 40;
                 }
             }
         }
@@ -109,8 +109,8 @@ namespace ElementBrowser
         {
             try
             {
-                C10A0.Enabled = true;
-                C0AA0.Checked = false;
+                shelfHideTimer.Enabled = true;
+                shelvesCheckBox.Checked = false;
             }
             catch (Exception)
             {
@@ -120,16 +120,16 @@ namespace ElementBrowser
         }
         private void restoreWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            su.Enabled = true;
+            restoreTimer.Enabled = true;
         }
         /// <summary>
-        /// Reopens the current address in oh, and then tells the user the view was switched.
+        /// Reopens the current address in zoomBrowser, and then tells the user the view was switched.
         /// </summary>
         private void ForceBROKEN()
         {
             HideMainMenu();
-            oh.Show();
-            oh.Navigate(B0AAA.Text);
+            zoomBrowser.Show();
+            zoomBrowser.Navigate(AddressBar.Text);
             MessageBox.Show("A policy in the Compatibility database has forced Element Browser to switch to compatibility view.", "Element Browser", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         /// <summary>
@@ -141,43 +141,43 @@ namespace ElementBrowser
             try
             {
                 HideMainMenu();
-                if (vv.SelectedItem == "Bouncy Clock")
+                if (widgetsList.SelectedItem == "Bouncy Clock")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\BouncyClock.widget");
                 }
-                if (vv.SelectedItem == "Calculator")
+                if (widgetsList.SelectedItem == "Calculator")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\Calculator.widget");
                 }
-                if (vv.SelectedItem == "FacebookMini")
+                if (widgetsList.SelectedItem == "FacebookMini")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\FacebookMini.widget");
                 }
-                if (vv.SelectedItem == "GoogleTranslate")
+                if (widgetsList.SelectedItem == "GoogleTranslate")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\GoogleTranslate.widget");
                 }
-                if (vv.SelectedItem == "Mahjong")
+                if (widgetsList.SelectedItem == "Mahjong")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\Mahjong.widget");
                 }
-                if (vv.SelectedItem == "Phong")
+                if (widgetsList.SelectedItem == "Phong")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\Phong.widget");
                 }
-                if (vv.SelectedItem == "SnakeDX")
+                if (widgetsList.SelectedItem == "SnakeDX")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\SnakeDX.widget");
                 }
-                if (vv.SelectedItem == "VideoDownloader")
+                if (widgetsList.SelectedItem == "VideoDownloader")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\VideoDownloader.widget");
                 }
-                if (vv.SelectedItem == "VirtualiPod")
+                if (widgetsList.SelectedItem == "VirtualiPod")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\VirtualiPod.widget");
                 }
-                if (vv.SelectedItem == "WeatherReader")
+                if (widgetsList.SelectedItem == "WeatherReader")
                 {
                     System.Diagnostics.Process.Start("WidgetFramework.exe", "Widgets\\WeatherReader.widget");
                 }
@@ -190,12 +190,12 @@ namespace ElementBrowser
             }
         }
         /// <summary>
-        /// The dock buttons navigate CD0A0 to their own TooltipText, which CreateDockItems filled
+        /// The dock buttons navigate Tab1Browser to their own TooltipText, which CreateDockItems filled
         /// from settings.
         /// </summary>
         private void DockButton10_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(vw.TooltipText);
+            Tab1Browser.Navigate(bubbleButton10.TooltipText);
         }
         /// <summary>
         /// An empty DockItem setting leaves its button hidden. Each button's TooltipText holds the
@@ -205,206 +205,206 @@ namespace ElementBrowser
         {
             if (Properties.Settings.Default.DockItem1 != "")
             {
-                mj.Visible = true;
+                bubbleButton1.Visible = true;
             }
             if (Properties.Settings.Default.DockItem2 != "")
             {
-                mn.Visible = true;
+                bubbleButton2.Visible = true;
             }
             if (Properties.Settings.Default.DockItem3 != "")
             {
-                mm.Visible = true;
+                bubbleButton3.Visible = true;
             }
             if (Properties.Settings.Default.DockItem4 != "")
             {
-                mo.Visible = true;
+                bubbleButton4.Visible = true;
             }
             if (Properties.Settings.Default.DockItem5 != "")
             {
-                mp.Visible = true;
+                bubbleButton5.Visible = true;
             }
             if (Properties.Settings.Default.DockItem6 != "")
             {
-                B5AAA.Visible = true;
+                bubbleButton6.Visible = true;
             }
             if (Properties.Settings.Default.DockItem7 != "")
             {
-                mq.Visible = true;
+                bubbleButton7.Visible = true;
             }
             if (Properties.Settings.Default.DockItem8 != "")
             {
-                C5AA0.Visible = true;
+                bubbleButton8.Visible = true;
             }
             if (Properties.Settings.Default.DockItem9 != "")
             {
-                mr.Visible = true;
+                bubbleButton9.Visible = true;
             }
             if (Properties.Settings.Default.DockItem10 != "")
             {
-                vw.Visible = true;
+                bubbleButton10.Visible = true;
             }
             if (Properties.Settings.Default.DockItem11 != "")
             {
-                vy.Visible = true;
+                bubbleButton11.Visible = true;
             }
             if (Properties.Settings.Default.DockItem12 != "")
             {
-                vz.Visible = true;
+                bubbleButton12.Visible = true;
             }
             if (Properties.Settings.Default.DockItem13 != "")
             {
-                wa.Visible = true;
+                bubbleButton13.Visible = true;
             }
             if (Properties.Settings.Default.DockItem14 != "")
             {
-                wb.Visible = true;
+                bubbleButton14.Visible = true;
             }
             if (Properties.Settings.Default.DockItem15 != "")
             {
-                wc.Visible = true;
+                bubbleButton15.Visible = true;
             }
             if (Properties.Settings.Default.DockItem16 != "")
             {
-                BC0AA.Visible = true;
+                bubbleButton16.Visible = true;
             }
             if (Properties.Settings.Default.DockItem17 != "")
             {
-                CC0A0.Visible = true;
+                bubbleButton17.Visible = true;
             }
             if (Properties.Settings.Default.DockItem18 != "")
             {
-                wd.Visible = true;
+                bubbleButton18.Visible = true;
             }
             if (Properties.Settings.Default.DockItem19 != "")
             {
-                we.Visible = true;
+                bubbleButton19.Visible = true;
             }
             if (Properties.Settings.Default.DockItem20 != "")
             {
-                wf.Visible = true;
+                bubbleButton20.Visible = true;
             }
 
-            mj.TooltipText = Properties.Settings.Default.DockItem1;
-            mn.TooltipText = Properties.Settings.Default.DockItem2;
-            mm.TooltipText = Properties.Settings.Default.DockItem3;
-            mo.TooltipText = Properties.Settings.Default.DockItem4;
-            mp.TooltipText = Properties.Settings.Default.DockItem5;
-            B5AAA.TooltipText = Properties.Settings.Default.DockItem6;
-            mq.TooltipText = Properties.Settings.Default.DockItem7;
-            C5AA0.TooltipText = Properties.Settings.Default.DockItem8;
-            mr.TooltipText = Properties.Settings.Default.DockItem9;
-            vw.TooltipText = Properties.Settings.Default.DockItem10;
-            vy.TooltipText = Properties.Settings.Default.DockItem11;
-            vz.TooltipText = Properties.Settings.Default.DockItem12;
-            wa.TooltipText = Properties.Settings.Default.DockItem13;
-            wb.TooltipText = Properties.Settings.Default.DockItem14;
-            wc.TooltipText = Properties.Settings.Default.DockItem15;
-            BC0AA.TooltipText = Properties.Settings.Default.DockItem16;
-            CC0A0.TooltipText = Properties.Settings.Default.DockItem17;
-            wd.TooltipText = Properties.Settings.Default.DockItem18;
-            we.TooltipText = Properties.Settings.Default.DockItem19;
-            wf.TooltipText = Properties.Settings.Default.DockItem20;
+            bubbleButton1.TooltipText = Properties.Settings.Default.DockItem1;
+            bubbleButton2.TooltipText = Properties.Settings.Default.DockItem2;
+            bubbleButton3.TooltipText = Properties.Settings.Default.DockItem3;
+            bubbleButton4.TooltipText = Properties.Settings.Default.DockItem4;
+            bubbleButton5.TooltipText = Properties.Settings.Default.DockItem5;
+            bubbleButton6.TooltipText = Properties.Settings.Default.DockItem6;
+            bubbleButton7.TooltipText = Properties.Settings.Default.DockItem7;
+            bubbleButton8.TooltipText = Properties.Settings.Default.DockItem8;
+            bubbleButton9.TooltipText = Properties.Settings.Default.DockItem9;
+            bubbleButton10.TooltipText = Properties.Settings.Default.DockItem10;
+            bubbleButton11.TooltipText = Properties.Settings.Default.DockItem11;
+            bubbleButton12.TooltipText = Properties.Settings.Default.DockItem12;
+            bubbleButton13.TooltipText = Properties.Settings.Default.DockItem13;
+            bubbleButton14.TooltipText = Properties.Settings.Default.DockItem14;
+            bubbleButton15.TooltipText = Properties.Settings.Default.DockItem15;
+            bubbleButton16.TooltipText = Properties.Settings.Default.DockItem16;
+            bubbleButton17.TooltipText = Properties.Settings.Default.DockItem17;
+            bubbleButton18.TooltipText = Properties.Settings.Default.DockItem18;
+            bubbleButton19.TooltipText = Properties.Settings.Default.DockItem19;
+            bubbleButton20.TooltipText = Properties.Settings.Default.DockItem20;
 
             // The icon file is named after the stored address plus ".png". A missing or unreadable
             // file is ignored, and the button keeps its current image.
             try
             {
-                mj.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem1 + ".png");
+                bubbleButton1.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem1 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mn.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem2 + ".png");
+                bubbleButton2.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem2 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mm.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem3 + ".png");
+                bubbleButton3.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem3 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mo.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem4 + ".png");
+                bubbleButton4.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem4 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mp.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem5 + ".png");
+                bubbleButton5.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem5 + ".png");
             }
             catch (Exception) { }
             try
             {
-                B5AAA.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem6 + ".png");
+                bubbleButton6.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem6 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mq.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem7 + ".png");
+                bubbleButton7.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem7 + ".png");
             }
             catch (Exception) { }
             try
             {
-                C5AA0.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem8 + ".png");
+                bubbleButton8.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem8 + ".png");
             }
             catch (Exception) { }
             try
             {
-                mr.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem9 + ".png");
+                bubbleButton9.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem9 + ".png");
             }
             catch (Exception) { }
             try
             {
-                vw.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem10 + ".png");
+                bubbleButton10.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem10 + ".png");
             }
             catch (Exception) { }
             try
             {
-                vy.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem11 + ".png");
+                bubbleButton11.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem11 + ".png");
             }
             catch (Exception) { }
             try
             {
-                vz.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem12 + ".png");
+                bubbleButton12.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem12 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wa.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem13 + ".png");
+                bubbleButton13.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem13 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wb.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem14 + ".png");
+                bubbleButton14.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem14 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wc.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem15 + ".png");
+                bubbleButton15.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem15 + ".png");
             }
             catch (Exception) { }
             try
             {
-                BC0AA.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem16 + ".png");
+                bubbleButton16.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem16 + ".png");
             }
             catch (Exception) { }
             try
             {
-                CC0A0.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem17 + ".png");
+                bubbleButton17.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem17 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wd.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem18 + ".png");
+                bubbleButton18.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem18 + ".png");
             }
             catch (Exception) { }
             try
             {
-                we.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem19 + ".png");
+                bubbleButton19.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem19 + ".png");
             }
             catch (Exception) { }
             try
             {
-                wf.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem20 + ".png");
+                bubbleButton20.Image = Image.FromFile("VirtualStore/WebAppDock/SitesGDF/" + Properties.Settings.Default.DockItem20 + ".png");
             }
             catch (Exception) { }
         }
@@ -416,7 +416,7 @@ namespace ElementBrowser
         /// </summary>
         private void Sync_Tick(object sender, EventArgs e)
         {
-            vx.Enabled = true;
+            syncTimer.Enabled = true;
 
             LansaVo.ElementOne.BookmarkSync.frmSync form2 = new LansaVo.ElementOne.BookmarkSync.frmSync();
             form2.UserName.Text = Properties.Settings.Default.AccountName;
@@ -428,65 +428,65 @@ namespace ElementBrowser
         }
         private void DockButton11_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(vy.TooltipText);
+            Tab1Browser.Navigate(bubbleButton11.TooltipText);
         }
         private void DockButton12_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(vz.TooltipText);
+            Tab1Browser.Navigate(bubbleButton12.TooltipText);
         }
         private void DockButton13_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(wa.TooltipText);
+            Tab1Browser.Navigate(bubbleButton13.TooltipText);
         }
         private void DockButton14_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(wb.TooltipText);
+            Tab1Browser.Navigate(bubbleButton14.TooltipText);
         }
         private void DockButton15_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(wc.TooltipText);
+            Tab1Browser.Navigate(bubbleButton15.TooltipText);
         }
         private void DockButton16_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(BC0AA.TooltipText);
+            Tab1Browser.Navigate(bubbleButton16.TooltipText);
         }
         private void DockButton17_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(CC0A0.TooltipText);
+            Tab1Browser.Navigate(bubbleButton17.TooltipText);
         }
         private void DockButton18_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(wd.TooltipText);
+            Tab1Browser.Navigate(bubbleButton18.TooltipText);
         }
         private void DockButton19_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(we.TooltipText);
+            Tab1Browser.Navigate(bubbleButton19.TooltipText);
         }
         private void DockButton20_Click(object sender, DevComponents.DotNetBar.ClickEventArgs e)
         {
-            CD0A0.Navigate(wf.TooltipText);
+            Tab1Browser.Navigate(bubbleButton20.TooltipText);
         }
         /// <summary>
-        /// The file picked in the dialog is copied into the address box and loaded in CD0A0. If the
+        /// The file picked in the dialog is copied into the address box and loaded in Tab1Browser. If the
         /// dialog is cancelled, nothing changes.
         /// </summary>
         private void openFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (wg.ShowDialog() != DialogResult.OK)
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            B0AAA.Text = wg.FileName;
-            CD0A0.Navigate(B0AAA.Text);
+            AddressBar.Text = openFileDialog.FileName;
+            Tab1Browser.Navigate(AddressBar.Text);
         }
         private void buttonItem31_Click(object sender, EventArgs e)
         {
-            if (wg.ShowDialog() != DialogResult.OK)
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            B0AAA.Text = wg.FileName;
-            CD0A0.Navigate(B0AAA.Text);
+            AddressBar.Text = openFileDialog.FileName;
+            Tab1Browser.Navigate(AddressBar.Text);
         }
 
         private void linkLabel10_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -503,7 +503,7 @@ namespace ElementBrowser
             {
                 // The current address goes into the subject of a mail link handed to the system's
                 // default mail handler. Any failure is ignored, and then the menu stays open.
-                System.Diagnostics.Process.Start("mailto: ?subject= " + B0AAA.Text);
+                System.Diagnostics.Process.Start("mailto: ?subject= " + AddressBar.Text);
                 HideMainMenu();
             }
             catch (Exception) { }
@@ -515,15 +515,15 @@ namespace ElementBrowser
         private void buttonItem33_Click(object sender, EventArgs e)
         {
             HideMainMenu();
-            // Which timer starts depends on whether the dock is showing now, so so and sk each
+            // Which timer starts depends on whether the dock is showing now, so dockTimer and dockShowTimer each
             // handle one direction.
             if (bubbleBar1.Visible == true)
             {
-                so.Enabled = true;
+                dockTimer.Enabled = true;
             }
             else
             {
-                sk.Enabled = true;
+                dockShowTimer.Enabled = true;
             }
             if (bubbleBar1.Visible == true)
             {
@@ -542,88 +542,88 @@ namespace ElementBrowser
             HideMainMenu();
             var form2 = new ApplicationView();
             form2.Show();
-            form2.webBrowser1.Navigate(B0AAA.Text);
+            form2.webBrowser1.Navigate(AddressBar.Text);
         }
 
 
         /// <summary>
-        /// Puts the hub page kl into kr and sets the address box to the hub's internal address.
+        /// Puts the hub into browserArea and sets the address box to the hub's internal address.
         /// </summary>
         private void DoRecentVisist()
         {
-            B0AAA.Text = "ui://hub";
+            AddressBar.Text = "ui://hub";
 
-            C01A0.Hide();
-            kr.Controls.Add(kl);
-            kl.Anchor = AnchorStyles.Top;
-            kl.BringToFront();
-            kl.Show();
+            urlSuggestions.Hide();
+            browserArea.Controls.Add(hub);
+            hub.Anchor = AnchorStyles.Top;
+            hub.BringToFront();
+            hub.Show();
 
             // The hub can be opened many times, so each handler is removed before it is added, to
             // run once per click.
-            kl.site1Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site2Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site3Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site4Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site5Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site6Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site7Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.site8Preview.Click -= new EventHandler(site1Preview_Click);
-            kl.GoToHomePage.Click -= new EventHandler(GoToHomePage_Click);
-            kl.buttonX2.Click -= new EventHandler(GoToHomePage_Click);
-            kl.GoToFullHistory.Click -= new EventHandler(GoToFullHistory_Click);
-            kl.GoToNewTab.Click -= new EventHandler(GoToNewTab_Click);
-            kl.GoToElementOne.Click -= new EventHandler(GoToElementOne_Click);
-            // All eight previews share one handler, which reads the address from kl.ClickedURL,
+            hub.site1Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site2Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site3Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site4Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site5Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site6Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site7Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.site8Preview.Click -= new EventHandler(site1Preview_Click);
+            hub.GoToHomePage.Click -= new EventHandler(GoToHomePage_Click);
+            hub.buttonX2.Click -= new EventHandler(GoToHomePage_Click);
+            hub.GoToFullHistory.Click -= new EventHandler(GoToFullHistory_Click);
+            hub.GoToNewTab.Click -= new EventHandler(GoToNewTab_Click);
+            hub.GoToElementOne.Click -= new EventHandler(GoToElementOne_Click);
+            // All eight previews share one handler, which reads the address from hub.ClickedURL,
             // not from the sender.
-            kl.site1Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site2Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site3Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site4Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site5Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site6Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site7Preview.Click += new EventHandler(site1Preview_Click);
-            kl.site8Preview.Click += new EventHandler(site1Preview_Click);
-            kl.GoToHomePage.Click += new EventHandler(GoToHomePage_Click);
-            kl.buttonX2.Click += new EventHandler(GoToHomePage_Click);
-            kl.GoToFullHistory.Click += new EventHandler(GoToFullHistory_Click);
-            kl.GoToNewTab.Click += new EventHandler(GoToNewTab_Click);
-            kl.GoToElementOne.Click += new EventHandler(GoToElementOne_Click);
+            hub.site1Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site2Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site3Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site4Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site5Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site6Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site7Preview.Click += new EventHandler(site1Preview_Click);
+            hub.site8Preview.Click += new EventHandler(site1Preview_Click);
+            hub.GoToHomePage.Click += new EventHandler(GoToHomePage_Click);
+            hub.buttonX2.Click += new EventHandler(GoToHomePage_Click);
+            hub.GoToFullHistory.Click += new EventHandler(GoToFullHistory_Click);
+            hub.GoToNewTab.Click += new EventHandler(GoToNewTab_Click);
+            hub.GoToElementOne.Click += new EventHandler(GoToElementOne_Click);
            
             // This throws if the picture file is missing. There is no catch here.
-            kl.UserPic.Image = System.Drawing.Image.FromFile("VirtualStore/UserPics/" + Properties.Settings.Default.UserPic);
+            hub.UserPic.Image = System.Drawing.Image.FromFile("VirtualStore/UserPics/" + Properties.Settings.Default.UserPic);
         }
 
         private void GoToElementOne_Click(object sender, EventArgs e)
         {
-            kl.Hide();
-            CD0A0.Navigate("http://www.vendor.example//browser//4.0//my");
-            CD0A0.Show();
+            hub.Hide();
+            Tab1Browser.Navigate("http://www.vendor.example//browser//4.0//my");
+            Tab1Browser.Show();
         }
 
         private void GoToNewTab_Click(object sender, EventArgs e)
         {
             var newTab = new WebBrowserTabPage();
-            kl.Hide();
-            // Outside classic tabs, the new tab goes through li and OpenTab2, and newTab is never
+            hub.Hide();
+            // Outside classic tabs, the new tab goes through shelfPane and OpenTab2, and newTab is never
             // added.
             if (Properties.Settings.Default.ClassicTabs == false)
             {
-                li.Show();
+                shelfPane.Show();
             }
             if (Properties.Settings.Default.ClassicTabs == false)
             {
                 OpenTab2();
                 return;
             }
-            wu.TabPages.Add(newTab);
+            classicTabs.TabPages.Add(newTab);
         }
 
         private void GoToFullHistory_Click(object sender, EventArgs e)
         {
-            kl.Hide();
-            BCAAA.Show();
-            qb.SelectedTab = qd;
+            hub.Hide();
+            bookmarksPanel.Show();
+            sidebarTabs.SelectedTab = historyTab;
         }
 
         /// <summary>
@@ -632,11 +632,11 @@ namespace ElementBrowser
         /// </summary>
         private void GoToHomePage_Click(object sender, EventArgs e)
         {
-            CD0A0.Show();
-            kl.Hide();
+            Tab1Browser.Show();
+            hub.Hide();
             try
             {
-                B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+                AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
             }
             catch (Exception)
             {
@@ -644,115 +644,115 @@ namespace ElementBrowser
                 form.ShowDialog();
                 return;
             }
-            // In classic tabs, the selected tab kk takes the page. Otherwise the first visible
+            // In classic tabs, selectedClassicTab takes the page. Otherwise the first visible
             // view in this order gets it.
             if (Properties.Settings.Default.ClassicTabs == true)
             {
-                kk.browser.Navigate(B0AAA.Text);
+                selectedClassicTab.browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (CD0A0.Visible == true)
+            if (Tab1Browser.Visible == true)
             {
-                CD0A0.Navigate(B0AAA.Text);
+                Tab1Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (B2AAA.Visible == true)
+            if (Tab2Browser.Visible == true)
             {
-                B2AAA.Navigate(B0AAA.Text);
+                Tab2Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (wn.Visible == true)
+            if (Tab3Browser.Visible == true)
             {
-                wn.Navigate(B0AAA.Text);
+                Tab3Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (wo.Visible == true)
+            if (Tab4Browser.Visible == true)
             {
-                wo.Navigate(B0AAA.Text);
+                Tab4Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (wp.Visible == true)
+            if (Tab5Browser.Visible == true)
             {
-                wp.Navigate(B0AAA.Text);
+                Tab5Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (wq.Visible == true)
+            if (Tab6Browser.Visible == true)
             {
-                wq.Navigate(B0AAA.Text);
+                Tab6Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (wr.Visible == true)
+            if (Tab7Browser.Visible == true)
             {
-                wr.Navigate(B0AAA.Text);
+                Tab7Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (ws.Visible == true)
+            if (Tab8Browser.Visible == true)
             {
-                ws.Navigate(B0AAA.Text);
+                Tab8Browser.Navigate(AddressBar.Text);
                 return;
             }
-            if (wt.Visible == true)
+            if (Tab9Browser.Visible == true)
             {
-                wt.Navigate(B0AAA.Text);
+                Tab9Browser.Navigate(AddressBar.Text);
             }
         }
 
         /// <summary>
-        /// CD0A0 is shown before the chain of checks, so outside classic tabs the CD0A0 branch is
+        /// Tab1Browser is shown before the chain of checks, so outside classic tabs the Tab1Browser branch is
         /// taken. The later branches only apply if showing it fails to make it visible.
         /// </summary>
         private void site1Preview_Click(object sender, EventArgs e)
         {
             try
             {
-                CD0A0.Show();
-                kl.Hide();
+                Tab1Browser.Show();
+                hub.Hide();
 
                 if (Properties.Settings.Default.ClassicTabs == true)
                 {
-                    kk.browser.Navigate(kl.ClickedURL.Text);
+                    selectedClassicTab.browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (CD0A0.Visible == true)
+                else if (Tab1Browser.Visible == true)
                 {
-                    CD0A0.Navigate(kl.ClickedURL.Text);
+                    Tab1Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (B2AAA.Visible == true)
+                else if (Tab2Browser.Visible == true)
                 {
-                    B2AAA.Navigate(kl.ClickedURL.Text);
+                    Tab2Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (wn.Visible == true)
+                else if (Tab3Browser.Visible == true)
                 {
-                    wn.Navigate(kl.ClickedURL.Text);
+                    Tab3Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (wo.Visible == true)
+                else if (Tab4Browser.Visible == true)
                 {
-                    wo.Navigate(kl.ClickedURL.Text);
+                    Tab4Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (wp.Visible == true)
+                else if (Tab5Browser.Visible == true)
                 {
-                    wp.Navigate(kl.ClickedURL.Text);
+                    Tab5Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (wq.Visible == true)
+                else if (Tab6Browser.Visible == true)
                 {
-                    wq.Navigate(kl.ClickedURL.Text);
+                    Tab6Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (wr.Visible == true)
+                else if (Tab7Browser.Visible == true)
                 {
-                    wr.Navigate(kl.ClickedURL.Text);
+                    Tab7Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (ws.Visible == true)
+                else if (Tab8Browser.Visible == true)
                 {
-                    ws.Navigate(kl.ClickedURL.Text);
+                    Tab8Browser.Navigate(hub.ClickedURL.Text);
                 }
-                else if (wt.Visible == true)
+                else if (Tab9Browser.Visible == true)
                 {
-                    wt.Navigate(kl.ClickedURL.Text);
+                    Tab9Browser.Navigate(hub.ClickedURL.Text);
                 }
             }
             catch { }
             // An empty address falls through to buttonX21_Click. This check runs even if
             // navigation threw.
-            if (kl.ClickedURL.Text == "")
+            if (hub.ClickedURL.Text == "")
             {
                 buttonX21_Click(null, null);
             }
@@ -777,8 +777,8 @@ namespace ElementBrowser
         {
             var form2 = new Ie7Clone.frmDocExplorer();
 
-            form2.rtbSource.Text = BD0AA.Document.Body.OuterHtml;
-            form2.deWB.Navigate(BD0AA.Url);
+            form2.rtbSource.Text = domBrowser.Document.Body.OuterHtml;
+            form2.deWB.Navigate(domBrowser.Url);
             form2.Show();
         }
 
@@ -805,78 +805,78 @@ namespace ElementBrowser
         //Create tabs
         void CreateWebKitClassicTabs()
         {
-            // li and lz are disposed here, so the non-classic tab controls can't be shown again in
+            // shelfPane and tabPreviewPanel are disposed here, so the non-classic tab controls can't be shown again in
             // this session.
-            li.Dispose();
-            lz.Dispose();
+            shelfPane.Dispose();
+            tabPreviewPanel.Dispose();
 
-            wu.Show();
+            classicTabs.Show();
             var newTab = new WebBrowserTabPage();
-            wu.TabPages.Add(newTab);
+            classicTabs.TabPages.Add(newTab);
      
 
-            // kk always refers to the selected classic tab. The title and address handlers read
-            // kk, not the sender.
-            kk = newTab;
+            // selectedClassicTab always refers to the selected classic tab. The title and address handlers read
+            // selectedClassicTab, not the sender.
+            selectedClassicTab = newTab;
             RegisterBrowserEvents();
 
-            wu.SelectedIndexChanged += (s, e) =>
+            classicTabs.SelectedIndexChanged += (s, e) =>
             {
-                if (kk != null)
+                if (selectedClassicTab != null)
                 {
-                    // This has to run before kk is reassigned, or the old tab's handlers would
+                    // This has to run before selectedClassicTab is reassigned, or the old tab's handlers would
                     // stay attached.
                     UnregisterBrowserEvents();
                 }
 
-                kk = (WebBrowserTabPage)wu.SelectedTab;
+                selectedClassicTab = (WebBrowserTabPage)classicTabs.SelectedTab;
                 
-                if (kk != null)
+                if (selectedClassicTab != null)
                 {
                     RegisterBrowserEvents();
-                    if (kk.browser.Url != null) { this.Text = kk.browser.DocumentTitle + " - Element Browser"; B0AAA.Text = kk.browser.Url.ToString(); }
-                    kk.browser.Focus();
+                    if (selectedClassicTab.browser.Url != null) { this.Text = selectedClassicTab.browser.DocumentTitle + " - Element Browser"; AddressBar.Text = selectedClassicTab.browser.Url.ToString(); }
+                    selectedClassicTab.browser.Focus();
                 }
             };
         }
 
         void RegisterBrowserEvents()
         {
-            kk.browser.DocumentCompleted += browser_DocumentCompleted;
-            kk.browser.Navigated += browser_Navigated;
-            kk.browser.DocumentTitleChanged += new EventHandler(browser_DocumentTitleChanged);
+            selectedClassicTab.browser.DocumentCompleted += browser_DocumentCompleted;
+            selectedClassicTab.browser.Navigated += browser_Navigated;
+            selectedClassicTab.browser.DocumentTitleChanged += new EventHandler(browser_DocumentTitleChanged);
         }
 
         private void browser_DocumentTitleChanged(object sender, EventArgs e)
         {
-            this.Text = kk.browser.DocumentTitle + " - Element Browser";
-            C01A0.Hide();
+            this.Text = selectedClassicTab.browser.DocumentTitle + " - Element Browser";
+            urlSuggestions.Hide();
         }
         void browser_Navigated(object sender, WebBrowserNavigatedEventArgs e)
         {
-            B0AAA.Text = kk.browser.Url.ToString();
+            AddressBar.Text = selectedClassicTab.browser.Url.ToString();
            
-            C01A0.Hide();
+            urlSuggestions.Hide();
         }
 
         void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            B0AAA.Text = kk.browser.Url.ToString();
+            AddressBar.Text = selectedClassicTab.browser.Url.ToString();
 
-            C01A0.Hide();
+            urlSuggestions.Hide();
         }
         void UnregisterBrowserEvents()
         {
             // A new delegate over the same method and target counts as equal, so these lines
             // remove the ones added in RegisterBrowserEvents.
-            kk.browser.DocumentCompleted -= browser_DocumentCompleted;
-            kk.browser.Navigated -= browser_Navigated;
-            kk.browser.DocumentTitleChanged -= new EventHandler(browser_DocumentTitleChanged);
+            selectedClassicTab.browser.DocumentCompleted -= browser_DocumentCompleted;
+            selectedClassicTab.browser.Navigated -= browser_Navigated;
+            selectedClassicTab.browser.DocumentTitleChanged -= new EventHandler(browser_DocumentTitleChanged);
         }
 
 
         /// <summary>
-        /// The tabs are built before the setting is saved, and wv's check mark mirrors the saved
+        /// The tabs are built before the setting is saved, and classicTabsCheckBox's check mark mirrors the saved
         /// value.
         /// </summary>
         private void classicTabsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -884,7 +884,7 @@ namespace ElementBrowser
             CreateWebKitClassicTabs();
             Properties.Settings.Default.ClassicTabs = true;
             Properties.Settings.Default.Save();
-            wv.Checked = Properties.Settings.Default.ClassicTabs;
+            classicTabsCheckBox.Checked = Properties.Settings.Default.ClassicTabs;
         }
         /// <summary>
         /// Choosing No leaves ClassicTabs unchanged, so the Shelves view stays as it is.

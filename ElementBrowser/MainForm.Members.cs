@@ -16,7 +16,7 @@ namespace ElementBrowser
 
         private void HideMainMenu()
         {
-            yc.Hide();
+            applicationMenu.Hide();
         }
 
         private void ShowBookmarks()
@@ -43,7 +43,7 @@ namespace ElementBrowser
             bubbleBar1.Visible = Properties.Settings.Default.DockEnabled == "Yes";
             if (Properties.Settings.Default.LiveTabs)
             {
-                ww.RunWorkerAsync();
+                liveThumbnailsWorker.RunWorkerAsync();
             }
             if (Properties.Settings.Default.TwitterAccount != "")
             {
@@ -55,7 +55,7 @@ namespace ElementBrowser
         private void OpenTab2()
         {
             Properties.Settings.Default.Tab2Open = true;
-            OpenTab("2", Tab2Button, Shelf2, Tab2Indicator, Tab2Browser, lv);
+            OpenTab("2", Tab2Button, Shelf2, Tab2Indicator, Tab2Browser, Tab2Container);
         }
 
         private void OpenTab3()
@@ -98,7 +98,7 @@ namespace ElementBrowser
             ShowOnlyBrowser(browser);
             AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
             browser.Navigate(AddressBar.Text);
-            C0AA0.Checked = true;
+            shelvesCheckBox.Checked = true;
             container.Show();
             Properties.Settings.Default.LastSpawnedTab = number;
             Properties.Settings.Default.Save();
@@ -118,7 +118,7 @@ namespace ElementBrowser
                     }
                     catch { }
                 };
-                client.DownloadDataAsync(new Uri(new Uri(cboURL2.Text), "/favicon.ico"));
+                client.DownloadDataAsync(new Uri(new Uri(AddressBar.Text), "/favicon.ico"));
             }
             catch { }
         }
@@ -127,9 +127,9 @@ namespace ElementBrowser
         {
             try
             {
-                if (wg.ShowDialog() == DialogResult.OK)
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    new System.Net.WebClient().UploadFile(webKitBrowser1.Url, wg.FileName);
+                    new System.Net.WebClient().UploadFile(Tab1Browser.Url, openFileDialog.FileName);
                 }
             }
             catch
@@ -141,8 +141,8 @@ namespace ElementBrowser
 
         private void buttonX21_Click(object sender, EventArgs e)
         {
-            kl.Show();
-            kl.BringToFront();
+            hub.Show();
+            hub.BringToFront();
         }
 
         // The Twitter panel hands a clicked link's address over in ClikedURL, as the hub does in ClickedURL: it loads
@@ -158,43 +158,43 @@ namespace ElementBrowser
             EBApp.mainForm1.ClikedURL.Text = "";
             if (Properties.Settings.Default.ClassicTabs)
             {
-                kk.browser.Navigate(url);
+                selectedClassicTab.browser.Navigate(url);
             }
             else
             {
-                Array.Find(new[] { CD0A0, B2AAA, wn, wo, wp, wq, wr, ws, wt }, b => b.Visible)?.Navigate(url);
+                Array.Find(new[] { Tab1Browser, Tab2Browser, Tab3Browser, Tab4Browser, Tab5Browser, Tab6Browser, Tab7Browser, Tab8Browser, Tab9Browser }, b => b.Visible)?.Navigate(url);
             }
         }
 
         #region Timers
-        private void se_Tick(object sender, EventArgs e)
+        private void shelfShowTimer_Tick(object sender, EventArgs e)
         {
-            li.Show();
-            se.Stop();
+            shelfPane.Show();
+            shelfShowTimer.Stop();
         }
 
-        private void C10A0_Tick(object sender, EventArgs e)
+        private void shelfHideTimer_Tick(object sender, EventArgs e)
         {
-            li.Hide();
-            C10A0.Stop();
+            shelfPane.Hide();
+            shelfHideTimer.Stop();
         }
 
-        private void sk_Tick(object sender, EventArgs e)
+        private void dockShowTimer_Tick(object sender, EventArgs e)
         {
             bubbleBar1.Show();
-            sk.Stop();
+            dockShowTimer.Stop();
         }
 
-        private void so_Tick(object sender, EventArgs e)
+        private void dockTimer_Tick(object sender, EventArgs e)
         {
             bubbleBar1.Hide();
-            so.Stop();
+            dockTimer.Stop();
         }
 
-        private void su_Tick(object sender, EventArgs e)
+        private void restoreTimer_Tick(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Normal;
-            su.Stop();
+            restoreTimer.Stop();
         }
         #endregion
     }

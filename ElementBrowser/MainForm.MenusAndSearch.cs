@@ -14,12 +14,12 @@ namespace ElementBrowser
         void buttonX23_Click(object sender, EventArgs e)
         {
             // When the hub is showing, it is swapped for the first browser before the visibility
-            // checks below. That way the homepage loads into CD0A0 and not into a hidden control.
-            if (kl.Visible)
+            // checks below. That way the homepage loads into Tab1Browser and not into a hidden control.
+            if (hub.Visible)
             {
-                kl.Hide();
-                CD0A0.Show();
-                CD0A0.BringToFront();
+                hub.Hide();
+                Tab1Browser.Show();
+                Tab1Browser.BringToFront();
             }
             HideMainMenu();
             // Reads the homepage file on every click, relative to the working directory. If the
@@ -27,7 +27,7 @@ namespace ElementBrowser
             // left in the address box.
             try
             {
-                B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+                AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
             }
             catch
             {
@@ -37,65 +37,65 @@ namespace ElementBrowser
             }
             // Only the first visible browser in this chain is navigated. The zoom browser and the
             // classic tab browser are handled separately and can load the homepage as well.
-            if (CD0A0.Visible == true)
+            if (Tab1Browser.Visible == true)
             {
-                CD0A0.Navigate(B0AAA.Text);
+                Tab1Browser.Navigate(AddressBar.Text);
             }
-            else if (B2AAA.Visible == true)
+            else if (Tab2Browser.Visible == true)
             {
-                B2AAA.Navigate(B0AAA.Text);
+                Tab2Browser.Navigate(AddressBar.Text);
             }
-            else if (wn.Visible == true)
+            else if (Tab3Browser.Visible == true)
             {
-                wn.Navigate(B0AAA.Text);
+                Tab3Browser.Navigate(AddressBar.Text);
             }
-            else if (wo.Visible == true)
+            else if (Tab4Browser.Visible == true)
             {
-                wo.Navigate(B0AAA.Text);
+                Tab4Browser.Navigate(AddressBar.Text);
             }
-            else if (wp.Visible == true)
+            else if (Tab5Browser.Visible == true)
             {
-                wp.Navigate(B0AAA.Text);
+                Tab5Browser.Navigate(AddressBar.Text);
             }
-            else if (wq.Visible == true)
+            else if (Tab6Browser.Visible == true)
             {
-                wq.Navigate(B0AAA.Text);
+                Tab6Browser.Navigate(AddressBar.Text);
             }
-            else if (wr.Visible == true)
+            else if (Tab7Browser.Visible == true)
             {
-                wr.Navigate(B0AAA.Text);
+                Tab7Browser.Navigate(AddressBar.Text);
             }
-            if (oh.Visible == true)
+            if (zoomBrowser.Visible == true)
             {
-                oh.Navigate(B0AAA.Text);
+                zoomBrowser.Navigate(AddressBar.Text);
             }
             // In classic tab mode the current classic tab also loads the homepage, whatever the
             // other browsers are doing.
             if (Properties.Settings.Default.ClassicTabs == true)
             {
-                kk.browser.Navigate(B0AAA.Text);
+                selectedClassicTab.browser.Navigate(AddressBar.Text);
             }
         }
         
         void buttonX24_Click(object sender, EventArgs e)
         {
             HideMainMenu();
-            // Enables se when li is hidden, so the shelf comes back when a tab is added.
-            if (li.Visible == false)
+            // Enables shelfShowTimer when shelfPane is hidden, so the shelf comes back when a tab is added.
+            if (shelfPane.Visible == false)
             {
-                se.Enabled = true;
+                shelfShowTimer.Enabled = true;
             }
             if (Properties.Settings.Default.ClassicTabs == true)
             {
                 WebBrowserTabPage wbTp = new WebBrowserTabPage();
-                wu.TabPages.Add(wbTp);
+                classicTabs.TabPages.Add(wbTp);
             }
             else
             {
                
-                // lm showing means a tab beyond the first is already open. Otherwise the next tab
+                // Shelf2 showing means a tab beyond the first is already open. Otherwise the next tab
                 // to open is tab 2.
-                if (lm.Visible == true)
+                if (Shelf2.Visible == true)
                 {
 
                     // LastSpawnedTab holds the number of the last tab opened, as a string, and the
@@ -152,39 +152,39 @@ namespace ElementBrowser
         //Close zoom browser
         private void linkLabel3_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
-          C90A0.Hide();
+          zoomBrowserPanel.Hide();
             
         }
 
         //Close summary changer
         private void linkLabel11_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            qn.Hide();
+            summaryPanel.Hide();
         }
 
         //Loads url into zoom browser
         private void linkLabel12_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            oh.Navigate(CD0A0.Url.ToString());
-            oh.Show();
+            zoomBrowser.Navigate(Tab1Browser.Url.ToString());
+            zoomBrowser.Show();
             // An empty percentage, or text that is not a whole number, only shows a message. The
             // zoom browser has already been navigated and shown, and the panel still animates away.
             int percent;
-            if (!int.TryParse(pz.Text, out percent))
+            if (!int.TryParse(zoomPercentBox.Text, out percent))
             {
                 MessageBox.Show("Percentage must be a value above 0!");
             }
             else
             {
-                oh.Zoom(percent);
+                zoomBrowser.Zoom(percent);
             }
             // The flag is set before AnimateWindow because it picks which flag set is passed.
-            CAAA0 = true;
-            // Win32 AnimateWindow flags. With CAAA0 set to true just above, the flag pair from the
+            slideAnimation = true;
+            // Win32 AnimateWindow flags. With slideAnimation set to true just above, the flag pair from the
             // true branch is always the one used here. 0x00080000 in the other branch hides the
             // window.
-            AnimateWindow(qm.Handle, 200, ᙄ | (CAAA0 ? 0x00040000 | 0x00000002 : 0x00080000));
-            qm.Hide();
+            AnimateWindow(zoomPanel.Handle, 200, AW_HIDE | (slideAnimation ? 0x00040000 | 0x00000002 : 0x00080000));
+            zoomPanel.Hide();
 
         }
 
@@ -194,49 +194,49 @@ namespace ElementBrowser
 
         }
         //Stops all browsers and opens the download manager
-        private void webKitBrowser1_DownloadBegin(object sender, WebKit.FileDownloadBeginEventArgs e)
+        private void Tab1Browser_DownloadBegin(object sender, WebKit.FileDownloadBeginEventArgs e)
         {
             // Every browser is stopped before the download manager opens, so no page keeps loading
             // while the download is handed off.
-            CD0A0.Stop();
-            B2AAA.Stop();
-            wn.Stop();
-            wo.Stop();
-            wp.Stop();
-            wq.Stop();
-            wr.Stop();
-            ws.Stop();
-            wt.Stop();
-            // kk only holds a browser once classic tabs have been created. Any failure while
+            Tab1Browser.Stop();
+            Tab2Browser.Stop();
+            Tab3Browser.Stop();
+            Tab4Browser.Stop();
+            Tab5Browser.Stop();
+            Tab6Browser.Stop();
+            Tab7Browser.Stop();
+            Tab8Browser.Stop();
+            Tab9Browser.Stop();
+            // selectedClassicTab only holds a browser once classic tabs have been created. Any failure while
             // stopping it is ignored so the download manager still opens.
             try
             {
 
-                kk.browser.Stop();
+                selectedClassicTab.browser.Stop();
             }
             catch
             {
                 
             }
            
-            km.ShowForm();
+            downloadManager.ShowForm();
         }
 
         //Copies whatever text is selected
         private void buttonItem34_Click(object sender, EventArgs e)
         {
-            string tmp = CD0A0.SelectedText.ToString();
+            string tmp = Tab1Browser.SelectedText.ToString();
             // Passing true keeps the text on the clipboard after the application exits.
             Clipboard.SetDataObject(tmp, true);
             // Trim returns a new string that is discarded, so the selection is unchanged.
-            CD0A0.SelectedText.Trim();
+            Tab1Browser.SelectedText.Trim();
 
         }
 
         //Copies whatever text is selected
         private void buttonItem35_Click(object sender, EventArgs e)
         {
-            string tmp = CD0A0.SelectedText.ToString();
+            string tmp = Tab1Browser.SelectedText.ToString();
             Clipboard.SetDataObject(tmp, true);
         }
 
@@ -253,83 +253,83 @@ namespace ElementBrowser
             // are still saved and the dock rebuilt.
             if (Properties.Settings.Default.DockItem1 == "")
             {
-                Properties.Settings.Default.DockItem1 = B0AAA.Text;
+                Properties.Settings.Default.DockItem1 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem2 == "")
             {
-                Properties.Settings.Default.DockItem2 = B0AAA.Text;
+                Properties.Settings.Default.DockItem2 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem3 == "")
             {
-                Properties.Settings.Default.DockItem3 = B0AAA.Text;
+                Properties.Settings.Default.DockItem3 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem4 == "")
             {
-                Properties.Settings.Default.DockItem4 = B0AAA.Text;
+                Properties.Settings.Default.DockItem4 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem5 == "")
             {
-                Properties.Settings.Default.DockItem5 = B0AAA.Text;
+                Properties.Settings.Default.DockItem5 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem6 == "")
             {
-                Properties.Settings.Default.DockItem6 = B0AAA.Text;
+                Properties.Settings.Default.DockItem6 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem7 == "")
             {
-                Properties.Settings.Default.DockItem7 = B0AAA.Text;
+                Properties.Settings.Default.DockItem7 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem8 == "")
             {
-                Properties.Settings.Default.DockItem8 = B0AAA.Text;
+                Properties.Settings.Default.DockItem8 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem9 == "")
             {
-                Properties.Settings.Default.DockItem9 = B0AAA.Text;
+                Properties.Settings.Default.DockItem9 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem10 == "")
             {
-                Properties.Settings.Default.DockItem10 = B0AAA.Text;
+                Properties.Settings.Default.DockItem10 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem11 == "")
             {
-                Properties.Settings.Default.DockItem11 = B0AAA.Text;
+                Properties.Settings.Default.DockItem11 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem12 == "")
             {
-                Properties.Settings.Default.DockItem12 = B0AAA.Text;
+                Properties.Settings.Default.DockItem12 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem13 == "")
             {
-                Properties.Settings.Default.DockItem13 = B0AAA.Text;
+                Properties.Settings.Default.DockItem13 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem14 == "")
             {
-                Properties.Settings.Default.DockItem14 = B0AAA.Text;
+                Properties.Settings.Default.DockItem14 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem15 == "")
             {
-                Properties.Settings.Default.DockItem15 = B0AAA.Text;
+                Properties.Settings.Default.DockItem15 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem16 == "")
             {
-                Properties.Settings.Default.DockItem16 = B0AAA.Text;
+                Properties.Settings.Default.DockItem16 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem17 == "")
             {
-                Properties.Settings.Default.DockItem17 = B0AAA.Text;
+                Properties.Settings.Default.DockItem17 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem18 == "")
             {
-                Properties.Settings.Default.DockItem18 = B0AAA.Text;
+                Properties.Settings.Default.DockItem18 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem19 == "")
             {
-                Properties.Settings.Default.DockItem19 = B0AAA.Text;
+                Properties.Settings.Default.DockItem19 = AddressBar.Text;
             }
             else if (Properties.Settings.Default.DockItem20 == "")
             {
-                Properties.Settings.Default.DockItem20 = B0AAA.Text;
+                Properties.Settings.Default.DockItem20 = AddressBar.Text;
             }
             // Saving before CreateDockItems means the rebuilt dock reads the new slot.
             Properties.Settings.Default.Save();
@@ -354,7 +354,7 @@ namespace ElementBrowser
         }
         private void menuItem2_Click(object sender, EventArgs e)
         {
-            so.Enabled = true;
+            dockTimer.Enabled = true;
             // The dock setting is stored as the string "No" rather than a boolean.
             Properties.Settings.Default.DockEnabled = "No";
             Properties.Settings.Default.Save();
@@ -367,8 +367,8 @@ namespace ElementBrowser
             {
                 // Any failure while toggling these controls opens the error report dialog instead
                 // of propagating.
-                C10A0.Enabled = true;
-                C0AA0.Checked = false;
+                shelfHideTimer.Enabled = true;
+                shelvesCheckBox.Checked = false;
             }
             catch
             {
@@ -378,7 +378,7 @@ namespace ElementBrowser
         }
         private void menuItem4_Click(object sender, EventArgs e)
         {
-            su.Enabled = true;
+            restoreTimer.Enabled = true;
         }
 
         //Load web tabs
@@ -389,7 +389,7 @@ namespace ElementBrowser
             // classic tabs. The check box is then read back from the saved value to stay in step.
             Properties.Settings.Default.ClassicTabs = true;
             Properties.Settings.Default.Save();
-            wv.Checked = Properties.Settings.Default.ClassicTabs;
+            classicTabsCheckBox.Checked = Properties.Settings.Default.ClassicTabs;
 
         }
 
@@ -402,7 +402,7 @@ namespace ElementBrowser
         }
         private void menuItem7_Click(object sender, EventArgs e)
         {
-            C20A0.Enabled = true;
+            syncTimer.Enabled = true;
         }
         private void menuItem8_Click(object sender, EventArgs e)
         {
@@ -410,11 +410,11 @@ namespace ElementBrowser
         }    //Bookmarks
         private void menuItem9_Click(object sender, EventArgs e)
         {
-           sk.Enabled = true;
+           dockShowTimer.Enabled = true;
         }    //Downloads
         private void menuItem10_Click(object sender, EventArgs e)
         {
-            se.Enabled = true;
+            shelfShowTimer.Enabled = true;
         }   //Shelf Manager
         private void menuItem11_Click(object sender, EventArgs e)
         {
@@ -444,31 +444,31 @@ namespace ElementBrowser
                     // current drive. The homepage file above is read relative to the working
                     // directory. Each theme is a folder named after the Theme setting, holding
                     // fixed file names.
-                    kq.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/Toolbar.png");
-                    xv.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButton_Normal.png");
-                    xv.HoverImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButton_Hover.png");
-                    yi.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/MenuBrand.png");
-                    xw.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnBack.png");
-                    xx.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnForward.png");
-                    xy.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnReload.png");
-                    xz.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnBookmarks.png");
-                    ya.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnHome.png");
-                    yb.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnTabs.png");
-                    wx.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnTools.png");
-                    yg.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButtonDrop.png");
-                    yh.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationMenuCommandBackground.png");
-                    kl.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/HubBackground.png");
+                    toolbar.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/Toolbar.png");
+                    Pearl.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButton_Normal.png");
+                    Pearl.HoverImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButton_Hover.png");
+                    applicationMenuBrand.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/MenuBrand.png");
+                    backButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnBack.png");
+                    forwardButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnForward.png");
+                    StopRefreshButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnReload.png");
+                    bookmarksButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnBookmarks.png");
+                    homeButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnHome.png");
+                    newTabButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnTabs.png");
+                    toolsButton.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/btnTools.png");
+                    applicationButtonDrop.Image = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationButtonDrop.png");
+                    applicationMenuCommands.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/ApplicationMenuCommandBackground.png");
+                    hub.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/HubBackground.png");
                     bubbleBar1.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/SharedGradient.png");
-                    li.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/SharedGradient.png");
-                    lj.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    lm.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    C3AA0.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    B4AAA.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    ni.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    B7AAA.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    nm.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    ot.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
-                    pa.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    shelfPane.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/SharedGradient.png");
+                    Shelf1.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf2.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf3.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf4.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf5.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf6.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf7.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf8.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
+                    Shelf9.BackgroundImage = Image.FromFile("VirtualStore/Themes/" + Properties.Settings.Default.Theme + "/shelftabbg.png");
 
                 }
                 catch
@@ -488,79 +488,79 @@ namespace ElementBrowser
         {
 
             // Runs when an address is picked in the drop-down. If the hub is showing, it is
-            // replaced by CD0A0 first. CD0A0 is first sent to a search for the text, and the CD0A0
+            // replaced by Tab1Browser first. Tab1Browser is first sent to a search for the text, and the Tab1Browser
             // check just below then sends it to the picked address instead.
-            if (kl.Visible == true)
+            if (hub.Visible == true)
             {
-                kl.Hide();
-                CD0A0.Show();
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                hub.Hide();
+                Tab1Browser.Show();
+                Tab1Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
                 if (Properties.Settings.Default.ClassicTabs == true)
                 {
-                    kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
+                    selectedClassicTab.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(urlSuggestions.SearchText.Text));
                 }
             }
 
             // As with Enter, Go and the home button, only the first visible browser found is
             // navigated.
-            if (CD0A0.Visible == true)
+            if (Tab1Browser.Visible == true)
             {
                 
-                CD0A0.Navigate(C01A0.StaticURL.Text);
+                Tab1Browser.Navigate(urlSuggestions.StaticURL.Text);
 
             }
-            else if (B2AAA.Visible == true)
+            else if (Tab2Browser.Visible == true)
             {
              
-                B2AAA.Navigate(C01A0.StaticURL.Text);
+                Tab2Browser.Navigate(urlSuggestions.StaticURL.Text);
               
             }
-            else if (wn.Visible == true)
+            else if (Tab3Browser.Visible == true)
             {
           
-                wn.Navigate(C01A0.StaticURL.Text);
+                Tab3Browser.Navigate(urlSuggestions.StaticURL.Text);
                
             }
-            else if (wo.Visible == true)
+            else if (Tab4Browser.Visible == true)
             {
              
-                wo.Navigate(C01A0.StaticURL.Text);
+                Tab4Browser.Navigate(urlSuggestions.StaticURL.Text);
                 
             }
-            else if (wp.Visible == true)
+            else if (Tab5Browser.Visible == true)
             {
                 
-                wp.Navigate(C01A0.StaticURL.Text);
+                Tab5Browser.Navigate(urlSuggestions.StaticURL.Text);
                  
             }
-            else if (wq.Visible == true)
+            else if (Tab6Browser.Visible == true)
             {
               
-                wq.Navigate(C01A0.StaticURL.Text);
+                Tab6Browser.Navigate(urlSuggestions.StaticURL.Text);
                 
             }
-            else if (wr.Visible == true)
+            else if (Tab7Browser.Visible == true)
             {
           
-                wr.Navigate(C01A0.StaticURL.Text);
+                Tab7Browser.Navigate(urlSuggestions.StaticURL.Text);
                  
             }
 
-            else if (ws.Visible == true)
+            else if (Tab8Browser.Visible == true)
             {
 
-                ws.Navigate(C01A0.StaticURL.Text);
+                Tab8Browser.Navigate(urlSuggestions.StaticURL.Text);
             }
-            else if (wt.Visible == true)
+            else if (Tab9Browser.Visible == true)
             {
 
-                wt.Navigate(C01A0.StaticURL.Text);
+                Tab9Browser.Navigate(urlSuggestions.StaticURL.Text);
             }
-            // kk.browser exists only when classic tabs have been created. Any failure is swallowed
+            // selectedClassicTab.browser exists only when classic tabs have been created. Any failure is swallowed
             // so typing is not interrupted.
             try
             {
-                kk.browser.Navigate(C01A0.StaticURL.Text);
+                selectedClassicTab.browser.Navigate(urlSuggestions.StaticURL.Text);
             }
             catch
             {
@@ -571,83 +571,83 @@ namespace ElementBrowser
         //Searches for whatever is located in the address box
         private void SearchWeb_Click(object sender, EventArgs e)
         {
-            if (kl.Visible == true)
+            if (hub.Visible == true)
             {
-                kl.Hide();
-                CD0A0.Show();
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                hub.Hide();
+                Tab1Browser.Show();
+                Tab1Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
                 if (Properties.Settings.Default.ClassicTabs == true)
                 {
-                    // The classic tab always searches Google with C01A0.SearchText, whatever
+                    // The classic tab always searches Google with urlSuggestions.SearchText, whatever
                     // engine is set.
-                    kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
+                    selectedClassicTab.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(urlSuggestions.SearchText.Text));
                 }
             }
 
             // Each visible browser gets the same search, checked one by one, so several can load
             // it at once.
-            if (CD0A0.Visible == true)
+            if (Tab1Browser.Visible == true)
             {
-                CD0A0.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab1Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
 
             }
-            if (B2AAA.Visible == true)
+            if (Tab2Browser.Visible == true)
             {
               
-                B2AAA.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab2Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
 
               
             }
-            if (wn.Visible == true)
+            if (Tab3Browser.Visible == true)
             {
               
-                wn.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab3Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
 
                
             }
-            if (wo.Visible == true)
+            if (Tab4Browser.Visible == true)
             {
                
-                wo.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab4Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
             
             }
-            if (wp.Visible == true)
+            if (Tab5Browser.Visible == true)
             {
               
-                wp.Navigate("http://www."+Properties.Settings.Default.MySearchEngine+".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab5Browser.Navigate("http://www."+Properties.Settings.Default.MySearchEngine+".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
             
             }
-            if (wq.Visible == true)
+            if (Tab6Browser.Visible == true)
             {
                
-                wq.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab6Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
               
             }
-            if (wr.Visible == true)
+            if (Tab7Browser.Visible == true)
             {
                
-                wr.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab7Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
 
             
             }
 
-            if (ws.Visible == true)
+            if (Tab8Browser.Visible == true)
             {
 
-                ws.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab8Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
 
             }
-            if (wt.Visible == true)
+            if (Tab9Browser.Visible == true)
             {
 
-                wt.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.B0AAA.Text));
+                Tab9Browser.Navigate("http://www." + Properties.Settings.Default.MySearchEngine + ".com/search?q=" + Uri.EscapeDataString(this.AddressBar.Text));
 
             }
 
             // This runs even when the block above already sent the classic tab to the same search.
             if (Properties.Settings.Default.ClassicTabs == true)
             {
-                kk.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(C01A0.SearchText.Text));
+                selectedClassicTab.browser.Navigate("http://www.google.com/search?q=" + Uri.EscapeDataString(urlSuggestions.SearchText.Text));
             }
       
         }
@@ -666,18 +666,18 @@ namespace ElementBrowser
         private void pnlShelfs_MouseDoubleClick(object sender, EventArgs e)
         {
             HideMainMenu();
-            if (li.Visible == false)
+            if (shelfPane.Visible == false)
             {
-                se.Enabled = true;
+                shelfShowTimer.Enabled = true;
             }
             if (Properties.Settings.Default.ClassicTabs  == true)
             {
                 WebBrowserTabPage wbTp = new WebBrowserTabPage();
-                wu.TabPages.Add(wbTp);
+                classicTabs.TabPages.Add(wbTp);
             }
             else
             {
-                if (lm.Visible == true)
+                if (Shelf2.Visible == true)
                 {
 
                     if (Properties.Settings.Default.LastSpawnedTab == "2")
@@ -724,11 +724,11 @@ namespace ElementBrowser
 
         protected override void Dispose(bool disposing)
         {
-            // Only kp is disposed here; base.Dispose still has to run afterwards to release the
+            // Only components is disposed here; base.Dispose still has to run afterwards to release the
             // form itself.
-            if (disposing && (kp != null))
+            if (disposing && (components != null))
             {
-                kp.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

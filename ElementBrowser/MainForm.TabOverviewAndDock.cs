@@ -214,7 +214,7 @@ namespace ElementBrowser
             AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
             Tab4Browser.Navigate(AddressBar.Text);
             // Tab4Container is shown last, after the browser is already navigating.
-            Tab4Selector.Checked = true;
+            shelvesCheckBox.Checked = true;
             Tab4Container.Show();
             Properties.Settings.Default.Tab4Open = true;
             Properties.Settings.Default.LastSpawnedTab = "4";
@@ -379,7 +379,7 @@ namespace ElementBrowser
             // The live preview window is only mirrored while the LiveTabs setting is on.
             if (Properties.Settings.Default.LiveTabs)
             {
-                liveTabsWindow?.browser.Navigate(url);
+                selectedClassicTab?.browser.Navigate(url);
             }
         }
 

@@ -13,7 +13,7 @@ namespace ElementBrowser
 			userNameItem.Text = System.Environment.UserName;
 			if (Properties.Settings.Default.AccountName == "")
 			{
-				webKitBrowser1.Show();
+				Tab1Browser.Show();
 			}
 			else
 			{
@@ -83,37 +83,37 @@ namespace ElementBrowser
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.toolbarButton1.FadeEffect = false;
+				this.backButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.toolbarButton2.FadeEffect = false;
+				this.forwardButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.btnReload.FadeEffect = false;
+				this.StopRefreshButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.toolbarButton3.FadeEffect = false;
+				this.bookmarksButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.toolbarButton4.FadeEffect = false;
+				this.homeButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.toolbarButton5.FadeEffect = false;
+				this.newTabButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
 			{
-				this.toolbarButton6.FadeEffect = false;
+				this.toolsButton.FadeEffect = false;
 			}
 			
 			if (!Properties.Settings.Default.Animations)
@@ -316,70 +316,70 @@ namespace ElementBrowser
 			HideMainMenu();
 			if (Properties.Settings.Default.ClassicTabs)
 			{
-				WebKitToWinFormsInteropLib.browser.GoBack();
+				selectedClassicTab.browser.GoBack();
 			}
 			try
 			{
-				var source6 = webKitBrowser1.Visible;
+				var source6 = Tab1Browser.Visible;
 				if (source6)
 				{
-					webKitBrowser1.GoBack();
+					Tab1Browser.GoBack();
 				}
 				else
 				{
-					var inst1 = webKitBrowser2.Visible;
+					var inst1 = Tab2Browser.Visible;
 					if (inst1)
 					{
-						webKitBrowser2.GoBack();
+						Tab2Browser.GoBack();
 					}
 					else
 					{
-						var inst2 = webKitBrowser3.Visible;
+						var inst2 = Tab3Browser.Visible;
 						if (inst2)
 						{
-							webKitBrowser3.GoBack();
+							Tab3Browser.GoBack();
 						}
 						else
 						{
-							var inst3 = webKitBrowser4.Visible;
+							var inst3 = Tab4Browser.Visible;
 							if (inst3)
 							{
-								webKitBrowser4.GoBack();
+								Tab4Browser.GoBack();
 							}
 							else
 							{
-								var inst5 = webKitBrowser5.Visible;
+								var inst5 = Tab5Browser.Visible;
 								if (inst5)
 								{
-									webKitBrowser5.GoBack();
+									Tab5Browser.GoBack();
 								}
 								else
 								{
-									var inst6 = webKitBrowser6.Visible;
+									var inst6 = Tab6Browser.Visible;
 									if (inst6)
 									{
-										webKitBrowser6.GoBack();
+										Tab6Browser.GoBack();
 									}
 									else
 									{
-										var inst7 = webKitBrowser7.Visible;
+										var inst7 = Tab7Browser.Visible;
 										if (inst7)
 										{
-											webKitBrowser7.GoBack();
+											Tab7Browser.GoBack();
 										}
 										else
 										{
-											var inst8 = webKitBrowser8.Visible;
+											var inst8 = Tab8Browser.Visible;
 											if (inst8)
 											{
-												webKitBrowser8.GoBack();
+												Tab8Browser.GoBack();
 											}
 											else
 											{
-												var inst9 = webKitBrowser9.Visible;
+												var inst9 = Tab9Browser.Visible;
 												if (inst9)
 												{
-													webKitBrowser9.GoBack();
+													Tab9Browser.GoBack();
 												}
 											}
 										}
@@ -389,9 +389,9 @@ namespace ElementBrowser
 						}
 					}
 				}
-				if (ieBrowser.Visible)
+				if (CompatibilityBrowser.Visible)
 				{
-					ieBrowser.GoBack();
+					CompatibilityBrowser.GoBack();
 				}
 			}
 			catch
@@ -414,70 +414,70 @@ namespace ElementBrowser
 			HideMainMenu();
 			if (Properties.Settings.Default.ClassicTabs)
 			{
-				WebKitToWinFormsInteropLib.browser.GoForward();
+				selectedClassicTab.browser.GoForward();
 			}
 			try
 			{
-				var source1 = webKitBrowser1.Visible;
+				var source1 = Tab1Browser.Visible;
 				if (source1)
 				{
-					webKitBrowser1.GoForward();
+					Tab1Browser.GoForward();
 				}
 				else
 				{
-					var source2 = webKitBrowser2.Visible;
+					var source2 = Tab2Browser.Visible;
 					if (source2)
 					{
-						webKitBrowser2.GoForward();
+						Tab2Browser.GoForward();
 					}
 					else
 					{
-						var source3 = webKitBrowser3.Visible;
+						var source3 = Tab3Browser.Visible;
 						if (source3)
 						{
-							webKitBrowser3.GoForward();
+							Tab3Browser.GoForward();
 						}
 						else
 						{
-							var source4 = webKitBrowser4.Visible;
+							var source4 = Tab4Browser.Visible;
 							if (source4)
 							{
-								webKitBrowser4.GoForward();
+								Tab4Browser.GoForward();
 							}
 							else
 							{
-								var source5 = webKitBrowser5.Visible;
+								var source5 = Tab5Browser.Visible;
 								if (source5)
 								{
-									webKitBrowser5.GoForward();
+									Tab5Browser.GoForward();
 								}
 								else
 								{
-									var inst6 = webKitBrowser6.Visible;
+									var inst6 = Tab6Browser.Visible;
 									if (inst6)
 									{
-										webKitBrowser6.GoForward();
+										Tab6Browser.GoForward();
 									}
 									else
 									{
-										var inst7 = webKitBrowser7.Visible;
+										var inst7 = Tab7Browser.Visible;
 										if (inst7)
 										{
-											webKitBrowser7.GoForward();
+											Tab7Browser.GoForward();
 										}
 										else
 										{
-											var inst8 = webKitBrowser8.Visible;
+											var inst8 = Tab8Browser.Visible;
 											if (inst8)
 											{
-												webKitBrowser8.GoForward();
+												Tab8Browser.GoForward();
 											}
 											else
 											{
-												var inst9 = webKitBrowser9.Visible;
+												var inst9 = Tab9Browser.Visible;
 												if (inst9)
 												{
-													webKitBrowser9.GoForward();
+													Tab9Browser.GoForward();
 												}
 											}
 										}
@@ -487,9 +487,9 @@ namespace ElementBrowser
 						}
 					}
 				}
-				if (ieBrowser.Visible)
+				if (CompatibilityBrowser.Visible)
 				{
-					ieBrowser.GoForward();
+					CompatibilityBrowser.GoForward();
 				}
 				hiddentrident.DocumentCompleted -= hiddentrident_NavigateComplete;
 				hiddentrident.DocumentCompleted += hiddentrident_NavigateComplete;
@@ -501,83 +501,83 @@ namespace ElementBrowser
 			}
 		}
 
-		private void btnReload_MouseEnter(object sender, EventArgs e)
+		private void StopRefreshButton_MouseEnter(object sender, EventArgs e)
 		{
 		}
 
-		private void btnReload_MouseLeave(object sender, EventArgs e)
+		private void StopRefreshButton_MouseLeave(object sender, EventArgs e)
 		{
 		}
 
-		private void btnReload_Click(object sender, EventArgs e)
+		private void StopRefreshButton_Click(object sender, EventArgs e)
 		{
 			HideMainMenu();
 			if (Properties.Settings.Default.ClassicTabs)
 			{
-				WebKitToWinFormsInteropLib.browser.Reload();
+				selectedClassicTab.browser.Reload();
 			}
 			try
 			{
-				var source3 = webKitBrowser1.Visible;
+				var source3 = Tab1Browser.Visible;
 				if (source3)
 				{
-					webKitBrowser1.Reload();
+					Tab1Browser.Reload();
 				}
 				else
 				{
-					var inst1 = webKitBrowser2.Visible;
+					var inst1 = Tab2Browser.Visible;
 					if (inst1)
 					{
-						webKitBrowser2.Reload();
+						Tab2Browser.Reload();
 					}
 					else
 					{
-						var inst2 = webKitBrowser3.Visible;
+						var inst2 = Tab3Browser.Visible;
 						if (inst2)
 						{
-							webKitBrowser3.Reload();
+							Tab3Browser.Reload();
 						}
 						else
 						{
-							var inst3 = webKitBrowser4.Visible;
+							var inst3 = Tab4Browser.Visible;
 							if (inst3)
 							{
-								webKitBrowser4.Reload();
+								Tab4Browser.Reload();
 							}
 							else
 							{
-								var inst4 = webKitBrowser5.Visible;
+								var inst4 = Tab5Browser.Visible;
 								if (inst4)
 								{
-									webKitBrowser5.Reload();
+									Tab5Browser.Reload();
 								}
 								else
 								{
-									var inst5 = webKitBrowser6.Visible;
+									var inst5 = Tab6Browser.Visible;
 									if (inst5)
 									{
-										webKitBrowser6.Reload();
+										Tab6Browser.Reload();
 									}
 									else
 									{
-										var inst6 = webKitBrowser7.Visible;
+										var inst6 = Tab7Browser.Visible;
 										if (inst6)
 										{
-											webKitBrowser7.Reload();
+											Tab7Browser.Reload();
 										}
 										else
 										{
-											var inst7 = webKitBrowser8.Visible;
+											var inst7 = Tab8Browser.Visible;
 											if (inst7)
 											{
-												webKitBrowser8.Reload();
+												Tab8Browser.Reload();
 											}
 											else
 											{
-												var inst8 = webKitBrowser9.Visible;
+												var inst8 = Tab9Browser.Visible;
 												if (inst8)
 												{
-													webKitBrowser9.Reload();
+													Tab9Browser.Reload();
 												}
 											}
 										}
@@ -587,9 +587,9 @@ namespace ElementBrowser
 						}
 					}
 				}
-				if (ieBrowser.Visible)
+				if (CompatibilityBrowser.Visible)
 				{
-					ieBrowser.Refresh();
+					CompatibilityBrowser.Refresh();
 				}
 			}
 			catch
@@ -599,17 +599,17 @@ namespace ElementBrowser
 			}
 		}
 
-		private void cboURL2_KeyDown(object sender, KeyEventArgs e)
+		private void AddressBar_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
 			{
 				if (startPagePanel.Visible)
 				{
-					webKitBrowser1.Navigate(cboURL2.Text);
+					Tab1Browser.Navigate(AddressBar.Text);
 				}
 				if (startPagePanel.Visible)
 				{
-					webKitBrowser1.Show();
+					Tab1Browser.Show();
 				}
 				if (startPagePanel.Visible)
 				{
@@ -618,71 +618,71 @@ namespace ElementBrowser
 				e.Handled = true;
 				e.SuppressKeyPress = true;
 				urlSuggestions.Hide();
-				if (cboURL2.Text == "")
+				if (AddressBar.Text == "")
 				{
 					MessageBox.Show("Element Browser was unable to display the webpage. Please insure that the address you have entered is correct.", "Element Browser", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					cboURL2.Text = "about:blank";
+					AddressBar.Text = "about:blank";
 				}
-				var source3 = webKitBrowser1.Visible;
+				var source3 = Tab1Browser.Visible;
 				if (source3)
 				{
-					webKitBrowser1.Navigate(cboURL2.Text);
+					Tab1Browser.Navigate(AddressBar.Text);
 				}
 				else
 				{
-					var source4 = webKitBrowser2.Visible;
+					var source4 = Tab2Browser.Visible;
 					if (source4)
 					{
-						webKitBrowser2.Navigate(cboURL2.Text);
+						Tab2Browser.Navigate(AddressBar.Text);
 					}
 					else
 					{
-						var source5 = webKitBrowser3.Visible;
+						var source5 = Tab3Browser.Visible;
 						if (source5)
 						{
-							webKitBrowser3.Navigate(cboURL2.Text);
+							Tab3Browser.Navigate(AddressBar.Text);
 						}
 						else
 						{
-							var source6 = webKitBrowser4.Visible;
+							var source6 = Tab4Browser.Visible;
 							if (source6)
 							{
-								webKitBrowser4.Navigate(cboURL2.Text);
+								Tab4Browser.Navigate(AddressBar.Text);
 							}
 							else
 							{
-								var inst5 = webKitBrowser5.Visible;
+								var inst5 = Tab5Browser.Visible;
 								if (inst5)
 								{
-									webKitBrowser5.Navigate(cboURL2.Text);
+									Tab5Browser.Navigate(AddressBar.Text);
 								}
 								else
 								{
-									var inst6 = webKitBrowser6.Visible;
+									var inst6 = Tab6Browser.Visible;
 									if (inst6)
 									{
-										webKitBrowser6.Navigate(cboURL2.Text);
+										Tab6Browser.Navigate(AddressBar.Text);
 									}
 									else
 									{
-										var inst7 = webKitBrowser7.Visible;
+										var inst7 = Tab7Browser.Visible;
 										if (inst7)
 										{
-											webKitBrowser7.Navigate(cboURL2.Text);
+											Tab7Browser.Navigate(AddressBar.Text);
 										}
 										else
 										{
-											var inst8 = webKitBrowser8.Visible;
+											var inst8 = Tab8Browser.Visible;
 											if (inst8)
 											{
-												webKitBrowser8.Navigate(cboURL2.Text);
+												Tab8Browser.Navigate(AddressBar.Text);
 											}
 											else
 											{
-												var inst9 = webKitBrowser9.Visible;
+												var inst9 = Tab9Browser.Visible;
 												if (inst9)
 												{
-													webKitBrowser9.Navigate(cboURL2.Text);
+													Tab9Browser.Navigate(AddressBar.Text);
 												}
 											}
 										}
@@ -692,45 +692,45 @@ namespace ElementBrowser
 						}
 					}
 				}
-				loadingIndicator.Show();
-				btnReload.Image = Properties.Resources.stopEB5;
-				btnReload.Tooltip = "Stop";
-				if (this.ieBrowser.Visible)
+				LoadingIndicator.Show();
+				StopRefreshButton.Image = Properties.Resources.stopEB5;
+				StopRefreshButton.Tooltip = "Stop";
+				if (this.CompatibilityBrowser.Visible)
 				{
-					this.ieBrowser.Navigate(cboURL2.Text);
+					this.CompatibilityBrowser.Navigate(AddressBar.Text);
 				}
 				this.navigationOverlay.Hide();
 				if (Properties.Settings.Default.ClassicTabs)
 				{
-					WebKitToWinFormsInteropLib.browser.Navigate(cboURL2.Text);
+					selectedClassicTab.browser.Navigate(AddressBar.Text);
 				}
-				if (cboURL2.Text == "ui://hub")
+				if (AddressBar.Text == "ui://hub")
 				{
 					DoRecentVisist();
 				}
-				if (cboURL2.Text == "about:")
+				if (AddressBar.Text == "about:")
 				{
 					var AboutVersion1 = new ElementBrowserSpecialPages.AboutVersion();
-					specialPagePanel.Controls.Add(AboutVersion1);
+					browserArea.Controls.Add(AboutVersion1);
 					AboutVersion1.Dock = DockStyle.Fill;
 					AboutVersion1.BringToFront();
 					AboutVersion1.Show();
 					AboutVersion1.lblVersion.Text = AssemblyVersion;
 					AboutVersion1.lblBuild.Text = Properties.Settings.Default.BetaBuildNumber;
 					AboutVersion1.lblMilestone.Text = Properties.Settings.Default.BetaMilestone;
-					AboutVersion1.UserAgent.Text = webKitBrowser1.UserAgent;
+					AboutVersion1.UserAgent.Text = Tab1Browser.UserAgent;
 				}
-				if (cboURL2.Text == "about:version")
+				if (AddressBar.Text == "about:version")
 				{
 					var AboutVersion1 = new ElementBrowserSpecialPages.AboutVersion();
-					specialPagePanel.Controls.Add(AboutVersion1);
+					browserArea.Controls.Add(AboutVersion1);
 					AboutVersion1.Dock = DockStyle.Fill;
 					AboutVersion1.BringToFront();
 					AboutVersion1.Show();
 					AboutVersion1.lblVersion.Text = AssemblyVersion;
 					AboutVersion1.lblBuild.Text = Properties.Settings.Default.BetaBuildNumber;
 					AboutVersion1.lblMilestone.Text = Properties.Settings.Default.BetaMilestone;
-					AboutVersion1.UserAgent.Text = webKitBrowser1.UserAgent;
+					AboutVersion1.UserAgent.Text = Tab1Browser.UserAgent;
 				}
 			}
 		}
@@ -744,65 +744,65 @@ namespace ElementBrowser
 		{
 			startPagePanel.Hide();
 			startPagePanel.SendToBack();
-			visitedUrls.Items.Add(webKitBrowser1.Url.ToString());
+			visitedUrls.Items.Add(Tab1Browser.Url.ToString());
 			HideMainMenu();
-			cboURL2.Text = webKitBrowser1.Url.ToString();
-			Text = webKitBrowser1.DocumentTitle + " - Element Browser";
-			if (webKitBrowser1.DocumentTitle == "ElementBrowser?Type?Script?UploadFile")
+			AddressBar.Text = Tab1Browser.Url.ToString();
+			Text = Tab1Browser.DocumentTitle + " - Element Browser";
+			if (Tab1Browser.DocumentTitle == "ElementBrowser?Type?Script?UploadFile")
 			{
 				UploadAFileToElementOne();
 			}
-			if (webKitBrowser1.Visible)
+			if (Tab1Browser.Visible)
 			{
-				cboURL2.Text = webKitBrowser1.Url.ToString();
+				AddressBar.Text = Tab1Browser.Url.ToString();
 			}
 			else
 			{
-				if (webKitBrowser2.Visible)
+				if (Tab2Browser.Visible)
 				{
-					cboURL2.Text = webKitBrowser2.Url.ToString();
+					AddressBar.Text = Tab2Browser.Url.ToString();
 				}
 				else
 				{
-					if (webKitBrowser3.Visible)
+					if (Tab3Browser.Visible)
 					{
-						cboURL2.Text = webKitBrowser3.Url.ToString();
+						AddressBar.Text = Tab3Browser.Url.ToString();
 					}
 					else
 					{
-						if (webKitBrowser4.Visible)
+						if (Tab4Browser.Visible)
 						{
-							cboURL2.Text = webKitBrowser4.Url.ToString();
+							AddressBar.Text = Tab4Browser.Url.ToString();
 						}
 						else
 						{
-							if (webKitBrowser5.Visible)
+							if (Tab5Browser.Visible)
 							{
-								cboURL2.Text = webKitBrowser5.Url.ToString();
+								AddressBar.Text = Tab5Browser.Url.ToString();
 							}
 							else
 							{
-								if (webKitBrowser6.Visible)
+								if (Tab6Browser.Visible)
 								{
-									cboURL2.Text = webKitBrowser6.Url.ToString();
+									AddressBar.Text = Tab6Browser.Url.ToString();
 								}
 								else
 								{
-									if (webKitBrowser7.Visible)
+									if (Tab7Browser.Visible)
 									{
-										cboURL2.Text = webKitBrowser7.Url.ToString();
+										AddressBar.Text = Tab7Browser.Url.ToString();
 									}
 									else
 									{
-										if (webKitBrowser8.Visible)
+										if (Tab8Browser.Visible)
 										{
-											cboURL2.Text = webKitBrowser8.Url.ToString();
+											AddressBar.Text = Tab8Browser.Url.ToString();
 										}
 										else
 										{
-											if (webKitBrowser9.Visible)
+											if (Tab9Browser.Visible)
 											{
-												cboURL2.Text = webKitBrowser9.Url.ToString();
+												AddressBar.Text = Tab9Browser.Url.ToString();
 											}
 										}
 									}
@@ -823,127 +823,127 @@ namespace ElementBrowser
 				NormalScreenshots();
 			}
 			HideStatusBar();
-			loadingIndicator.Hide();
-			btnReload.Image = Properties.Resources.reload;
-			btnReload.Tooltip = "Reload";
-			if (cboURL2.Text.Contains("http://sdfs.uhfy99jd.mobi/ws/eBayISAPI.dll/"))
+			LoadingIndicator.Hide();
+			StopRefreshButton.Image = Properties.Resources.reload;
+			StopRefreshButton.Tooltip = "Reload";
+			if (AddressBar.Text.Contains("http://sdfs.uhfy99jd.mobi/ws/eBayISAPI.dll/"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.akkerwinde-hm.nl/online/Update/Secure/US/webscr.html?cmd=_login-run"))
+			if (AddressBar.Text.Contains("http://www.akkerwinde-hm.nl/online/Update/Secure/US/webscr.html?cmd=_login-run"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://singin.e3bay.com.wsdll.nm.ru/e3BayISAPI.dllSignIn_ru.html"))
+			if (AddressBar.Text.Contains("http://singin.e3bay.com.wsdll.nm.ru/e3BayISAPI.dllSignIn_ru.html"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://89.213.64.121/ws/eBayISAPI.dll/"))
+			if (AddressBar.Text.Contains("http://89.213.64.121/ws/eBayISAPI.dll/"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://jempi.blackapplehost.com/login.php"))
+			if (AddressBar.Text.Contains("http://jempi.blackapplehost.com/login.php"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.freelakotabank.com/"))
+			if (AddressBar.Text.Contains("http://www.freelakotabank.com/"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://home-pc.example/paypal.com"))
+			if (AddressBar.Text.Contains("http://home-pc.example/paypal.com"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.bis-onlineng.org/optus/index.htm"))
+			if (AddressBar.Text.Contains("http://www.bis-onlineng.org/optus/index.htm"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://creator.zoho.com/tigerlion/rapidshare-premi"))
+			if (AddressBar.Text.Contains("http://creator.zoho.com/tigerlion/rapidshare-premi"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://facebook.shared.logon.personalid-1ea4b7rnz"))
+			if (AddressBar.Text.Contains("http://facebook.shared.logon.personalid-1ea4b7rnz"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.service-verfication-fr.com/paypal.fr/on"))
+			if (AddressBar.Text.Contains("http://www.service-verfication-fr.com/paypal.fr/on"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://202.44.139.36/icons/up1.gif/signin.ebay.com"))
+			if (AddressBar.Text.Contains("http://202.44.139.36/icons/up1.gif/signin.ebay.com"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://222.37.134.38/icons/small/ps1.gif/signin.eb"))
+			if (AddressBar.Text.Contains("http://222.37.134.38/icons/small/ps1.gif/signin.eb"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://xred.awardspace.co.uk/_X5l28"))
+			if (AddressBar.Text.Contains("http://xred.awardspace.co.uk/_X5l28"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://newsletter.moneybookers.com/go/4UJ3WVQ-1UHIB4R-1UHE39P-OL2KA5.h"))
+			if (AddressBar.Text.Contains("http://newsletter.moneybookers.com/go/4UJ3WVQ-1UHIB4R-1UHE39P-OL2KA5.h"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://newsletter.moneybookers.com/go/4UJ6ZDS-1UHHK0D-1UH05F0-YYCRIR.h"))
+			if (AddressBar.Text.Contains("http://newsletter.moneybookers.com/go/4UJ6ZDS-1UHHK0D-1UH05F0-YYCRIR.h"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.pagetrucking.com/izbim/PaypalGotoLogin.srf=23/cgi-bin/websc"))
+			if (AddressBar.Text.Contains("http://www.pagetrucking.com/izbim/PaypalGotoLogin.srf=23/cgi-bin/websc"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://p-aypal.110mb.com/index.htm/"))
+			if (AddressBar.Text.Contains("http://p-aypal.110mb.com/index.htm/"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://msuper28.blackapplehost.com/facebook for youtube/facebook.html"))
+			if (AddressBar.Text.Contains("http://msuper28.blackapplehost.com/facebook for youtube/facebook.html"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://mexicosupra.com/test/1/index.html"))
+			if (AddressBar.Text.Contains("http://mexicosupra.com/test/1/index.html"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.thca.org.tw/tempimgs/_notes/compass.htm"))
+			if (AddressBar.Text.Contains("http://www.thca.org.tw/tempimgs/_notes/compass.htm"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://adgdeco.com/components/com_jce/IBlogin.html"))
+			if (AddressBar.Text.Contains("http://adgdeco.com/components/com_jce/IBlogin.html"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://conceptresurseumane.ro/business/index.php?customerid=jane.doe"))
+			if (AddressBar.Text.Contains("http://conceptresurseumane.ro/business/index.php?customerid=jane.doe"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://online.lloydstsb.co.uk.thinkvn.com/customer.php?ibc=customer.ib"))
+			if (AddressBar.Text.Contains("http://online.lloydstsb.co.uk.thinkvn.com/customer.php?ibc=customer.ib"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.register.com"))
+			if (AddressBar.Text.Contains("http://www.register.com"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://www.mybank.alliance-leicester.co.uk.ff1ji.com/customerforms/ser"))
+			if (AddressBar.Text.Contains("http://www.mybank.alliance-leicester.co.uk.ff1ji.com/customerforms/ser"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://217.113.28.28/manual/ssl/.cgi-bin/webscr.php?cmd=_login-run"))
+			if (AddressBar.Text.Contains("http://217.113.28.28/manual/ssl/.cgi-bin/webscr.php?cmd=_login-run"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://ontheoffensejobsearch.com/import/index.php"))
+			if (AddressBar.Text.Contains("http://ontheoffensejobsearch.com/import/index.php"))
 			{
 				phishingWarning.Show();
 			}
-			if (cboURL2.Text.Contains("http://vendor.example/browser/start/cloak/"))
+			if (AddressBar.Text.Contains("http://vendor.example/browser/start/cloak/"))
 			{
-				Text = "Element Browser (Encrypted Surfing)- " + webKitBrowser1.DocumentTitle;
+				Text = "Element Browser (Encrypted Surfing)- " + Tab1Browser.DocumentTitle;
 			}
 			var oldLock = lockIcon.Image;
-			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+			if (AddressBar.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				lockIcon.Image = Image.FromFile("VirtualStore/Secure/locked.png");
 			}
@@ -952,7 +952,7 @@ namespace ElementBrowser
 				lockIcon.Image = Image.FromFile("VirtualStore/Secure/unlocked.png");
 			}
 			oldLock?.Dispose();
-			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+			if (AddressBar.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityIcon.Image = Properties.Resources.SecureConnection;
 			}
@@ -960,7 +960,7 @@ namespace ElementBrowser
 			{
 				securityIcon.Image = Properties.Resources.UnSecureConnection;
 			}
-			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+			if (AddressBar.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityDescription.Text = "This is a secure connection.";
 			}
@@ -968,7 +968,7 @@ namespace ElementBrowser
 			{
 				securityDescription.Text = "This is a unsecure connection.";
 			}
-			if (cboURL2.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+			if (AddressBar.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				securityLabel.Text = "Secure";
 			}
@@ -976,7 +976,7 @@ namespace ElementBrowser
 			{
 				securityLabel.Text = "Unsecure";
 			}
-			if (cboURL2.Text.Contains("rss"))
+			if (AddressBar.Text.Contains("rss"))
 			{
 				rssButton.Visible = true;
 			}
@@ -986,91 +986,91 @@ namespace ElementBrowser
 			}
 			if (Properties.Settings.Default.HistoryItem1 == "")
 			{
-				Properties.Settings.Default.HistoryItem1 = cboURL2.Text;
+				Properties.Settings.Default.HistoryItem1 = AddressBar.Text;
 			}
 			else
 			{
 				if (Properties.Settings.Default.HistoryItem2 == "")
 				{
-					Properties.Settings.Default.HistoryItem2 = cboURL2.Text;
+					Properties.Settings.Default.HistoryItem2 = AddressBar.Text;
 				}
 				else
 				{
 					if (Properties.Settings.Default.HistoryItem3 == "")
 					{
-						Properties.Settings.Default.HistoryItem3 = cboURL2.Text;
+						Properties.Settings.Default.HistoryItem3 = AddressBar.Text;
 					}
 					else
 					{
 						if (Properties.Settings.Default.HistoryItem4 == "")
 						{
-							Properties.Settings.Default.HistoryItem4 = cboURL2.Text;
+							Properties.Settings.Default.HistoryItem4 = AddressBar.Text;
 						}
 						else
 						{
 							if (Properties.Settings.Default.HistoryItem5 == "")
 							{
-								Properties.Settings.Default.HistoryItem5 = cboURL2.Text;
+								Properties.Settings.Default.HistoryItem5 = AddressBar.Text;
 							}
 							else
 							{
 								if (Properties.Settings.Default.HistoryItem6 == "")
 								{
-									Properties.Settings.Default.HistoryItem6 = cboURL2.Text;
+									Properties.Settings.Default.HistoryItem6 = AddressBar.Text;
 								}
 								else
 								{
 									if (Properties.Settings.Default.HistoryItem7 == "")
 									{
-										Properties.Settings.Default.HistoryItem7 = cboURL2.Text;
+										Properties.Settings.Default.HistoryItem7 = AddressBar.Text;
 									}
 									else
 									{
 										if (Properties.Settings.Default.HistoryItem8 == "")
 										{
-											Properties.Settings.Default.HistoryItem8 = cboURL2.Text;
+											Properties.Settings.Default.HistoryItem8 = AddressBar.Text;
 										}
 										else
 										{
 											if (Properties.Settings.Default.HistoryItem9 == "")
 											{
-												Properties.Settings.Default.HistoryItem9 = cboURL2.Text;
+												Properties.Settings.Default.HistoryItem9 = AddressBar.Text;
 											}
 											else
 											{
 												if (Properties.Settings.Default.HistoryItem10 == "")
 												{
-													Properties.Settings.Default.HistoryItem10 = cboURL2.Text;
+													Properties.Settings.Default.HistoryItem10 = AddressBar.Text;
 												}
 												else
 												{
 													if (Properties.Settings.Default.HistoryItem11 == "")
 													{
-														Properties.Settings.Default.HistoryItem11 = cboURL2.Text;
+														Properties.Settings.Default.HistoryItem11 = AddressBar.Text;
 													}
 													else
 													{
 														if (Properties.Settings.Default.HistoryItem12 == "")
 														{
-															Properties.Settings.Default.HistoryItem12 = cboURL2.Text;
+															Properties.Settings.Default.HistoryItem12 = AddressBar.Text;
 														}
 														else
 														{
 															if (Properties.Settings.Default.HistoryItem13 == "")
 															{
-																Properties.Settings.Default.HistoryItem13 = cboURL2.Text;
+																Properties.Settings.Default.HistoryItem13 = AddressBar.Text;
 															}
 															else
 															{
 																if (Properties.Settings.Default.HistoryItem14 == "")
 																{
-																	Properties.Settings.Default.HistoryItem14 = cboURL2.Text;
+																	Properties.Settings.Default.HistoryItem14 = AddressBar.Text;
 																}
 																else
 																{
 																	if (Properties.Settings.Default.HistoryItem15 == "")
 																	{
-																		Properties.Settings.Default.HistoryItem15 = cboURL2.Text;
+																		Properties.Settings.Default.HistoryItem15 = AddressBar.Text;
 																	}
 																}
 															}
@@ -1087,19 +1087,19 @@ namespace ElementBrowser
 				}
 			}
 			Properties.Settings.Default.Save();
-			historyList.Items.Add(cboURL2.Text);
-			if (cboURL2.Text == "ui://hub")
+			historyList.Items.Add(AddressBar.Text);
+			if (AddressBar.Text == "ui://hub")
 			{
 				DoRecentVisist();
 			}
-			if (webKitBrowser1.DocumentTitle == "CID54895304895808289380948967896879768968089182398217398271847875974875687687584745887574686")
+			if (Tab1Browser.DocumentTitle == "CID54895304895808289380948967896879768968089182398217398271847875974875687687584745887574686")
 			{
 				OpenElementOne();
 			}
 			GetFavIco();
-			if (cboURL2.Text == "file://loadfail.htm/")
+			if (AddressBar.Text == "file://loadfail.htm/")
 			{
-				cboURL2.Text = "ui://error";
+				AddressBar.Text = "ui://error";
 			}
 			urlSuggestions.Hide();
 		}
@@ -1149,12 +1149,12 @@ namespace ElementBrowser
 			return Expression.IsMatch(url);
 		}
 		#endregion
-		private void cboURL2_MouseEnter(object sender, EventArgs e)
+		private void AddressBar_MouseEnter(object sender, EventArgs e)
 		{
 
 		}
 
-		private void cboURL2_MouseLeave(object sender, EventArgs e)
+		private void AddressBar_MouseLeave(object sender, EventArgs e)
 		{
 		}
 
@@ -1189,7 +1189,7 @@ namespace ElementBrowser
 			}
 		}
 
-		private void webKitBrowser1_Enter(object sender, EventArgs e)
+		private void Tab1Browser_Enter(object sender, EventArgs e)
 		{
 		}
 
@@ -1207,11 +1207,11 @@ namespace ElementBrowser
 			{
 				if (startPagePanel.Visible)
 				{
-					webKitBrowser1.Navigate(cboURL2.Text);
+					Tab1Browser.Navigate(AddressBar.Text);
 				}
 				if (startPagePanel.Visible)
 				{
-					webKitBrowser1.Show();
+					Tab1Browser.Show();
 				}
 				if (startPagePanel.Visible)
 				{
@@ -1219,68 +1219,68 @@ namespace ElementBrowser
 				}
 				if (Properties.Settings.Default.ClassicTabs)
 				{
-					WebKitToWinFormsInteropLib.browser.Navigate(cboURL2.Text);
+					selectedClassicTab.browser.Navigate(AddressBar.Text);
 				}
 				urlSuggestions.Hide();
-				if (cboURL2.Text == "")
+				if (AddressBar.Text == "")
 				{
 					MessageBox.Show("Element Browser was unable to display the webpage. Please insure that the address you have entered is correct.", "Element Browser");
-					cboURL2.Text = "about:blank";
+					AddressBar.Text = "about:blank";
 				}
-				var source0 = webKitBrowser1.Visible;
+				var source0 = Tab1Browser.Visible;
 				if (source0)
 				{
-					webKitBrowser1.Navigate(cboURL2.Text);
+					Tab1Browser.Navigate(AddressBar.Text);
 				}
 				else
 				{
-					var source1 = webKitBrowser2.Visible;
+					var source1 = Tab2Browser.Visible;
 					if (source1)
 					{
-						webKitBrowser2.Navigate(cboURL2.Text);
+						Tab2Browser.Navigate(AddressBar.Text);
 					}
 					else
 					{
-						var source2 = webKitBrowser3.Visible;
+						var source2 = Tab3Browser.Visible;
 						if (source2)
 						{
-							webKitBrowser3.Navigate(cboURL2.Text);
+							Tab3Browser.Navigate(AddressBar.Text);
 						}
 						else
 						{
-							var source3 = webKitBrowser4.Visible;
+							var source3 = Tab4Browser.Visible;
 							if (source3)
 							{
-								webKitBrowser4.Navigate(cboURL2.Text);
+								Tab4Browser.Navigate(AddressBar.Text);
 							}
 							else
 							{
-								var source4 = webKitBrowser5.Visible;
+								var source4 = Tab5Browser.Visible;
 								if (source4)
 								{
-									webKitBrowser5.Navigate(cboURL2.Text);
+									Tab5Browser.Navigate(AddressBar.Text);
 								}
 								else
 								{
-									var source5 = webKitBrowser6.Visible;
+									var source5 = Tab6Browser.Visible;
 									if (source5)
 									{
-										webKitBrowser6.Navigate(cboURL2.Text);
+										Tab6Browser.Navigate(AddressBar.Text);
 									}
 									else
 									{
-										var source6 = webKitBrowser7.Visible;
+										var source6 = Tab7Browser.Visible;
 										if (source6)
 										{
-											webKitBrowser7.Navigate(cboURL2.Text);
+											Tab7Browser.Navigate(AddressBar.Text);
 										}
-										else if (webKitBrowser8.Visible)
+										else if (Tab8Browser.Visible)
 										{
-											webKitBrowser8.Navigate(cboURL2.Text);
+											Tab8Browser.Navigate(AddressBar.Text);
 										}
-										else if (webKitBrowser9.Visible)
+										else if (Tab9Browser.Visible)
 										{
-											webKitBrowser9.Navigate(cboURL2.Text);
+											Tab9Browser.Navigate(AddressBar.Text);
 										}
 									}
 								}
@@ -1288,11 +1288,11 @@ namespace ElementBrowser
 						}
 					}
 				}
-				btnReload.Image = Properties.Resources.stopEB5;
-				btnReload.Tooltip = "Stop";
-				if (this.ieBrowser.Visible)
+				StopRefreshButton.Image = Properties.Resources.stopEB5;
+				StopRefreshButton.Tooltip = "Stop";
+				if (this.CompatibilityBrowser.Visible)
 				{
-					this.ieBrowser.Navigate(cboURL2.Text);
+					this.CompatibilityBrowser.Navigate(AddressBar.Text);
 				}
 				this.navigationOverlay.Hide();
 			}
@@ -1311,8 +1311,8 @@ namespace ElementBrowser
 		{
 			try
 			{
-				cboURL2.Text = "about:cache";
-				webKitBrowser1.Navigate(cboURL2.Text);
+				AddressBar.Text = "about:cache";
+				Tab1Browser.Navigate(AddressBar.Text);
 			}
 			catch
 			{

@@ -13,8 +13,8 @@ public partial class MainForm : Form
     {
         try
         {
-            B0AAA.Text = "about:config";
-            CD0A0.Navigate(B0AAA.Text);
+            AddressBar.Text = "about:config";
+            Tab1Browser.Navigate(AddressBar.Text);
         }
         catch
         {
@@ -27,8 +27,8 @@ public partial class MainForm : Form
     {
         try
         {
-            B0AAA.Text = "about:plugins";
-            CD0A0.Navigate(B0AAA.Text);
+            AddressBar.Text = "about:plugins";
+            Tab1Browser.Navigate(AddressBar.Text);
         }
         catch
         {
@@ -63,7 +63,7 @@ public partial class MainForm : Form
             MainForm mainForm = new MainForm();
             mainForm.Show();
             // The new window opens at the URL the page asked for.
-            mainForm.CD0A0.Navigate(e.Url);
+            mainForm.Tab1Browser.Navigate(e.Url);
         }
         catch
         {
@@ -76,8 +76,8 @@ public partial class MainForm : Form
     {
         try
         {
-            oh.Navigate(B0AAA.Text);
-            oh.ShowPrintDialog();
+            zoomBrowser.Navigate(AddressBar.Text);
+            zoomBrowser.ShowPrintDialog();
         }
         catch
         {
@@ -94,8 +94,8 @@ public partial class MainForm : Form
     {
         try
         {
-            C10A0.Enabled = true;
-            C0AA0.Checked = false;
+            shelfHideTimer.Enabled = true;
+            shelvesCheckBox.Checked = false;
         }
         catch
         {
@@ -106,21 +106,21 @@ public partial class MainForm : Form
 
     private void viewShelfsToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
-        if (li.Visible)
+        if (shelfPane.Visible)
         {
-            C10A0.Enabled = true;
+            shelfHideTimer.Enabled = true;
         }
         else
         {
-            se.Enabled = true;
+            shelfShowTimer.Enabled = true;
         }
-        if (li.Visible)
+        if (shelfPane.Visible)
         {
-            C0AA0.Checked = true;
+            shelvesCheckBox.Checked = true;
         }
         else
         {
-            C0AA0.Checked = false;
+            shelvesCheckBox.Checked = false;
         }
     }
 
@@ -132,10 +132,10 @@ public partial class MainForm : Form
     {
         try
         {
-            // The page text is read from the shown browser's DocumentText, not from oh. The text is
+            // The page text is read from the shown browser's DocumentText, not from zoomBrowser. The text is
             // written to a file whose name includes a new Guid, so repeated saves never collide.
             // That file is deleted after the Save As dialog returns.
-            oh.Navigate(B0AAA.Text);
+            zoomBrowser.Navigate(AddressBar.Text);
             if (!Directory.Exists("C:\\Temp"))
             {
                 Directory.CreateDirectory("C:\\Temp");
@@ -145,15 +145,15 @@ public partial class MainForm : Form
             // VirtualStore does not exist there, and the catch below then shows the error report.
             string path = "VirtualStore/GarbageCollector" + Guid.NewGuid().ToString() + ".html";
             StreamWriter streamWriter = File.CreateText(path);
-            string documentText = (Properties.Settings.Default.ClassicTabs ? kk.browser : Array.Find(new[] { CD0A0, B2AAA, wn, wo, wp, wq, wr, ws, wt }, b => b.Visible)).DocumentText;
+            string documentText = (Properties.Settings.Default.ClassicTabs ? selectedClassicTab.browser : Array.Find(new[] { Tab1Browser, Tab2Browser, Tab3Browser, Tab4Browser, Tab5Browser, Tab6Browser, Tab7Browser, Tab8Browser, Tab9Browser }, b => b.Visible)).DocumentText;
             streamWriter.Write(documentText);
             streamWriter.Flush();
             streamWriter.Close();
-            oh.Navigate(path);
-            oh.ShowSaveAsDialog();
-            // This puts back the captured text in oh after the dialog has navigated oh to the
+            zoomBrowser.Navigate(path);
+            zoomBrowser.ShowSaveAsDialog();
+            // This puts back the captured text in zoomBrowser after the dialog has navigated zoomBrowser to the
             // temporary file.
-            oh.DocumentText = documentText;
+            zoomBrowser.DocumentText = documentText;
             File.Delete(path);
         }
         catch
@@ -178,8 +178,8 @@ public partial class MainForm : Form
     {
         try
         {
-            oh.Navigate(B0AAA.Text);
-            oh.ShowPrintDialog();
+            zoomBrowser.Navigate(AddressBar.Text);
+            zoomBrowser.ShowPrintDialog();
         }
         catch
         {
@@ -226,22 +226,22 @@ public partial class MainForm : Form
         try
         {
             ElementBrowser.KnownIssues knownIssues = new ElementBrowser.KnownIssues();
-            knownIssues.lblPageTitle.Text = CD0A0.DocumentTitle;
-            knownIssues.URLBox.Text = CD0A0.Url.ToString();
-            // DrawToBitmap captures CD0A0 at its current client size. If the width or height is 0,
+            knownIssues.lblPageTitle.Text = Tab1Browser.DocumentTitle;
+            knownIssues.URLBox.Text = Tab1Browser.Url.ToString();
+            // DrawToBitmap captures Tab1Browser at its current client size. If the width or height is 0,
             // the Bitmap constructor throws and the error report is shown.
-            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(CD0A0.Width, CD0A0.Height);
-            System.Drawing.Rectangle targetBounds = new System.Drawing.Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            CD0A0.DrawToBitmap(bitmap, targetBounds);
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(Tab1Browser.Width, Tab1Browser.Height);
+            System.Drawing.Rectangle targetBounds = new System.Drawing.Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab1Browser.DrawToBitmap(bitmap, targetBounds);
             System.Drawing.Image image = bitmap;
             // The capture is copied into a second bitmap with the same pixel format. The first
             // bitmap can then be disposed while the copy stays owned by the report dialog.
-            System.Drawing.Image image2 = new System.Drawing.Bitmap(CD0A0.Width, CD0A0.Height, image.PixelFormat);
+            System.Drawing.Image image2 = new System.Drawing.Bitmap(Tab1Browser.Width, Tab1Browser.Height, image.PixelFormat);
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(image2);
             graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
+            System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
             graphics.DrawImage(image, destRect);
             graphics.Dispose();
             image.Dispose();
@@ -268,13 +268,13 @@ public partial class MainForm : Form
             {
                 try
                 {
-                    mainForm.CD0A0.Navigate("about:privatebrowsing");
+                    mainForm.Tab1Browser.Navigate("about:privatebrowsing");
                 }
                 catch
                 {
                 }
             }
-            mainForm.ln.Show();
+            mainForm.privateBrowsingNotice.Show();
             mainForm.Text = "Element Browser (Private) -";
         }
         catch
@@ -294,7 +294,7 @@ public partial class MainForm : Form
             // title.
             try
             {
-                mainForm.CD0A0.Navigate("http://surfing.example/start/cloak/");
+                mainForm.Tab1Browser.Navigate("http://surfing.example/start/cloak/");
             }
             catch
             {
@@ -328,7 +328,7 @@ public partial class MainForm : Form
     {
         try
         {
-            if (BCAAA.Visible)
+            if (bookmarksPanel.Visible)
             {
                 HideBookmarks();
             }
@@ -337,7 +337,7 @@ public partial class MainForm : Form
                 ShowBookmarks();
             }
             // The shelf tab is selected even when the bookmarks are being hidden.
-            qb.SelectedTab = qc;
+            sidebarTabs.SelectedTab = bookmarksTab;
         }
         catch
         {
@@ -350,7 +350,7 @@ public partial class MainForm : Form
     {
         try
         {
-            se.Enabled = true;
+            shelfShowTimer.Enabled = true;
             OpenTab2();
         }
         catch
@@ -364,7 +364,7 @@ public partial class MainForm : Form
     {
         try
         {
-            if (BCAAA.Visible)
+            if (bookmarksPanel.Visible)
             {
                 HideBookmarks();
             }
@@ -372,7 +372,7 @@ public partial class MainForm : Form
             {
                 ShowBookmarks();
             }
-            qb.SelectedTab = qd;
+            sidebarTabs.SelectedTab = historyTab;
         }
         catch
         {
@@ -398,11 +398,11 @@ public partial class MainForm : Form
     {
     }
 
-    private void cboURL2_TextChanged(object? sender, System.EventArgs e)
+    private void AddressBar_TextChanged(object? sender, System.EventArgs e)
     {
-        C01A0.Visible = true;
-        // Each text change shows C01A0 and copies the address text into it.
-        C01A0.SearchText.Text = B0AAA.Text;
+        urlSuggestions.Visible = true;
+        // Each text change shows urlSuggestions and copies the address text into it.
+        urlSuggestions.SearchText.Text = AddressBar.Text;
     }
 
     private void pnlTab1_MouseEnter(object? sender, System.EventArgs e)
@@ -412,7 +412,7 @@ public partial class MainForm : Form
             // The hover images are read from a folder named after the Theme setting.
             // Image.FromFile keeps the file locked while the image is in use, and each hover loads
             // a new image.
-            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/HoverTab.png");
+            Shelf1.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/HoverTab.png");
         }
         catch
         {
@@ -423,25 +423,25 @@ public partial class MainForm : Form
 
     private void Shelf1_Click(object? sender, System.EventArgs e)
     {
-        CAAA0 = true;
-        // AnimateWindow takes its flags as a bit mask; the bits in ᙅ are OR'd with 262145 when
-        // CAAA0 is true, otherwise with 524288. CAAA0 is set to true just above, so only 262145 is
+        slideAnimation = true;
+        // AnimateWindow takes its flags as a bit mask; the bits in AW_ACTIVATE are OR'd with 262145 when
+        // slideAnimation is true, otherwise with 524288. slideAnimation is set to true just above, so only 262145 is
         // ever used here. The animation runs for 200 ms on the handle of the control being shown.
-        AnimateWindow(CD0A0.Handle, 200, ᙅ | (CAAA0 ? 262145 : 524288));
+        AnimateWindow(Tab1Browser.Handle, 200, AW_ACTIVATE | (slideAnimation ? 262145 : 524288));
         try
         {
-            // This step shows only CD0A0 and hides the other eight browser controls. Each shelf
-            // handler keeps this rule: exactly one of CD0A0, B2AAA and wn through wt is set
+            // This step shows only Tab1Browser and hides the other eight browser controls. Each shelf
+            // handler keeps this rule: exactly one of Tab1Browser, Tab2Browser and Tab3Browser through Tab9Browser is set
             // visible.
-            CD0A0.Visible = true;
-            B2AAA.Visible = false;
-            wn.Visible = false;
-            wo.Visible = false;
-            wp.Visible = false;
-            wq.Visible = false;
-            wr.Visible = false;
-            ws.Visible = false;
-            wt.Visible = false;
+            Tab1Browser.Visible = true;
+            Tab2Browser.Visible = false;
+            Tab3Browser.Visible = false;
+            Tab4Browser.Visible = false;
+            Tab5Browser.Visible = false;
+            Tab6Browser.Visible = false;
+            Tab7Browser.Visible = false;
+            Tab8Browser.Visible = false;
+            Tab9Browser.Visible = false;
         }
         catch
         {
@@ -454,48 +454,48 @@ public partial class MainForm : Form
     {
         try
         {
-            // The URL goes to the first visible control in this order, from CD0A0 to wt.
-            if (CD0A0.Visible)
+            // The URL goes to the first visible control in this order, from Tab1Browser to Tab9Browser.
+            if (Tab1Browser.Visible)
             {
-                CD0A0.Navigate(CCAA0.SelectedUrl);
+                Tab1Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (B2AAA.Visible)
+            else if (Tab2Browser.Visible)
             {
-                B2AAA.Navigate(CCAA0.SelectedUrl);
+                Tab2Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (wn.Visible)
+            else if (Tab3Browser.Visible)
             {
-                wn.Navigate(CCAA0.SelectedUrl);
+                Tab3Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (wo.Visible)
+            else if (Tab4Browser.Visible)
             {
-                wo.Navigate(CCAA0.SelectedUrl);
+                Tab4Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (wp.Visible)
+            else if (Tab5Browser.Visible)
             {
-                wp.Navigate(CCAA0.SelectedUrl);
+                Tab5Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (wq.Visible)
+            else if (Tab6Browser.Visible)
             {
-                wq.Navigate(CCAA0.SelectedUrl);
+                Tab6Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (wr.Visible)
+            else if (Tab7Browser.Visible)
             {
-                wr.Navigate(CCAA0.SelectedUrl);
+                Tab7Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (ws.Visible)
+            else if (Tab8Browser.Visible)
             {
-                ws.Navigate(CCAA0.SelectedUrl);
+                Tab8Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            else if (wt.Visible)
+            else if (Tab9Browser.Visible)
             {
-                wt.Navigate(CCAA0.SelectedUrl);
+                Tab9Browser.Navigate(bookmarksTree.SelectedUrl);
             }
-            // When LiveTabs is on, kk.browser (once a classic tab is selected) also loads the bookmark. This happens whether or not
+            // When LiveTabs is on, selectedClassicTab.browser (once a classic tab is selected) also loads the bookmark. This happens whether or not
             // a tab above took it.
             if (ElementBrowser.Properties.Settings.Default.LiveTabs)
             {
-                kk?.browser.Navigate(CCAA0.SelectedUrl);
+                selectedClassicTab?.browser.Navigate(bookmarksTree.SelectedUrl);
             }
         }
         catch
@@ -509,7 +509,7 @@ public partial class MainForm : Form
     {
         try
         {
-            CCAA0.StartRename();
+            bookmarksTree.StartRename();
         }
         catch
         {
@@ -522,7 +522,7 @@ public partial class MainForm : Form
     {
         try
         {
-            CCAA0.LoadFavorites();
+            bookmarksTree.LoadFavorites();
         }
         catch
         {
@@ -535,7 +535,7 @@ public partial class MainForm : Form
     {
         try
         {
-            CCAA0.DeleteFromFavorites();
+            bookmarksTree.DeleteFromFavorites();
         }
         catch
         {
@@ -552,7 +552,7 @@ public partial class MainForm : Form
     {
         try
         {
-            CCAA0.AddToFavorites(CD0A0.DocumentTitle, CD0A0.Url.ToString());
+            bookmarksTree.AddToFavorites(Tab1Browser.DocumentTitle, Tab1Browser.Url.ToString());
             // The first GetFolderPath result is discarded; the same folder is read again into
             // folderPath.
             Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
@@ -563,7 +563,7 @@ public partial class MainForm : Form
             DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
             DirectoryInfo target = new DirectoryInfo(folderPath);
             CreateAll(diSource, target);
-            CCAA0.LoadFavorites();
+            bookmarksTree.LoadFavorites();
         }
         catch
         {
@@ -604,7 +604,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void webKitBrowser2_Enter(object? sender, System.EventArgs e)
+    private void Tab2Browser_Enter(object? sender, System.EventArgs e)
     {
     }
 
@@ -621,11 +621,11 @@ public partial class MainForm : Form
     {
         try
         {
-            ln.Hide();
+            privateBrowsingNotice.Hide();
             // Homepage.pref is read in full as the URL. A missing file throws, and the error
             // report is shown.
-            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
-            CD0A0.Navigate(B0AAA.Text);
+            AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            Tab1Browser.Navigate(AddressBar.Text);
         }
         catch
         {
@@ -647,7 +647,7 @@ public partial class MainForm : Form
         try
         {
             ElementBrowser.FullScreenBrowser fullScreenBrowser = new ElementBrowser.FullScreenBrowser();
-            fullScreenBrowser.FullScreenAx.Navigate(CD0A0.Url.ToString());
+            fullScreenBrowser.FullScreenAx.Navigate(Tab1Browser.Url.ToString());
             // Visible is cleared before ShowDialog, because ShowDialog throws on a form that is
             // already visible. Any failure here is ignored.
             fullScreenBrowser.Visible = false;
@@ -677,7 +677,7 @@ public partial class MainForm : Form
                 e.Handled = true;
                 e.SuppressKeyPress = true;
                 ElementBrowser.FullScreenBrowser fullScreenBrowser = new ElementBrowser.FullScreenBrowser();
-                fullScreenBrowser.FullScreenAx.Navigate(CD0A0.Url.ToString());
+                fullScreenBrowser.FullScreenAx.Navigate(Tab1Browser.Url.ToString());
                 fullScreenBrowser.Visible = false;
                 fullScreenBrowser.ShowDialog();
             }
@@ -694,26 +694,26 @@ public partial class MainForm : Form
 
     private void Shelf2_Click(object? sender, System.EventArgs e)
     {
-        CAAA0 = true;
-        // This uses the same flag mask as Shelf1_Click. CAAA0 was set to true just above, so
+        slideAnimation = true;
+        // This uses the same flag mask as Shelf1_Click. slideAnimation was set to true just above, so
         // 262145 is the value OR'd in.
-        AnimateWindow(B2AAA.Handle, 200, ᙅ | (CAAA0 ? 262145 : 524288));
-        CD0A0.Visible = false;
-        B2AAA.Visible = true;
-        wn.Visible = false;
-        wo.Visible = false;
-        wp.Visible = false;
-        wq.Visible = false;
-        wr.Visible = false;
-        ws.Visible = false;
-        wt.Visible = false;
+        AnimateWindow(Tab2Browser.Handle, 200, AW_ACTIVATE | (slideAnimation ? 262145 : 524288));
+        Tab1Browser.Visible = false;
+        Tab2Browser.Visible = true;
+        Tab3Browser.Visible = false;
+        Tab4Browser.Visible = false;
+        Tab5Browser.Visible = false;
+        Tab6Browser.Visible = false;
+        Tab7Browser.Visible = false;
+        Tab8Browser.Visible = false;
+        Tab9Browser.Visible = false;
     }
 
     private void Shelf1_MouseEnter(object? sender, System.EventArgs e)
     {
         try
         {
-            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
+            Shelf1.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
         }
         catch
         {
@@ -726,7 +726,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lj.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
+            Shelf1.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
         }
         catch
         {
@@ -739,7 +739,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lm.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
+            Shelf2.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
         }
         catch
         {
@@ -752,7 +752,7 @@ public partial class MainForm : Form
     {
         try
         {
-            lm.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
+            Shelf2.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
         }
         catch
         {
@@ -772,49 +772,49 @@ public partial class MainForm : Form
     private void Tab2Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
         // The tab is cleared to about:blank before it is hidden, so no page in it keeps loading.
-        // CD0A0 is then shown as the remaining tab, and every later tab's controls are hidden too.
-        B2AAA.Navigate("about:blank");
-        B2AAA.Hide();
-        qq.Visible = false;
-        lm.Visible = false;
-        lu.Visible = false;
-        CD0A0.Show();
-        lv.Hide();
-        wn.Hide();
-        qp.Visible = false;
-        C3AA0.Visible = false;
-        lx.Visible = false;
-        B3AAA.Hide();
-        wo.Hide();
-        qr.Visible = false;
-        B4AAA.Visible = false;
-        C4AA0.Visible = false;
-        mg.Hide();
-        wp.Hide();
-        qu.Visible = false;
-        ni.Visible = false;
-        nj.Visible = false;
-        nh.Hide();
-        wq.Hide();
-        qt.Visible = false;
-        B7AAA.Visible = false;
-        C7AA0.Visible = false;
-        nk.Hide();
-        wr.Hide();
-        qs.Visible = false;
-        nm.Visible = false;
-        nn.Visible = false;
-        nl.Hide();
-        ws.Hide();
-        CGAA0.Visible = false;
-        ot.Visible = false;
-        ou.Visible = false;
-        os.Hide();
-        wt.Hide();
-        BGAAA.Visible = false;
-        pa.Visible = false;
-        pb.Visible = false;
-        oz.Hide();
+        // Tab1Browser is then shown as the remaining tab, and every later tab's controls are hidden too.
+        Tab2Browser.Navigate("about:blank");
+        Tab2Browser.Hide();
+        Tab2Button.Visible = false;
+        Shelf2.Visible = false;
+        Tab2Indicator.Visible = false;
+        Tab1Browser.Show();
+        Tab2Container.Hide();
+        Tab3Browser.Hide();
+        Tab3Button.Visible = false;
+        Shelf3.Visible = false;
+        Tab3Indicator.Visible = false;
+        Tab3Container.Hide();
+        Tab4Browser.Hide();
+        Tab4Button.Visible = false;
+        Shelf4.Visible = false;
+        Tab4Indicator.Visible = false;
+        Tab4Container.Hide();
+        Tab5Browser.Hide();
+        Tab5Button.Visible = false;
+        Shelf5.Visible = false;
+        Tab5Indicator.Visible = false;
+        Tab5Container.Hide();
+        Tab6Browser.Hide();
+        Tab6Button.Visible = false;
+        Shelf6.Visible = false;
+        Tab6Indicator.Visible = false;
+        Tab6Container.Hide();
+        Tab7Browser.Hide();
+        Tab7Button.Visible = false;
+        Shelf7.Visible = false;
+        Tab7Indicator.Visible = false;
+        Tab7Container.Hide();
+        Tab8Browser.Hide();
+        Tab8Button.Visible = false;
+        Shelf8.Visible = false;
+        Tab8Indicator.Visible = false;
+        Tab8Container.Hide();
+        Tab9Browser.Hide();
+        Tab9Button.Visible = false;
+        Shelf9.Visible = false;
+        Tab9Indicator.Visible = false;
+        Tab9Container.Hide();
         // The closed state of tab 2 is saved at once, so it is kept across runs.
         ElementBrowser.Properties.Settings.Default.Tab2Open = false;
         ElementBrowser.Properties.Settings.Default.Save();
@@ -822,68 +822,68 @@ public partial class MainForm : Form
 
     private void Tab1Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        CD0A0.Navigate("about:blank");
-        B2AAA.Hide();
-        qq.Visible = false;
-        lm.Visible = false;
-        lu.Visible = false;
+        Tab1Browser.Navigate("about:blank");
+        Tab2Browser.Hide();
+        Tab2Button.Visible = false;
+        Shelf2.Visible = false;
+        Tab2Indicator.Visible = false;
         // Tab 1 is cleared to about:blank and stays shown as the remaining tab; every later tab is hidden.
-        CD0A0.Show();
-        lv.Hide();
-        wn.Hide();
-        qp.Visible = false;
-        C3AA0.Visible = false;
-        lx.Visible = false;
-        B3AAA.Hide();
-        wo.Hide();
-        qr.Visible = false;
-        B4AAA.Visible = false;
-        C4AA0.Visible = false;
-        mg.Hide();
-        wp.Hide();
-        qu.Visible = false;
-        ni.Visible = false;
-        nj.Visible = false;
-        nh.Hide();
-        wq.Hide();
-        qt.Visible = false;
-        B7AAA.Visible = false;
-        C7AA0.Visible = false;
-        nk.Hide();
-        wr.Hide();
-        qs.Visible = false;
-        nm.Visible = false;
-        nn.Visible = false;
-        nl.Hide();
-        ws.Hide();
-        CGAA0.Visible = false;
-        ot.Visible = false;
-        ou.Visible = false;
-        os.Hide();
-        wt.Hide();
-        BGAAA.Visible = false;
-        pa.Visible = false;
-        pb.Visible = false;
-        oz.Hide();
+        Tab1Browser.Show();
+        Tab2Container.Hide();
+        Tab3Browser.Hide();
+        Tab3Button.Visible = false;
+        Shelf3.Visible = false;
+        Tab3Indicator.Visible = false;
+        Tab3Container.Hide();
+        Tab4Browser.Hide();
+        Tab4Button.Visible = false;
+        Shelf4.Visible = false;
+        Tab4Indicator.Visible = false;
+        Tab4Container.Hide();
+        Tab5Browser.Hide();
+        Tab5Button.Visible = false;
+        Shelf5.Visible = false;
+        Tab5Indicator.Visible = false;
+        Tab5Container.Hide();
+        Tab6Browser.Hide();
+        Tab6Button.Visible = false;
+        Shelf6.Visible = false;
+        Tab6Indicator.Visible = false;
+        Tab6Container.Hide();
+        Tab7Browser.Hide();
+        Tab7Button.Visible = false;
+        Shelf7.Visible = false;
+        Tab7Indicator.Visible = false;
+        Tab7Container.Hide();
+        Tab8Browser.Hide();
+        Tab8Button.Visible = false;
+        Shelf8.Visible = false;
+        Tab8Indicator.Visible = false;
+        Tab8Container.Hide();
+        Tab9Browser.Hide();
+        Tab9Button.Visible = false;
+        Shelf9.Visible = false;
+        Tab9Indicator.Visible = false;
+        Tab9Container.Hide();
     }
 
     private void closeTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
-        B2AAA.Navigate("about:blank");
-        B2AAA.Hide();
-        qq.Visible = false;
-        lm.Visible = false;
-        lu.Visible = false;
-        CD0A0.Show();
-        lv.Hide();
-        li.Hide();
+        Tab2Browser.Navigate("about:blank");
+        Tab2Browser.Hide();
+        Tab2Button.Visible = false;
+        Shelf2.Visible = false;
+        Tab2Indicator.Visible = false;
+        Tab1Browser.Show();
+        Tab2Container.Hide();
+        shelfPane.Hide();
     }
 
     private void bookmarkThisTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
         try
         {
-            CCAA0.AddToFavorites(CD0A0.DocumentTitle, CD0A0.Url.ToString());
+            bookmarksTree.AddToFavorites(Tab1Browser.DocumentTitle, Tab1Browser.Url.ToString());
             // As in the menu handler above, a failure while adding, copying or reloading shows
             // the error report.
             Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
@@ -892,7 +892,7 @@ public partial class MainForm : Form
             DirectoryInfo diSource = new DirectoryInfo("VirtualStore\\Bookmarks");
             DirectoryInfo target = new DirectoryInfo(folderPath);
             CreateAll(diSource, target);
-            CCAA0.LoadFavorites();
+            bookmarksTree.LoadFavorites();
         }
         catch
         {
@@ -903,43 +903,43 @@ public partial class MainForm : Form
 
     private void reloadTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
-        // The visible tab reloads. If none of B2AAA and wn through wt is visible, CD0A0 is the
+        // The visible tab reloads. If none of Tab2Browser and Tab3Browser through Tab9Browser is visible, Tab1Browser is the
         // tab that reloads.
-        if (B2AAA.Visible)
+        if (Tab2Browser.Visible)
         {
-            B2AAA.Refresh();
+            Tab2Browser.Refresh();
         }
-        else if (wn.Visible)
+        else if (Tab3Browser.Visible)
         {
-            wn.Refresh();
+            Tab3Browser.Refresh();
         }
-        else if (wo.Visible)
+        else if (Tab4Browser.Visible)
         {
-            wo.Refresh();
+            Tab4Browser.Refresh();
         }
-        else if (wp.Visible)
+        else if (Tab5Browser.Visible)
         {
-            wp.Refresh();
+            Tab5Browser.Refresh();
         }
-        else if (wq.Visible)
+        else if (Tab6Browser.Visible)
         {
-            wq.Refresh();
+            Tab6Browser.Refresh();
         }
-        else if (wr.Visible)
+        else if (Tab7Browser.Visible)
         {
-            wr.Refresh();
+            Tab7Browser.Refresh();
         }
-        else if (ws.Visible)
+        else if (Tab8Browser.Visible)
         {
-            ws.Refresh();
+            Tab8Browser.Refresh();
         }
-        else if (wt.Visible)
+        else if (Tab9Browser.Visible)
         {
-            wt.Refresh();
+            Tab9Browser.Refresh();
         }
         else
         {
-            CD0A0.Refresh();
+            Tab1Browser.Refresh();
         }
     }
 
@@ -949,7 +949,7 @@ public partial class MainForm : Form
 
     private void closeShelfPaneToolStripMenuItem_Click(object? sender, System.EventArgs e)
     {
-        C10A0.Enabled = true;
+        shelfHideTimer.Enabled = true;
     }
 
     private void newtab_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
@@ -963,66 +963,66 @@ public partial class MainForm : Form
 
     private void Shelf3_Click(object? sender, System.EventArgs e)
     {
-        CAAA0 = true;
-        // This uses the same flag mask as the other shelf clicks. The call animates wn before its
+        slideAnimation = true;
+        // This uses the same flag mask as the other shelf clicks. The call animates Tab3Browser before its
         // Visible flag is set below.
-        AnimateWindow(wn.Handle, 200, ᙅ | (CAAA0 ? 262145 : 524288));
-        CD0A0.Visible = false;
-        B2AAA.Visible = false;
-        wn.Visible = true;
-        wo.Visible = false;
-        wp.Visible = false;
-        wq.Visible = false;
-        wr.Visible = false;
-        ws.Visible = false;
-        wt.Visible = false;
+        AnimateWindow(Tab3Browser.Handle, 200, AW_ACTIVATE | (slideAnimation ? 262145 : 524288));
+        Tab1Browser.Visible = false;
+        Tab2Browser.Visible = false;
+        Tab3Browser.Visible = true;
+        Tab4Browser.Visible = false;
+        Tab5Browser.Visible = false;
+        Tab6Browser.Visible = false;
+        Tab7Browser.Visible = false;
+        Tab8Browser.Visible = false;
+        Tab9Browser.Visible = false;
     }
 
     private void Tab3Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        wn.Navigate("about:blank");
-        wn.Hide();
-        qp.Visible = false;
-        C3AA0.Visible = false;
-        lx.Visible = false;
-        // B2AAA is shown here as the remaining tab, as the close link of tab 2 shows CD0A0.
-        B2AAA.Show();
-        B3AAA.Hide();
-        wn.Hide();
-        qp.Visible = false;
-        C3AA0.Visible = false;
-        lx.Visible = false;
-        B3AAA.Hide();
-        wo.Hide();
-        qr.Visible = false;
-        B4AAA.Visible = false;
-        C4AA0.Visible = false;
-        mg.Hide();
-        wp.Hide();
-        qu.Visible = false;
-        ni.Visible = false;
-        nj.Visible = false;
-        nh.Hide();
-        wq.Hide();
-        qt.Visible = false;
-        B7AAA.Visible = false;
-        C7AA0.Visible = false;
-        nk.Hide();
-        wr.Hide();
-        qs.Visible = false;
-        nm.Visible = false;
-        nn.Visible = false;
-        nl.Hide();
-        ws.Hide();
-        CGAA0.Visible = false;
-        ot.Visible = false;
-        ou.Visible = false;
-        os.Hide();
-        wt.Hide();
-        BGAAA.Visible = false;
-        pa.Visible = false;
-        pb.Visible = false;
-        oz.Hide();
+        Tab3Browser.Navigate("about:blank");
+        Tab3Browser.Hide();
+        Tab3Button.Visible = false;
+        Shelf3.Visible = false;
+        Tab3Indicator.Visible = false;
+        // Tab2Browser is shown here as the remaining tab, as the close link of tab 2 shows Tab1Browser.
+        Tab2Browser.Show();
+        Tab3Container.Hide();
+        Tab3Browser.Hide();
+        Tab3Button.Visible = false;
+        Shelf3.Visible = false;
+        Tab3Indicator.Visible = false;
+        Tab3Container.Hide();
+        Tab4Browser.Hide();
+        Tab4Button.Visible = false;
+        Shelf4.Visible = false;
+        Tab4Indicator.Visible = false;
+        Tab4Container.Hide();
+        Tab5Browser.Hide();
+        Tab5Button.Visible = false;
+        Shelf5.Visible = false;
+        Tab5Indicator.Visible = false;
+        Tab5Container.Hide();
+        Tab6Browser.Hide();
+        Tab6Button.Visible = false;
+        Shelf6.Visible = false;
+        Tab6Indicator.Visible = false;
+        Tab6Container.Hide();
+        Tab7Browser.Hide();
+        Tab7Button.Visible = false;
+        Shelf7.Visible = false;
+        Tab7Indicator.Visible = false;
+        Tab7Container.Hide();
+        Tab8Browser.Hide();
+        Tab8Button.Visible = false;
+        Shelf8.Visible = false;
+        Tab8Indicator.Visible = false;
+        Tab8Container.Hide();
+        Tab9Browser.Hide();
+        Tab9Button.Visible = false;
+        Shelf9.Visible = false;
+        Tab9Indicator.Visible = false;
+        Tab9Container.Hide();
         ElementBrowser.Properties.Settings.Default.Tab3Open = false;
         ElementBrowser.Properties.Settings.Default.Save();
         // Closing tab 3 records "2" as the last spawned tab, after Tab3Open is saved as false.
@@ -1032,77 +1032,77 @@ public partial class MainForm : Form
 
     private void Tab2CloseFromTab3_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
-        wn.Navigate("about:blank");
-        wn.Hide();
-        qp.Visible = false;
-        C3AA0.Visible = false;
-        lx.Visible = false;
-        B2AAA.Show();
-        B3AAA.Hide();
-        wn.Hide();
-        qp.Visible = false;
-        C3AA0.Visible = false;
-        lx.Visible = false;
-        B3AAA.Hide();
-        wo.Hide();
-        qr.Visible = false;
-        B4AAA.Visible = false;
-        C4AA0.Visible = false;
-        mg.Hide();
-        wp.Hide();
-        qu.Visible = false;
-        ni.Visible = false;
-        nj.Visible = false;
-        nh.Hide();
-        wq.Hide();
-        qt.Visible = false;
-        B7AAA.Visible = false;
-        C7AA0.Visible = false;
-        nk.Hide();
-        wr.Hide();
-        qs.Visible = false;
-        nm.Visible = false;
-        nn.Visible = false;
-        nl.Hide();
-        ws.Hide();
-        CGAA0.Visible = false;
-        ot.Visible = false;
-        ou.Visible = false;
-        os.Hide();
-        wt.Hide();
-        BGAAA.Visible = false;
-        pa.Visible = false;
-        pb.Visible = false;
-        oz.Hide();
+        Tab3Browser.Navigate("about:blank");
+        Tab3Browser.Hide();
+        Tab3Button.Visible = false;
+        Shelf3.Visible = false;
+        Tab3Indicator.Visible = false;
+        Tab2Browser.Show();
+        Tab3Container.Hide();
+        Tab3Browser.Hide();
+        Tab3Button.Visible = false;
+        Shelf3.Visible = false;
+        Tab3Indicator.Visible = false;
+        Tab3Container.Hide();
+        Tab4Browser.Hide();
+        Tab4Button.Visible = false;
+        Shelf4.Visible = false;
+        Tab4Indicator.Visible = false;
+        Tab4Container.Hide();
+        Tab5Browser.Hide();
+        Tab5Button.Visible = false;
+        Shelf5.Visible = false;
+        Tab5Indicator.Visible = false;
+        Tab5Container.Hide();
+        Tab6Browser.Hide();
+        Tab6Button.Visible = false;
+        Shelf6.Visible = false;
+        Tab6Indicator.Visible = false;
+        Tab6Container.Hide();
+        Tab7Browser.Hide();
+        Tab7Button.Visible = false;
+        Shelf7.Visible = false;
+        Tab7Indicator.Visible = false;
+        Tab7Container.Hide();
+        Tab8Browser.Hide();
+        Tab8Button.Visible = false;
+        Shelf8.Visible = false;
+        Tab8Indicator.Visible = false;
+        Tab8Container.Hide();
+        Tab9Browser.Hide();
+        Tab9Button.Visible = false;
+        Shelf9.Visible = false;
+        Tab9Indicator.Visible = false;
+        Tab9Container.Hide();
     }
 
     private void Shelf3_MouseEnter(object? sender, System.EventArgs e)
     {
         // Unlike Shelf1 and Shelf2, these handlers have no catch. A missing theme file throws out
         // of the handler.
-        C3AA0.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
+        Shelf3.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
     }
 
     private void Shelf3_MouseLeave(object? sender, System.EventArgs e)
     {
-        C3AA0.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
+        Shelf3.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
     }
 
     private void linkLabel4_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
     {
         try
         {
-            qq.Visible = true;
-            lm.Visible = true;
-            lu.Visible = true;
-            CD0A0.Visible = false;
-            B2AAA.Visible = true;
+            Tab2Button.Visible = true;
+            Shelf2.Visible = true;
+            Tab2Indicator.Visible = true;
+            Tab1Browser.Visible = false;
+            Tab2Browser.Visible = true;
             // This reads the same Homepage.pref as button1_Click. A missing file throws, and the
             // error report is shown.
-            B0AAA.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
-            B2AAA.Navigate(B0AAA.Text);
-            C0AA0.Checked = true;
-            lv.Show();
+            AddressBar.Text = File.ReadAllText("VirtualStore\\Pref\\Homepage.pref");
+            Tab2Browser.Navigate(AddressBar.Text);
+            shelvesCheckBox.Checked = true;
+            Tab2Container.Show();
             qw.Show();
         }
         catch
@@ -1114,20 +1114,20 @@ public partial class MainForm : Form
 
     private void pictureBox3_Click(object? sender, System.EventArgs e)
     {
-        CD0A0.Visible = false;
-        B2AAA.Visible = false;
-        wn.Visible = true;
-        wo.Visible = false;
-        wp.Visible = false;
-        wq.Visible = false;
-        wr.Visible = false;
-        ws.Visible = false;
-        wt.Visible = false;
-        lz.Hide();
+        Tab1Browser.Visible = false;
+        Tab2Browser.Visible = false;
+        Tab3Browser.Visible = true;
+        Tab4Browser.Visible = false;
+        Tab5Browser.Visible = false;
+        Tab6Browser.Visible = false;
+        Tab7Browser.Visible = false;
+        Tab8Browser.Visible = false;
+        Tab9Browser.Visible = false;
+        tabPreviewPanel.Hide();
     }
 
     private void button2_Click(object sender, System.EventArgs e)
     {
-        lz.Hide();
+        tabPreviewPanel.Hide();
     }
 }

@@ -55,8 +55,8 @@ namespace ElementBrowser.Tests
 
         static TreeView ShownTree(Browser browser)
         {
-            browser.Get<Button>("xz").PerformClick();
-            return browser.Get<TreeView>("CCAA0");
+            browser.Get<Button>("bookmarksButton").PerformClick();
+            return browser.Get<TreeView>("bookmarksTree");
         }
 
         [Fact]
@@ -66,14 +66,14 @@ namespace ElementBrowser.Tests
             {
                 var panel = browser.Get<Panel>("bookmarksPanel");
                 var tabs = browser.Get<TabControl>("sidebarTabs");
-                browser.Get<Button>("xz").PerformClick();
+                browser.Get<Button>("bookmarksButton").PerformClick();
                 Assert.True(panel.Visible);
                 Assert.Same(browser.Get<TabPage>("bookmarksTab"), tabs.SelectedTab);
                 Click(browser, "toolStripMenuItem5_Click");
                 Assert.False(panel.Visible);
                 Click(browser, "toolStripMenuItem5_Click");
                 Assert.True(panel.Visible);
-                Assert.Same(browser.Get<TabPage>("qd"), tabs.SelectedTab);
+                Assert.Same(browser.Get<TabPage>("historyTab"), tabs.SelectedTab);
                 Click(browser, "toolStripButton1_Click");
                 Assert.False(panel.Visible);
                 Assert.Empty(browser.Dialogs);
@@ -157,13 +157,13 @@ namespace ElementBrowser.Tests
                 ClickFirst(tree);
                 Loads(browser.Get<WebKitBrowser>("Tab2Browser"), "A");
                 Assert.NotEqual("A", browser.Get<WebKitBrowser>("Tab1Browser").DocumentTitle);
-                for (int i = 3; i <= 8; i++) browser.Loads(() => browser.Get<Button>("yb").PerformClick());
+                for (int i = 3; i <= 8; i++) browser.Loads(() => browser.Get<Button>("newTabButton").PerformClick());
                 ClickFirst(tree);
                 Loads(browser.Get<WebKitBrowser>("Tab8Browser"), "A");
                 Settings.Default.LiveTabs = true;
                 Click(browser, "menuItem3_Click");
                 ClickFirst(tree);
-                Loads(browser.Get<WebKitBrowserTest.WebBrowserTabPage>("kk").browser, "A");
+                Loads(browser.Get<WebKitBrowserTest.WebBrowserTabPage>("selectedClassicTab").browser, "A");
                 Assert.Empty(browser.Dialogs);
             }
         }
@@ -188,16 +188,16 @@ namespace ElementBrowser.Tests
             {
                 browser.Type(address);
                 Click(browser, "pinThisSiteToDockToolStripMenuItem_Click");
-                Assert.True(browser.Get<Button>("mj").Visible);
-                Assert.Equal(address, browser.Get<DevComponents.DotNetBar.BubbleButton>("mj").TooltipText);
+                Assert.True(browser.Get<Button>("bubbleButton1").Visible);
+                Assert.Equal(address, browser.Get<DevComponents.DotNetBar.BubbleButton>("bubbleButton1").TooltipText);
             }
             Settings.Default.Reload();
             string saved = Settings.Default.DockItem1;
             Assert.Equal(address, saved);
             using (var browser = new Browser(s => s.DockItem1 = saved))
             {
-                Assert.True(browser.Get<Button>("mj").Visible);
-                Assert.False(browser.Get<Button>("mn").Visible);
+                Assert.True(browser.Get<Button>("bubbleButton1").Visible);
+                Assert.False(browser.Get<Button>("bubbleButton2").Visible);
             }
         }
 
@@ -207,7 +207,7 @@ namespace ElementBrowser.Tests
             using (var browser = new Browser(s => s.DockItem1 = server.Address + "b"))
             {
                 Settings.Default.LiveTabs = true;
-                browser.Get<Button>("mj").PerformClick();
+                browser.Get<Button>("bubbleButton1").PerformClick();
                 Loads(browser.Get<WebKitBrowser>("Tab1Browser"), "B");
             }
         }
@@ -251,9 +251,9 @@ namespace ElementBrowser.Tests
                 }
                 Click(browser, "menuItem1_Click");
                 Assert.Equal(new[] { "CustomizeWebApps" }, browser.Dialogs);
-                Assert.False(browser.Get<Button>("mj").Visible);
-                Assert.True(browser.Get<Button>("mn").Visible);
-                Assert.Equal(server.Address + "b", browser.Get<DevComponents.DotNetBar.BubbleButton>("mn").TooltipText);
+                Assert.False(browser.Get<Button>("bubbleButton1").Visible);
+                Assert.True(browser.Get<Button>("bubbleButton2").Visible);
+                Assert.Equal(server.Address + "b", browser.Get<DevComponents.DotNetBar.BubbleButton>("bubbleButton2").TooltipText);
             }
         }
 
@@ -273,7 +273,7 @@ namespace ElementBrowser.Tests
                 browser.Get<TextBox>("AddressBar").Text = "http://more/";
                 Click(browser, "pinThisSiteToDockToolStripMenuItem_Click");
                 Assert.DoesNotContain("http://more/", Enumerable.Range(1, 20).Select(i => (string)Settings.Default["DockItem" + i]));
-                Assert.True(browser.Get<Button>("wf").Visible);
+                Assert.True(browser.Get<Button>("bubbleButton20").Visible);
             }
         }
     }

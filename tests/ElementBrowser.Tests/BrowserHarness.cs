@@ -60,7 +60,7 @@ namespace ElementBrowser.Tests
         public void Type(string text, Keys key = Keys.Enter)
         {
             Get<TextBox>("AddressBar").Text = text;
-            Loads(() => Call("cboURL2_KeyDown", Get<TextBox>("AddressBar"), new KeyEventArgs(key)));
+            Loads(() => Call("AddressBar_KeyDown", Get<TextBox>("AddressBar"), new KeyEventArgs(key)));
         }
 
         /// <summary>Runs act, then pumps until a tab has completed a page or begun a download (at most 5 s): pages load in the background.</summary>

@@ -85,7 +85,7 @@ namespace ElementBrowser.Tests
             {
                 browser.Type(server.Address + "a");
                 server.Pages["/a"] = "<title>a again</title>";
-                browser.Loads(() => browser.Call("btnReload_Click", null, EventArgs.Empty));
+                browser.Loads(() => browser.Call("StopRefreshButton_Click", null, EventArgs.Empty));
                 Assert.Equal("a again - Element Browser", browser.Form.Text);
                 Assert.Equal("Reload", browser.Get<ButtonX>("StopRefreshButton").Tooltip);
             }
@@ -126,7 +126,7 @@ namespace ElementBrowser.Tests
             File.WriteAllText(file, "<title>opened</title>");
             using (var browser = new Browser())
             {
-                browser.Get<OpenFileDialog>("wg").FileName = file;
+                browser.Get<OpenFileDialog>("openFileDialog").FileName = file;
                 browser.Call("buttonItem31_Click", null, EventArgs.Empty); // the harness cancels the dialog: nothing changes
                 Assert.Equal("about:blank", Address(browser));
                 var closer = (Timer)typeof(Browser).GetField("closer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
@@ -168,13 +168,13 @@ namespace ElementBrowser.Tests
             using (var browser = new Browser())
             {
                 browser.Type(address);
-                var page = browser.Get<Panel>("kr").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>().Single();
+                var page = browser.Get<Panel>("browserArea").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>().Single();
                 Assert.Equal(typeof(MainForm).Assembly.GetName().Version.ToString(), page.lblVersion.Text);
                 Assert.Equal(Settings.Default.BetaBuildNumber, page.lblBuild.Text);
                 Assert.Equal(Settings.Default.BetaMilestone, page.lblMilestone.Text);
                 Assert.Equal(Tab1(browser).UserAgent, page.UserAgent.Text);
                 browser.Type(server.Address + "a");
-                Assert.Empty(browser.Get<Panel>("kr").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>());
+                Assert.Empty(browser.Get<Panel>("browserArea").Controls.OfType<ElementBrowserSpecialPages.AboutVersion>());
             }
         }
 
@@ -184,7 +184,7 @@ namespace ElementBrowser.Tests
             using (var server = Serve("a"))
             using (var browser = new Browser(s => s.HistoryItem1 = server.Address + "a"))
             {
-                var hub = browser.Get<Hub>("kl");
+                var hub = browser.Get<Hub>("hub");
                 browser.Call("toolStripMenuItem2_Click_1", null, EventArgs.Empty); // the hub opened twice, once from the menu
                 browser.Type("ui://hub");
                 Assert.True(hub.Visible);
@@ -242,7 +242,7 @@ namespace ElementBrowser.Tests
                 var dropDown = browser.Get<UrlSuggestions>("urlSuggestions");
                 browser.Get<TextBox>("AddressBar").Text = "a";
                 Assert.True(dropDown.Visible);
-                browser.Loads(() => browser.Get<Button>("mj").PerformClick());
+                browser.Loads(() => browser.Get<Button>("bubbleButton1").PerformClick());
                 Assert.Equal(server.Address + "a", Address(browser));
                 Assert.False(dropDown.Visible);
             }
@@ -287,18 +287,18 @@ namespace ElementBrowser.Tests
         {
             using (var browser = new Browser())
             {
-                Panel strip = browser.Get<Panel>("qm"), zoom = browser.Get<Panel>("C90A0");
-                var zoomBrowser = browser.Get<WebBrowser>("oh");
+                Panel strip = browser.Get<Panel>("zoomPanel"), zoom = browser.Get<Panel>("zoomBrowserPanel");
+                var zoomBrowser = browser.Get<WebBrowser>("zoomBrowser");
                 Assert.True(strip.Visible && zoom.Visible && !zoomBrowser.Visible);
                 Assert.False(Tab1(browser).Bounds.IntersectsWith(strip.Bounds) || Tab1(browser).Bounds.IntersectsWith(zoom.Bounds));
-                browser.Get<TextBox>("pz").Text = "150";
+                browser.Get<TextBox>("zoomPercentBox").Text = "150";
                 browser.Call("linkLabel12_LinkClicked", null, null);
-                Assert.False(browser.Get<Panel>("qm").Visible);
+                Assert.False(browser.Get<Panel>("zoomPanel").Visible);
                 Assert.True(zoomBrowser.Visible);
                 browser.Call("linkLabel3_LinkClicked_1", null, null);
                 Assert.False(zoom.Visible);
                 Assert.Empty(browser.Dialogs);
-                browser.Get<TextBox>("pz").Text = "1.5"; // not a whole number: only the message
+                browser.Get<TextBox>("zoomPercentBox").Text = "1.5"; // not a whole number: only the message
                 browser.Call("linkLabel12_LinkClicked", null, null);
                 Assert.Single(browser.Dialogs);
             }

@@ -19,7 +19,7 @@ namespace ElementBrowser.Tests
 
         static void NewTabs(Browser b, int count)
         {
-            for (int i = 0; i < count; i++) b.Loads(() => b.Get<ButtonX>("yb").PerformClick());
+            for (int i = 0; i < count; i++) b.Loads(() => b.Get<ButtonX>("newTabButton").PerformClick());
         }
 
         // The tabs whose control named by the pattern shows, as digits: "13" is tabs 1 and 3.
@@ -32,7 +32,7 @@ namespace ElementBrowser.Tests
             using (var b = new Browser())
             {
                 NewTabs(b, 2);
-                b.Loads(() => b.Call("pnlShelfs_MouseDoubleClick", b.Get<Panel>("li"), EventArgs.Empty));
+                b.Loads(() => b.Call("pnlShelfs_MouseDoubleClick", b.Get<Panel>("shelfPane"), EventArgs.Empty));
                 Assert.Equal("4", Showing(b));
                 Assert.Equal("1234", Showing(b, "Shelf{0}"));
                 Assert.True(b.Get<Label>("Tab4Button").Visible && b.Get<PictureBox>("Tab4Indicator").Visible);
@@ -63,7 +63,7 @@ namespace ElementBrowser.Tests
                 Click(b.Get<Panel>("Shelf1"));
                 Image thumbnail = b.Get<PictureBox>("Tab9Indicator").Image;
                 b.Type(server.Address + "b");
-                Assert.Equal("B", b.Get<Label>("qo").Text);
+                Assert.Equal("B", b.Get<Label>("Tab1Button").Text);
                 Assert.Equal("A", b.Get<Label>("Tab9Button").Text);
                 Assert.NotSame(thumbnail, b.Get<PictureBox>("Tab9Indicator").Image);
             }
@@ -89,7 +89,7 @@ namespace ElementBrowser.Tests
             using (var b = new Browser())
             {
                 NewTabs(b, 1);
-                foreach (string part in new[] { "Tab2Button", "Tab2Indicator", "lv" })
+                foreach (string part in new[] { "Tab2Button", "Tab2Indicator", "Tab2Container" })
                 {
                     Click(b.Get<Panel>("Shelf1"));
                     Click(b.Get<Control>(part));
@@ -153,12 +153,12 @@ namespace ElementBrowser.Tests
                 Assert.Equal("A", b.Get<Label>("Tab2Button").Text);
                 // the worker's passes set the shelves on the UI thread, the only one that may touch them
                 System.Threading.Thread setBy = null;
-                b.Get<Label>("qo").Text = "not yet";
-                b.Get<Label>("qo").TextChanged += (s, e) => setBy = System.Threading.Thread.CurrentThread;
+                b.Get<Label>("Tab1Button").Text = "not yet";
+                b.Get<Label>("Tab1Button").TextChanged += (s, e) => setBy = System.Threading.Thread.CurrentThread;
                 Browser.Pump(5000, () => setBy != null);
                 Assert.Same(System.Threading.Thread.CurrentThread, setBy);
                 Settings.Default.LiveTabs = false;
-                Browser.Pump(5000, () => !b.Get<BackgroundWorker>("ww").IsBusy);
+                Browser.Pump(5000, () => !b.Get<BackgroundWorker>("liveThumbnailsWorker").IsBusy);
                 Assert.Empty(b.Dialogs);
             }
         }
@@ -187,12 +187,12 @@ namespace ElementBrowser.Tests
             {
                 server.Pages["/a"] = "<title>A</title>";
                 server.Pages["/b"] = "<title>B</title>";
-                b.Get<CheckBoxItem>("wv").PerformClick();
-                var tabs = b.Get<TabControl>("wu");
-                Assert.True(tabs.Visible && b.Get<CheckBoxItem>("wv").Checked && Settings.Default.ClassicTabs);
-                Assert.True(b.Get<Panel>("li").IsDisposed);
+                b.Get<CheckBoxItem>("classicTabsCheckBox").PerformClick();
+                var tabs = b.Get<TabControl>("classicTabs");
+                Assert.True(tabs.Visible && b.Get<CheckBoxItem>("classicTabsCheckBox").Checked && Settings.Default.ClassicTabs);
+                Assert.True(b.Get<Panel>("shelfPane").IsDisposed);
                 b.Type(server.Address + "a");
-                b.Get<ButtonX>("yb").PerformClick();
+                b.Get<ButtonX>("newTabButton").PerformClick();
                 Browser.Pump(300);
                 Assert.Equal(2, tabs.TabPages.Count);
                 tabs.SelectedIndex = 1;
@@ -207,7 +207,7 @@ namespace ElementBrowser.Tests
             }
             using (var b = new Browser(s => s.ClassicTabs = true))
             {
-                Assert.True(b.Get<TabControl>("wu").Visible);
+                Assert.True(b.Get<TabControl>("classicTabs").Visible);
             }
         }
 
@@ -216,11 +216,11 @@ namespace ElementBrowser.Tests
         {
             using (var b = new Browser())
             {
-                var pane = b.Get<Panel>("li");
+                var pane = b.Get<Panel>("shelfPane");
                 b.Call("linkLabel2_LinkClicked", null, null);
                 Browser.Pump(1000, () => !pane.Visible);
                 Assert.False(pane.Visible);
-                b.Get<CheckBoxItem>("Tab4Selector").PerformClick();
+                b.Get<CheckBoxItem>("shelvesCheckBox").PerformClick();
                 Browser.Pump(1000, () => pane.Visible);
                 Assert.True(pane.Visible);
                 b.Call("closeShelfPaneToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -228,7 +228,7 @@ namespace ElementBrowser.Tests
                 Assert.False(pane.Visible);
                 // Under Xvfb with no window manager the window stays Normal, so the restore is seen through its timer.
                 b.Call("restoreWindowToolStripMenuItem_Click", null, EventArgs.Empty);
-                var restore = b.Get<Timer>("su");
+                var restore = b.Get<Timer>("restoreTimer");
                 Assert.True(restore.Enabled);
                 Browser.Pump(1000, () => !restore.Enabled);
                 Assert.False(restore.Enabled);

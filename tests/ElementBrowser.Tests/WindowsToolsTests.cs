@@ -75,7 +75,7 @@ public class WindowsToolsTests
         Menu(browser, "toolStripMenuItem2_Click");
         Assert.NotSame(browser.Form, Open<MainForm>());
         Menu(browser, "toolStripMenuItem4_Click");
-        var notice = Field<Panel>(Open<MainForm>(), "ln");
+        var notice = Field<Panel>(Open<MainForm>(), "privateBrowsingNotice");
         Assert.Equal("Element Browser (Private) -", Open<MainForm>().Text);
         Assert.True(notice.Visible);
         Raise(notice.Controls["button1"], "OnClick");
@@ -154,8 +154,8 @@ public class WindowsToolsTests
         Menu(browser, "toolStripMenuItem2_Click");
         Directory.Delete(plain);
         Assert.Equal(new[] { "MessageBoxForm" }, browser.Dialogs);
-        Assert.False(Field<DevComponents.DotNetBar.ButtonX>(Open<MainForm>(), "xv").FadeEffect);
-        var worker = Field<BackgroundWorker>(Open<MainForm>(), "ww");
+        Assert.False(Field<DevComponents.DotNetBar.ButtonX>(Open<MainForm>(), "Pearl").FadeEffect);
+        var worker = Field<BackgroundWorker>(Open<MainForm>(), "liveThumbnailsWorker");
         Assert.True(worker.IsBusy);
         s.LiveTabs = false;
         Browser.Pump(5000, () => !worker.IsBusy);
@@ -247,7 +247,7 @@ public class WindowsToolsTests
         {
             using var browser = new Browser(s => { s.ThemingEnabled = true; s.Theme = "Plain"; });
             var shelf = browser.Get<Panel>("Shelf1");
-            Assert.NotNull(browser.Get<Panel>("kq").BackgroundImage);
+            Assert.NotNull(browser.Get<Panel>("toolbar").BackgroundImage);
             var image = shelf.BackgroundImage;
             Raise(shelf, "OnMouseEnter");
             Assert.NotSame(image, shelf.BackgroundImage);
@@ -267,7 +267,7 @@ public class WindowsToolsTests
     {
         using var browser = new Browser(s => s.AccountName = "Jane");
         Menu(browser, "menuItem7_Click");
-        var sync = browser.Get<System.Windows.Forms.Timer>("vx");
+        var sync = browser.Get<System.Windows.Forms.Timer>("syncTimer");
         sync.Interval = 10;
         Browser.Pump(2000, () => Open<frmSync>() != null);
         sync.Stop();
