@@ -25,152 +25,143 @@ namespace ElementBrowser
         {
             System.Threading.ThreadPriority priority = System.Threading.Thread.CurrentThread.Priority;
             System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.BelowNormal;
-            Bitmap myBitmap = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            CD0A0.DrawToBitmap(myBitmap, srcRect);
-            Image ImageTofade = (Image)myBitmap;
-            Image imageFaded = new Bitmap(CD0A0.Width, CD0A0.Height, ImageTofade.PixelFormat);
+            Rectangle srcRect = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab1Browser.DrawToBitmap(myBitmap, srcRect);
+            Image imageFaded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap.PixelFormat);
             Graphics graphics1 = Graphics.FromImage(imageFaded);
             graphics1.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics1.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect1 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics1.DrawImage(ImageTofade, destRect1);
-            ImageTofade.Dispose();
-            lh.Image = imageFaded;
-            qo.Text = CD0A0.DocumentTitle;
+            Rectangle destRect1 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics1.DrawImage(myBitmap, destRect1);
+            myBitmap.Dispose();
+            Tab1Indicator.Image = imageFaded;
+            Tab1Button.Text = Tab1Browser.DocumentTitle;
 
-            Bitmap myBitmap2 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap2 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect2 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            B2AAA.DrawToBitmap(myBitmap2, srcRect2);
-            Image Image2Tofade = (Image)myBitmap2;
-            Image image2Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image2Tofade.PixelFormat);
+            Rectangle srcRect2 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab2Browser.DrawToBitmap(myBitmap2, srcRect2);
+            Image image2Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap2.PixelFormat);
             Graphics graphics2 = Graphics.FromImage(image2Faded);
             graphics2.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics2.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect2 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics2.DrawImage(Image2Tofade, destRect2);
-            Image2Tofade.Dispose();
-            lu.Image = image2Faded;
+            Rectangle destRect2 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics2.DrawImage(myBitmap2, destRect2);
+            myBitmap2.Dispose();
+            Tab2Indicator.Image = image2Faded;
 
-            qq.Text = B2AAA.DocumentTitle;
+            Tab2Button.Text = Tab2Browser.DocumentTitle;
 
-            Bitmap myBitmap3 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap3 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect3 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            wn.DrawToBitmap(myBitmap3, srcRect3);
-            Image Image3Tofade = (Image)myBitmap3;
-            Image image3Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image3Tofade.PixelFormat);
+            Rectangle srcRect3 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab3Browser.DrawToBitmap(myBitmap3, srcRect3);
+            Image image3Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap3.PixelFormat);
             Graphics graphics3 = Graphics.FromImage(image3Faded);
             graphics3.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics3.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics3.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect3 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics3.DrawImage(Image3Tofade, destRect3);
-            Image3Tofade.Dispose();
-            lx.Image = image3Faded;
+            Rectangle destRect3 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics3.DrawImage(myBitmap3, destRect3);
+            myBitmap3.Dispose();
+            Tab3Indicator.Image = image3Faded;
 
-            qp.Text = wn.DocumentTitle;
+            Tab3Button.Text = Tab3Browser.DocumentTitle;
 
-            Bitmap myBitmap4 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap4 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect4 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            wo.DrawToBitmap(myBitmap4, srcRect4);
-            Image Image4Tofade = (Image)myBitmap4;
-            Image image4Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image4Tofade.PixelFormat);
+            Rectangle srcRect4 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab4Browser.DrawToBitmap(myBitmap4, srcRect4);
+            Image image4Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap4.PixelFormat);
             Graphics graphics4 = Graphics.FromImage(image4Faded);
             graphics4.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics4.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics4.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect4 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics4.DrawImage(Image4Tofade, destRect4);
-            Image4Tofade.Dispose();
-            C4AA0.Image = image4Faded;
+            Rectangle destRect4 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics4.DrawImage(myBitmap4, destRect4);
+            myBitmap4.Dispose();
+            Tab4Indicator.Image = image4Faded;
 
-            qr.Text = wo.DocumentTitle;
+            Tab4Button.Text = Tab4Browser.DocumentTitle;
 
-            Bitmap myBitmap5 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap5 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect5 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            wp.DrawToBitmap(myBitmap5, srcRect5);
-            Image Image5Tofade = (Image)myBitmap5;
-            Image image5Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image5Tofade.PixelFormat);
+            Rectangle srcRect5 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab5Browser.DrawToBitmap(myBitmap5, srcRect5);
+            Image image5Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap5.PixelFormat);
             Graphics graphics5 = Graphics.FromImage(image5Faded);
             graphics5.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics5.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics5.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect5 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics5.DrawImage(Image5Tofade, destRect5);
-            Image5Tofade.Dispose();
-            nj.Image = image5Faded;
-            qu.Text = wp.DocumentTitle;
+            Rectangle destRect5 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics5.DrawImage(myBitmap5, destRect5);
+            myBitmap5.Dispose();
+            Tab5Indicator.Image = image5Faded;
+            Tab5Button.Text = Tab5Browser.DocumentTitle;
 
-            Bitmap myBitmap6 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap6 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect6 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            wq.DrawToBitmap(myBitmap6, srcRect6);
-            Image Image6Tofade = (Image)myBitmap6;
-            Image image6Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image6Tofade.PixelFormat);
+            Rectangle srcRect6 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab6Browser.DrawToBitmap(myBitmap6, srcRect6);
+            Image image6Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap6.PixelFormat);
             Graphics graphics6 = Graphics.FromImage(image6Faded);
             graphics6.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics6.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics6.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect6 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics6.DrawImage(Image6Tofade, destRect6);
-            Image6Tofade.Dispose();
-            C7AA0.Image = image6Faded;
-            qt.Text = wq.DocumentTitle;
+            Rectangle destRect6 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics6.DrawImage(myBitmap6, destRect6);
+            myBitmap6.Dispose();
+            Tab6Indicator.Image = image6Faded;
+            Tab6Button.Text = Tab6Browser.DocumentTitle;
 
-            Bitmap myBitmap7 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap7 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect7 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            wr.DrawToBitmap(myBitmap7, srcRect7);
-            Image Image7Tofade = (Image)myBitmap7;
-            Image image7Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image7Tofade.PixelFormat);
+            Rectangle srcRect7 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab7Browser.DrawToBitmap(myBitmap7, srcRect7);
+            Image image7Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap7.PixelFormat);
             Graphics graphics7 = Graphics.FromImage(image7Faded);
             graphics7.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics7.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics7.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect7 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics7.DrawImage(Image7Tofade, destRect7);
-            Image7Tofade.Dispose();
-            nn.Image = image7Faded;
-            qs.Text = wr.DocumentTitle;
+            Rectangle destRect7 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics7.DrawImage(myBitmap7, destRect7);
+            myBitmap7.Dispose();
+            Tab7Indicator.Image = image7Faded;
+            Tab7Button.Text = Tab7Browser.DocumentTitle;
 
-            Bitmap myBitmap8 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap8 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect8 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            ws.DrawToBitmap(myBitmap8, srcRect8);
-            Image Image8Tofade = (Image)myBitmap8;
-            Image image8Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image8Tofade.PixelFormat);
+            Rectangle srcRect8 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab8Browser.DrawToBitmap(myBitmap8, srcRect8);
+            Image image8Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap8.PixelFormat);
             Graphics graphics8 = Graphics.FromImage(image8Faded);
             graphics8.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics8.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics8.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect8 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics8.DrawImage(Image8Tofade, destRect8);
-            Image8Tofade.Dispose();
-            ou.Image = image8Faded;
-            CGAA0.Text = ws.DocumentTitle;
+            Rectangle destRect8 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics8.DrawImage(myBitmap8, destRect8);
+            myBitmap8.Dispose();
+            Tab8Indicator.Image = image8Faded;
+            Tab8Button.Text = Tab8Browser.DocumentTitle;
 
-            Bitmap myBitmap9 = new Bitmap(CD0A0.Width, CD0A0.Height);
+            Bitmap myBitmap9 = new Bitmap(Tab1Browser.Width, Tab1Browser.Height);
 
-            Rectangle srcRect9 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            wt.DrawToBitmap(myBitmap9, srcRect9);
-            Image Image9Tofade = (Image)myBitmap9;
-            Image image9Faded = new Bitmap(CD0A0.Width, CD0A0.Height, Image9Tofade.PixelFormat);
+            Rectangle srcRect9 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            Tab9Browser.DrawToBitmap(myBitmap9, srcRect9);
+            Image image9Faded = new Bitmap(Tab1Browser.Width, Tab1Browser.Height, myBitmap9.PixelFormat);
             Graphics graphics9 = Graphics.FromImage(image9Faded);
             graphics9.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             graphics9.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             graphics9.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-            Rectangle destRect9 = new Rectangle(0, 0, CD0A0.Width, CD0A0.Height);
-            graphics9.DrawImage(Image9Tofade, destRect9);
-            Image9Tofade.Dispose();
-            pb.Image = image9Faded;
-            BGAAA.Text = wt.DocumentTitle;
+            Rectangle destRect9 = new Rectangle(0, 0, Tab1Browser.Width, Tab1Browser.Height);
+            graphics9.DrawImage(myBitmap9, destRect9);
+            myBitmap9.Dispose();
+            Tab9Indicator.Image = image9Faded;
+            Tab9Button.Text = Tab9Browser.DocumentTitle;
             GC.Collect();
             GC.WaitForPendingFinalizers();
             System.Threading.Thread.CurrentThread.Priority = priority;
@@ -180,7 +171,7 @@ namespace ElementBrowser
         {
             if (Settings.Default.LiveTabs == true)
             {
-                ww.RunWorkerAsync();
+                liveThumbnailsWorker.RunWorkerAsync();
             }
         }
 
@@ -198,7 +189,7 @@ namespace ElementBrowser
 
         private void toolStripMenuItem79_Click(System.Object sender, System.EventArgs e)
         {
-            var yoink = CD0A0.SelectedText;
+            var yoink = Tab1Browser.SelectedText;
             Clipboard.SetDataObject(yoink, true);
         }
 
@@ -209,19 +200,19 @@ namespace ElementBrowser
 
         private void linkLabel1_Click(object sender, EventArgs e)
         {
-            CD0A0.Navigate("http://www.vendor-portal.example//elementbrowser//4.0//my//logout.php");
+            Tab1Browser.Navigate("http://www.vendor-portal.example//elementbrowser//4.0//my//logout.php");
         }
 
         private void buttonItem23_Click_1(object sender, EventArgs e)
         {
-            if (li.Visible)
-                C10A0.Enabled = true;
+            if (shelfPane.Visible)
+                shelfHideTimer.Enabled = true;
             else
-                se.Enabled = true;
-            if (li.Visible)
-                C0AA0.Checked = true;
+                shelfShowTimer.Enabled = true;
+            if (shelfPane.Visible)
+                shelvesCheckBox.Checked = true;
             else
-                C0AA0.Checked = false;
+                shelvesCheckBox.Checked = false;
         }
         private void buttonX18_Click(object sender, EventArgs e)
         {
@@ -230,9 +221,9 @@ namespace ElementBrowser
         private void buttonItem26_Click_1(object sender, EventArgs e)
         {
             if (bubbleBar1.Visible)
-                so.Enabled = true;
+                dockTimer.Enabled = true;
             else
-                sk.Enabled = true;
+                dockShowTimer.Enabled = true;
             if (bubbleBar1.Visible == true)
             {
                 Settings.Default.DockEnabled = "No";
