@@ -315,24 +315,24 @@ namespace Veldeno.twittoo
         /// <summary>
         /// PictureBox LoadAsync
         /// </summary>
-        private void LoadImageAsync(object obj1, object obj2)
+        private void LoadImageAsync(object pictureBox, object url)
         {
             // Templates are built on the worker thread, so LoadAsync is marshalled to the UI
-            // thread. obj2 is the image URL as a string.
+            // thread. url is the image address as a string.
             if (InvokeRequired)
-                Invoke(new MethodInvoker(() => ((PictureBox)obj1).LoadAsync(obj2.ToString())));
+                Invoke(new MethodInvoker(() => ((PictureBox)pictureBox).LoadAsync(url.ToString())));
             else
-                ((PictureBox)obj1).LoadAsync(obj2.ToString());
+                ((PictureBox)pictureBox).LoadAsync(url.ToString());
         }
 
-        private void ClearItems(object data)
+        private void ClearItems(object page)
         {
-            ((TabPage)data).Controls.Clear();
+            ((TabPage)page).Controls.Clear();
         }
 
-        private void AddControl(object obj1, object obj2)
+        private void AddControl(object page, object control)
         {
-            ((TabPage)obj1).Controls.Add((Control)obj2);
+            ((TabPage)page).Controls.Add((Control)control);
             // Lets the page repaint after each item, so the list appears as it is built.
             Application.DoEvents();
         }
@@ -368,21 +368,21 @@ namespace Veldeno.twittoo
             if (_thread != null) _thread.Abort();
         }
 
-        private void ReplyHandler(object obj1, object obj2)
+        private void ReplyHandler(object panel, object status)
         {
             // Paste inserts at the caret and replaces any selection. For example, user bob gives
             // "@bob ".
-            statusTextBox.Paste("@" + ((TwitterStatus)obj2).User.ScreenName + " ");
+            statusTextBox.Paste("@" + ((TwitterStatus)status).User.ScreenName + " ");
         }
 
-        private void RetweetHandler(object obj1, object obj2)
+        private void RetweetHandler(object panel, object retweeted)
         {
-            var status = (TwitterStatus)obj2;
+            var status = (TwitterStatus)retweeted;
             // For example, bob's "hello" gives "RT @bob hello".
             statusTextBox.Paste("RT @" + status.User.ScreenName + " " + status.Text);
         }
 
-        private void DirectHandler(object obj1, object obj2)
+        private void DirectHandler(object panel, object status)
         {
         }
 
@@ -457,11 +457,11 @@ namespace Veldeno.twittoo
             SetCurrentView();
         }
 
-        private void ErrHandler(object obj1, object obj2)
+        private void ErrHandler(object format, object arg)
         {
             // The resource strings hold a literal backslash-n, which is turned into real line
-            // breaks. {0} is filled with obj2, and obj2 may be null.
-            MessageBox.Show(this, string.Format(obj1.ToString().Replace(@"\n", Environment.NewLine), obj2), HelperMethods.GetAppTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            // breaks. {0} is filled with arg, and arg may be null.
+            MessageBox.Show(this, string.Format(format.ToString().Replace(@"\n", Environment.NewLine), arg), HelperMethods.GetAppTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
