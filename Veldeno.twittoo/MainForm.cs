@@ -137,8 +137,6 @@ namespace Veldeno.twittoo
                     else
                         SetWaitStatus();
 
-                    dic = null;
-
                     // View and page are read once under the lock, so a tab switch during the fetch
                     // cannot change which page this run fills.
                     tab = _currentView.Page;
@@ -197,13 +195,11 @@ namespace Veldeno.twittoo
                     else
                         ClearItems(tab);
 
-                    TableLayoutPanel template;
                     foreach (TwitterStatus status in dic.Values)
                     {
-                        template = null;
                         // The template is built on the worker thread and only attached to the page
                         // through AddControl on the UI thread.
-                        template = HelperTemplates.GetTemplate(status, view,
+                        TableLayoutPanel template = HelperTemplates.GetTemplate(status, view,
                            LoadImageAsync,
                            StatusLink_LinkClicked,
                            ReplyHandler,
