@@ -40,7 +40,7 @@ namespace VelreLin
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager b = new ComponentResourceManager(typeof(SocialDashboardControl));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(SocialDashboardControl));
             this.tabControl1 = new TabControl();
             this.tabPage1 = new TabPage();
             this.mainForm1 = new Veldeno.twittoo.MainForm();
@@ -89,7 +89,7 @@ namespace VelreLin
             this.tabPage2.Text = "MSN";
             this.tabPage2.UseVisualStyleBackColor = true;
             this.clientForm1.BackColor = Color.White;
-            this.clientForm1.BackgroundImage = (Image) b.GetObject("clientForm1.BackgroundImage");
+            this.clientForm1.BackgroundImage = (Image) resources.GetObject("clientForm1.BackgroundImage");
             this.clientForm1.BackgroundImageLayout = ImageLayout.Stretch;
             this.clientForm1.Dock = DockStyle.Fill;
             this.clientForm1.Location = new Point(3, 3);
