@@ -9,7 +9,7 @@ namespace ElementBrowser;
 
 public partial class MainForm : Form
 {
-    private void advancedSettingsEditorToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void advancedSettingsEditorToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -23,7 +23,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void browserPluginsToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void browserPluginsToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -37,11 +37,11 @@ public partial class MainForm : Form
         }
     }
 
-    private void cutToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void cutToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void preferencesToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void preferencesToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -56,7 +56,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void newWindow2(object? sender, NewWindowRequestEventArgs e)
+    private void newWindow2(object sender, NewWindowRequestEventArgs e)
     {
         try
         {
@@ -72,7 +72,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void toolStripMenuItem1_Click(object? sender, System.EventArgs e)
+    private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -86,11 +86,11 @@ public partial class MainForm : Form
         }
     }
 
-    private void pnlShelfs_Paint(object? sender, PaintEventArgs e)
+    private void pnlShelfs_Paint(object sender, PaintEventArgs e)
     {
     }
 
-    private void linkLabel2_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         try
         {
@@ -104,7 +104,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void viewShelfsToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void viewShelfsToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         if (shelfPane.Visible)
         {
@@ -124,11 +124,11 @@ public partial class MainForm : Form
         }
     }
 
-    private void pagePropertiesToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void pagePropertiesToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void savePageAsToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void savePageAsToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -174,7 +174,7 @@ public partial class MainForm : Form
         viewcode.Show();
     }
 
-    private void printToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void printToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -196,19 +196,19 @@ public partial class MainForm : Form
         font.Dispose();
     }
 
-    private void pnlFind_Paint(object? sender, PaintEventArgs e)
+    private void pnlFind_Paint(object sender, PaintEventArgs e)
     {
     }
 
-    private void linkLabel3_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
     }
 
-    private void findInPageToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void findInPageToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void javaScriptDebugConsoleToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void javaScriptDebugConsoleToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -221,7 +221,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void orToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void orToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -255,7 +255,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void toolStripMenuItem4_Click(object? sender, System.EventArgs e)
+    private void toolStripMenuItem4_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -284,7 +284,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void newEncryptedSurfingWindowToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void newEncryptedSurfingWindowToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -308,13 +308,13 @@ public partial class MainForm : Form
         }
     }
 
-    private void scanForSpywareOnYourComputerToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void scanForSpywareOnYourComputerToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         Kill_Brontok.ScanForMalware scanForMalware = new Kill_Brontok.ScanForMalware();
         scanForMalware.Show();
     }
 
-    private void clearPrivateDataToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void clearPrivateDataToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         ElementBrowser.ClearPrivateData clearPrivateData = new ElementBrowser.ClearPrivateData();
         if (clearPrivateData.ShowDialog() == DialogResult.OK)
@@ -324,7 +324,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void toolStripMenuItem6_Click(object? sender, System.EventArgs e)
+    private void toolStripMenuItem6_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -346,7 +346,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void toolStripMenuItem3_Click(object? sender, System.EventArgs e)
+    private void toolStripMenuItem3_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -360,7 +360,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void toolStripMenuItem5_Click(object? sender, System.EventArgs e)
+    private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -381,7 +381,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void helpToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void helpToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -394,18 +394,18 @@ public partial class MainForm : Form
         }
     }
 
-    private void importOrExportToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void importOrExportToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void AddressBar_TextChanged(object? sender, System.EventArgs e)
+    private void AddressBar_TextChanged(object sender, System.EventArgs e)
     {
         urlSuggestions.Visible = true;
         // Each text change shows urlSuggestions and copies the address text into it.
         urlSuggestions.SearchText.Text = AddressBar.Text;
     }
 
-    private void pnlTab1_MouseEnter(object? sender, System.EventArgs e)
+    private void pnlTab1_MouseEnter(object sender, System.EventArgs e)
     {
         try
         {
@@ -421,7 +421,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void Shelf1_Click(object? sender, System.EventArgs e)
+    private void Shelf1_Click(object sender, System.EventArgs e)
     {
         slideAnimation = true;
         // AnimateWindow takes its flags as a bit mask; the bits in AW_ACTIVATE are OR'd with 262145 when
@@ -450,7 +450,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void FavClicked(object? sender, DigeratiTech.Windows.Forms.UrlClickEventArgs e)
+    private void FavClicked(object sender, DigeratiTech.Windows.Forms.UrlClickEventArgs e)
     {
         try
         {
@@ -505,7 +505,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void renameSelectedBookmarkToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void renameSelectedBookmarkToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -518,7 +518,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void reloadBookmarksToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void reloadBookmarksToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -531,7 +531,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void toolStripMenuItem7_Click(object? sender, System.EventArgs e)
+    private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -544,11 +544,11 @@ public partial class MainForm : Form
         }
     }
 
-    private void createNewFolderToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void createNewFolderToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void addCurrentPageToBookmarksToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void addCurrentPageToBookmarksToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -604,20 +604,20 @@ public partial class MainForm : Form
         }
     }
 
-    private void Tab2Browser_Enter(object? sender, System.EventArgs e)
+    private void Tab2Browser_Enter(object sender, System.EventArgs e)
     {
     }
 
-    private void toolStripButton1_Click(object? sender, System.EventArgs e)
+    private void toolStripButton1_Click(object sender, System.EventArgs e)
     {
         HideBookmarks();
     }
 
-    private void importExportToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void importExportToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void button1_Click(object? sender, System.EventArgs e)
+    private void button1_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -634,15 +634,15 @@ public partial class MainForm : Form
         }
     }
 
-    private void copyToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void copyToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void pasteToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void pasteToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void fullScreenToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void fullScreenToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -658,15 +658,15 @@ public partial class MainForm : Form
         }
     }
 
-    private void cboURL3_TextChanged(object? sender, System.EventArgs e)
+    private void cboURL3_TextChanged(object sender, System.EventArgs e)
     {
     }
 
-    private void downloadsToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void downloadsToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void FullScreenShortcut(object? sender, KeyEventArgs e)
+    private void FullScreenShortcut(object sender, KeyEventArgs e)
     {
         if (e.KeyCode == System.Windows.Forms.Keys.F11)
         {
@@ -687,12 +687,12 @@ public partial class MainForm : Form
         }
     }
 
-    protected void Application_Error(object? sender, EventArgs e)
+    protected void Application_Error(object sender, EventArgs e)
     {
         MessageBox.Show("Element Browser experienced an error.");
     }
 
-    private void Shelf2_Click(object? sender, System.EventArgs e)
+    private void Shelf2_Click(object sender, System.EventArgs e)
     {
         slideAnimation = true;
         // This uses the same flag mask as Shelf1_Click. slideAnimation was set to true just above, so
@@ -709,7 +709,7 @@ public partial class MainForm : Form
         Tab9Browser.Visible = false;
     }
 
-    private void Shelf1_MouseEnter(object? sender, System.EventArgs e)
+    private void Shelf1_MouseEnter(object sender, System.EventArgs e)
     {
         try
         {
@@ -722,7 +722,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void Shelf1_MouseLeave(object? sender, System.EventArgs e)
+    private void Shelf1_MouseLeave(object sender, System.EventArgs e)
     {
         try
         {
@@ -735,7 +735,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void Shelf2_MouseEnter(object? sender, System.EventArgs e)
+    private void Shelf2_MouseEnter(object sender, System.EventArgs e)
     {
         try
         {
@@ -748,7 +748,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void Shelf2_MouseLeave(object? sender, System.EventArgs e)
+    private void Shelf2_MouseLeave(object sender, System.EventArgs e)
     {
         try
         {
@@ -761,15 +761,15 @@ public partial class MainForm : Form
         }
     }
 
-    private void PrivateNotice_Paint(object? sender, PaintEventArgs e)
+    private void PrivateNotice_Paint(object sender, PaintEventArgs e)
     {
     }
 
-    private void Shelf1Label_TextChanged(object? sender, System.EventArgs e)
+    private void Shelf1Label_TextChanged(object sender, System.EventArgs e)
     {
     }
 
-    private void Tab2Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void Tab2Close_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         // The tab is cleared to about:blank before it is hidden, so no page in it keeps loading.
         // Tab1Browser is then shown as the remaining tab, and every later tab's controls are hidden too.
@@ -820,7 +820,7 @@ public partial class MainForm : Form
         ElementBrowser.Properties.Settings.Default.Save();
     }
 
-    private void Tab1Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void Tab1Close_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         Tab1Browser.Navigate("about:blank");
         Tab2Browser.Hide();
@@ -867,7 +867,7 @@ public partial class MainForm : Form
         Tab9Container.Hide();
     }
 
-    private void closeTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void closeTabToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         Tab2Browser.Navigate("about:blank");
         Tab2Browser.Hide();
@@ -879,7 +879,7 @@ public partial class MainForm : Form
         shelfPane.Hide();
     }
 
-    private void bookmarkThisTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void bookmarkThisTabToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         try
         {
@@ -901,7 +901,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void reloadTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void reloadTabToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         // The visible tab reloads. If none of Tab2Browser and Tab3Browser through Tab9Browser is visible, Tab1Browser is the
         // tab that reloads.
@@ -943,16 +943,16 @@ public partial class MainForm : Form
         }
     }
 
-    private void newTabToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void newTabToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
     }
 
-    private void closeShelfPaneToolStripMenuItem_Click(object? sender, System.EventArgs e)
+    private void closeShelfPaneToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
         shelfHideTimer.Enabled = true;
     }
 
-    private void newtab_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void newtab_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         OpenTab2();
     }
@@ -961,7 +961,7 @@ public partial class MainForm : Form
     {
     }
 
-    private void Shelf3_Click(object? sender, System.EventArgs e)
+    private void Shelf3_Click(object sender, System.EventArgs e)
     {
         slideAnimation = true;
         // This uses the same flag mask as the other shelf clicks. The call animates Tab3Browser before its
@@ -978,7 +978,7 @@ public partial class MainForm : Form
         Tab9Browser.Visible = false;
     }
 
-    private void Tab3Close_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void Tab3Close_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         Tab3Browser.Navigate("about:blank");
         Tab3Browser.Hide();
@@ -1030,7 +1030,7 @@ public partial class MainForm : Form
         ElementBrowser.Properties.Settings.Default.Save();
     }
 
-    private void Tab2CloseFromTab3_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void Tab2CloseFromTab3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         Tab3Browser.Navigate("about:blank");
         Tab3Browser.Hide();
@@ -1076,19 +1076,19 @@ public partial class MainForm : Form
         Tab9Container.Hide();
     }
 
-    private void Shelf3_MouseEnter(object? sender, System.EventArgs e)
+    private void Shelf3_MouseEnter(object sender, System.EventArgs e)
     {
         // Unlike Shelf1 and Shelf2, these handlers have no catch. A missing theme file throws out
         // of the handler.
         Shelf3.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/ShelfHover.bmp");
     }
 
-    private void Shelf3_MouseLeave(object? sender, System.EventArgs e)
+    private void Shelf3_MouseLeave(object sender, System.EventArgs e)
     {
         Shelf3.BackgroundImage = System.Drawing.Image.FromFile("VirtualStore/Themes/" + ElementBrowser.Properties.Settings.Default.Theme + "/shelftabbg.png");
     }
 
-    private void linkLabel4_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+    private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         try
         {
@@ -1112,7 +1112,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void pictureBox3_Click(object? sender, System.EventArgs e)
+    private void pictureBox3_Click(object sender, System.EventArgs e)
     {
         Tab1Browser.Visible = false;
         Tab2Browser.Visible = false;
