@@ -18,7 +18,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -32,7 +32,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -45,13 +45,13 @@ public partial class MainForm : Form
     {
         try
         {
-            ElementBrowser.Preferences preferences = new ElementBrowser.Preferences();
+            Preferences preferences = new Preferences();
             preferences.ShowDialog(this);
             preferences.Dispose();
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -67,7 +67,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -81,7 +81,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -99,7 +99,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -158,7 +158,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -168,7 +168,7 @@ public partial class MainForm : Form
     /// </summary>
     public void hiddentrident_NavigateComplete(object sender, System.EventArgs e)
     {
-        ElementBrowser.Viewcode viewcode = new ElementBrowser.Viewcode();
+        Viewcode viewcode = new Viewcode();
         viewcode.SourceBox.Text = hiddentrident.DocumentText;
         viewcode.Text = "Source of: " + hiddentrident.Url;
         viewcode.Show();
@@ -183,7 +183,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -216,7 +216,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -225,7 +225,7 @@ public partial class MainForm : Form
     {
         try
         {
-            ElementBrowser.KnownIssues knownIssues = new ElementBrowser.KnownIssues();
+            KnownIssues knownIssues = new KnownIssues();
             knownIssues.lblPageTitle.Text = Tab1Browser.DocumentTitle;
             knownIssues.URLBox.Text = Tab1Browser.Url.ToString();
             // DrawToBitmap captures Tab1Browser at its current client size. If the width or height is 0,
@@ -250,7 +250,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -279,7 +279,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -303,7 +303,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -316,7 +316,7 @@ public partial class MainForm : Form
 
     private void clearPrivateDataToolStripMenuItem_Click(object sender, System.EventArgs e)
     {
-        ElementBrowser.ClearPrivateData clearPrivateData = new ElementBrowser.ClearPrivateData();
+        ClearPrivateData clearPrivateData = new ClearPrivateData();
         if (clearPrivateData.ShowDialog() == DialogResult.OK)
         {
             historyList.Items.Clear();
@@ -341,7 +341,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -355,7 +355,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -376,7 +376,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -389,7 +389,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -416,7 +416,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -445,7 +445,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -500,7 +500,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -513,7 +513,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -526,7 +526,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -539,7 +539,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -567,7 +567,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -629,7 +629,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -646,7 +646,7 @@ public partial class MainForm : Form
     {
         try
         {
-            ElementBrowser.FullScreenBrowser fullScreenBrowser = new ElementBrowser.FullScreenBrowser();
+            FullScreenBrowser fullScreenBrowser = new FullScreenBrowser();
             fullScreenBrowser.FullScreenAx.Navigate(Tab1Browser.Url.ToString());
             // Visible is cleared before ShowDialog, because ShowDialog throws on a form that is
             // already visible. Any failure here is ignored.
@@ -676,7 +676,7 @@ public partial class MainForm : Form
                 // reach other handlers.
                 e.Handled = true;
                 e.SuppressKeyPress = true;
-                ElementBrowser.FullScreenBrowser fullScreenBrowser = new ElementBrowser.FullScreenBrowser();
+                FullScreenBrowser fullScreenBrowser = new FullScreenBrowser();
                 fullScreenBrowser.FullScreenAx.Navigate(Tab1Browser.Url.ToString());
                 fullScreenBrowser.Visible = false;
                 fullScreenBrowser.ShowDialog();
@@ -717,7 +717,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -730,7 +730,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -743,7 +743,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -756,7 +756,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -896,7 +896,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
@@ -1107,7 +1107,7 @@ public partial class MainForm : Form
         }
         catch
         {
-            ElementBrowser.ErrorReport errorReport = new ElementBrowser.ErrorReport();
+            ErrorReport errorReport = new ErrorReport();
             errorReport.ShowDialog();
         }
     }
